@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Dalvaren.Loc
+{
+    public interface ILocProvider
+    {
+        string [] GetLocalizedStrings();
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Dalvaren.Loc
+{
+    public interface ILocalizedObject
+    {
+        void Localize();
+
+        List<LocHelperEntry> GetLocData();
+    }
+}

@@ -1,0 +1,7 @@
+/*
+ * Empty component with no fields or behavior of its own.
+ */
+using UnityEngine;
+
+public class EditorCursorClear : MonoBehaviour {
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GenericGuiPanel : GuiPanel
+    {
+        protected override void OnShown()
+        {
+        }
+    }

@@ -1,0 +1,10 @@
+using UnityEngine;
+using System.Collections;
+
+public interface IAudioInstructionSet
+{
+    AudioTrackController GetController(AudioSource audioSource);
+
+    IEnumerator GetInstructionSet(AudioSource audioSource,
+                                  AudioTrackController controller);
+}

@@ -1,0 +1,18 @@
+public enum PositionMode
+{
+    SinglePlayer,
+
+    LockerRoom,
+
+    Home,
+
+    PostMatch,
+
+    FailMatch,
+
+    PostChallenge,
+
+    FailChallenge,
+
+    ChallengeAccepted
+};

@@ -1,0 +1,14 @@
+public enum PowerupType
+{
+    Undefined = -1,
+
+    FireBall,
+
+    MagnetBall,
+
+    GoldenBall,
+
+    FreezeBall,
+
+    MultiBall
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public enum PrizeType
+{
+    PrizeSignedPhoto,
+
+    PrizeSignedBall,
+
+    PrizeSignedJersey,
+
+    PrizeWorldCupGroup,
+
+    PrizeMoviePremiere,
+
+    PrizeProContract,
+
+    PrizeWorldCupFinal,
+}

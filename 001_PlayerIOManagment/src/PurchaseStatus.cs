@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum PurchaseStatus
+{
+	purchased,
+	canceled,
+	failed,
+	orphaned
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Cloning classification.
+/// </summary>
+public enum SplinePathCloneBuilderMode
+{
+    CloneIndividual, CloneGroup,
+}

@@ -1,0 +1,6 @@
+public class StageData
+{
+	public StageData()
+	{
+	}
+}

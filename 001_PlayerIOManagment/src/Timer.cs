@@ -1,0 +1,149 @@
+/*
+ * Counts time up toward a target and fires OnComplete when it gets there, or counts down from
+ * startTime to zero and simply stops. Update advances time by TimeController.deltaTime times
+ * scale, so real time drives it. StopTimer fires OnStopped and ResetTimer zeroes time. The hours,
+ * minutes and seconds views are all derived from time.
+ */
+using UnityEngine;
+
+public class Timer : MonoBehaviour
+{
+	public event System.Action<float> OnComplete;
+	public event System.Action<float> OnStopped;
+	
+	public enum Format
+	{
+		HHMMSS,
+		MMSS,
+		MMSSmsms,
+	}
+	
+	public float startTime;
+	public float time;
+	public bool countDown;
+	public bool count;
+	private float _targetTime;
+	
+	public float scale = 1f;
+	
+	public float elapsedTime { get { return time; } }
+	/// <summary>
+	/// _targetTime stays zero until StartTimer(float) sets it.
+	/// </summary>
+	public float normalizedTime { get { return time / _targetTime; } }
+	
+	public int hours
+	{
+		get
+		{
+			float seconds = time / 3600f;
+			return (int)seconds;
+		}
+	}
+
+	public int minutes
+	{
+		get
+		{
+			float seconds = time / 60f;
+			return (int)seconds;
+		}
+	}
+
+	public int seconds
+	{
+		get
+		{
+			float array = (time % 60);
+			return (int)array;
+		}
+	}
+
+	public int miliseconds
+	{
+		get
+		{
+			// Hundredths of the fractional part: 12.345 gives 34.
+			float ms = (time - (int)time);
+			ms *= 100;
+			return (int)ms;
+		}
+	}
+
+	public string timeStamp
+	{
+		get
+		{
+			string ms = this.minutes + string.Empty;
+			if (this.minutes < 10)
+				ms = "0" + ms;
+			string s = this.seconds + string.Empty;
+			if (this.seconds < 10)
+				s = "0" + s;
+			string f = this.miliseconds + string.Empty;
+			if (this.miliseconds < 10)
+				f = "0" + f;
+			// minutes is the total of whole minutes and seconds is the remainder, so 125 s shows
+			// "02:05".
+			return ms + ":" + s;
+		}
+	}
+
+	public void StartTimer(float targetTime)
+	{
+		// Forces count-up without resetting time, so any earlier value carries over.
+		_targetTime = targetTime;
+		this.countDown = false;
+		this.count = true;
+	}
+	
+	public void StartTimer()
+	{
+		if (this.countDown)
+		{
+			this.time = this.startTime;
+			this.count = true;
+		}
+		else
+			this.count = true;
+	}
+	
+	public void StopTimer()
+	{
+		this.count = false;
+		if (OnStopped != null)
+		{
+			OnStopped(time);
+		}
+	}
+	
+	public void ResetTimer()
+	{
+		this.time = 0f;
+	}
+	
+	void Update()
+	{
+		if (!count) return;
+		
+		if (countDown)
+		{
+			this.time -= TimeController.deltaTime * scale;
+			if (time <= 0)
+			{
+				count = false;
+			}
+		}
+		else
+		{
+			this.time += TimeController.deltaTime * scale;
+			if (time >= _targetTime)
+			{
+				count = false;
+				if (OnComplete != null)
+					OnComplete(time);
+			}
+		}
+	}
+	
+}
