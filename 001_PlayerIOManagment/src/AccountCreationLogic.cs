@@ -116,7 +116,7 @@ public class AccountCreationLogic : StateBase
 	void LoginWithFacebookResponseHandler (FacebookLoginResponses response)
 	{
 		GuiManager.Instance.SetStallPanelActive(false);
-		if(response == FacebookLoginResponses.Success)
+		if(response == FacebookLoginResponses.LoggedIn)
 		{
 			Flurry.LogEvent("User logged in useing facebook");
 			DalvarenDebug.Log(response.ToString(), DalvarenDebug.Priority.Low);

@@ -95,7 +95,7 @@ public class AudioLibrary : MonoBehaviour
 		get
 		{
 			Debug.Log("Playing " + key);
-			return _values[_keys.IndexOf(key)];
+			return (IAudioInstructionSet)_values[_keys.IndexOf(key)];
 		}
 	}
 	// Access tracks by index

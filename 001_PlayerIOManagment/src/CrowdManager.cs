@@ -1,7 +1,7 @@
 /*
  * Holds the crowd's loyalty and excitement levels, writes them into the stand materials as shader
  * floats and passes them on to listeners. CrowdManagerAdder supplies the materials, and
- * MatchInitialized records the match type. In a Story match, each ScenarioInitialized call works
+ * MatchInitialized records the match type. In a Career match, each ScenarioInitialized call works
  * out new levels from the stage's match state and copies the player's shirt colors onto the crowd.
  * Setting Loyalty or Excitement does work only when the value changes, so repeated equal
  * assignments fire no events.
@@ -75,7 +75,7 @@ public class CrowdManager : Singleton<CrowdManager> {
 	/// Once a match has been initialized, we need to setup the values for each match type
 	/// </summary>
 	public void MatchInitialized(MatchData.Type matchType) {
-		// Kept for ScenarioInitialized, which updates levels only for Story matches.
+		// Kept for ScenarioInitialized, which updates levels only for Career matches.
 		_currentMatchType = matchType;
 	}
 	
@@ -83,7 +83,7 @@ public class CrowdManager : Singleton<CrowdManager> {
 		DalvarenDebug.Log("Crowd manager init in state: " + _currentMatchType, DalvarenDebug.Priority.Low);
 		
 		// The goal of the player is to make it through the match without losing, and try for perfects
-		if(_currentMatchType == MatchData.Type.Story) {
+		if(_currentMatchType == MatchData.Type.Career) {
 			int currentScenario 	= StageManager.matchStateData.currentScenario;
 			int totalScenarios 		= StageManager.matchStateData.ScenariosPerMatch;
 			int misses 				= StageManager.matchStateData.misses;

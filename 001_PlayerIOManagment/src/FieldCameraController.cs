@@ -146,6 +146,11 @@ public partial class FieldCameraController : MonoBehaviour {
 		// Uses unit scale, so the matrix only ever carries position and rotation.
 		mat = Matrix4x4.TRS(pos, rot, Vector3.one);
 	}
+
+	static void FromMatrix(Matrix4x4 mat, out Vector3 pos, out Quaternion rot) {
+		pos = new Vector3(mat[0,3], mat[1,3], mat[2,3]);
+		rot = QuaternionFromMatrix(mat);
+	}
 	
 	private float EaseIn(float t, float power) {
 		// Starts fast and flattens near 1; for example t 0.5 with power 2 gives 1 - 0.25 = 0.75,

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-public enum FlickInterpState { Idle, PreKickImpact, PostKickImpact }
 
 [RequireComponent(typeof(FlickTracker))]
 public class FlickInterpreter : BaseBehavior {

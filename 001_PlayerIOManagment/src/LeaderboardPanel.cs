@@ -51,7 +51,7 @@ public class LeaderboardPanel : GuiPanel {
 
 	protected override void OnShown()
 	{
-		GlobalPanel.SetStyles(GlobalPanel.Style.Leaderboard);
+		GlobalPanel.SetStyles(GlobalPanel.Style.Default);
 
 		_gameMode = GameMode.Career;
 		_scoreType = ScoreType.User;

@@ -139,7 +139,7 @@ public class MatchScoreRecord
             if (_score == null)
             {
                 if (StageManager.CurrentMatchType == MatchData.Type.Blitz ||
-                    (StageManager.CurrentMatchType == MatchData.Type.Standard && Misses < 3))
+                    (StageManager.CurrentMatchType == MatchData.Type.Career && Misses < 3))
                 {
                     float score = StageManager.CurrentMatchType == MatchData.Type.Blitz ? 0f : MATCH_BASE_SCORE;
                     foreach (var scenarioScoreRecord in scenarioScores)

@@ -42,7 +42,7 @@ public class MatchStateData
     {
         get
         {
-            if (StageManager.CurrentMatchType == MatchData.Type.Standard)
+            if (StageManager.CurrentMatchType == MatchData.Type.Career)
                 return StageManager.GetMatch(matchScoreRecord.matchID).scenarios.Count;
             else
                 return StageManager.GetBlitzMatchData().scenarios.Count;

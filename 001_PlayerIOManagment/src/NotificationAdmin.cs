@@ -93,14 +93,14 @@ public class NotificationAdmin : MonoBehaviour
   private void DisplayButtons()
   {
         if (GUILayout.Button("Send")) {
-            Notification iosNotification = new Notification("_user795", "ios-push-notifications");
+            PlayerIOClient.Notification iosNotification = new PlayerIOClient.Notification("_user795", "ios-push-notifications");
             iosNotification.Set("alert", "HEY GIRL");
             iosNotification.Set("badgeCount", "1");
 
-            Notification androidNotification = new Notification("_user795", "google-cloud-messaging");
+            PlayerIOClient.Notification androidNotification = new PlayerIOClient.Notification("_user795", "google-cloud-messaging");
             androidNotification.Set("alert", "HEY GIRL");
             // The array passed to Send holds only the iOS notification.
-            _client.Notifications.Send(new Notification[] { iosNotification }, delegate() { Debug.Log("Sent"); }, delegate (PlayerIOError error) { Debug.Log("Not Sent: " + error.ToString()); });
+            _client.Notifications.Send(new PlayerIOClient.Notification[] { iosNotification }, delegate() { Debug.Log("Sent"); }, delegate (PlayerIOError error) { Debug.Log("Not Sent: " + error.ToString()); });
         }
     }
 

@@ -6,6 +6,7 @@ public class ScenarioData : ScriptableObject {
 	    
     
     public bool positionFixed;
+    public bool isUserDefinedScenario;
     public List<ObstacleData> obstacles;
 
     public bool HasBulletTimeGesture {

@@ -143,7 +143,7 @@ public class ScenarioLogic : BaseBehavior
             {
                 if (StageManager.matchStateData.currentScenario <= 1)
                 {
-                    if (StageManager.CurrentMatchType == MatchData.Type.Standard)
+                    if (StageManager.CurrentMatchType == MatchData.Type.Career)
                     {
                         this.hud.powerUpPanel.TogglePowerupPanelOpen(true);
                         this.hud.lifeCountPanel.ToggleLivesPanelOpen(true);
@@ -373,7 +373,7 @@ public class ScenarioLogic : BaseBehavior
         PowerupManager.HandleOnKick();
         this.StartCoroutine(this.FailMissCountdown());
         this.kickHandler.ApplyKickImpact();
-        if (StageManager.CurrentMatchType == MatchData.Type.Standard && this.data.HasBulletTimeGesture)
+        if (StageManager.CurrentMatchType == MatchData.Type.Career && this.data.HasBulletTimeGesture)
             this.StartCoroutine(this.TakeScreenShot());
         this.cam.StartPostKick(this.ball.velocity.magnitude, this.kickHandler.GetWorldTarget());
         Singleton<FTUEManager>.Instance.HandleOnKick();

@@ -68,7 +68,7 @@ public class StageSelectPanel : GuiPanel
 
     protected override void OnShown()
     {
-        GlobalPanel.SetStyles(GlobalPanel.Style.Footer);
+        GlobalPanel.SetStyles(GlobalPanel.Style.Default);
 		
         UpdateSlotUI();
 		

@@ -12,7 +12,7 @@ public class VaultPanel : GuiPanel
 		
     protected override void OnShown()
     {
-        GlobalPanel.SetStyles(GlobalPanel.Style.Footer);
+        GlobalPanel.SetStyles(GlobalPanel.Style.Default);
     }
 
     protected override void OnHidden()

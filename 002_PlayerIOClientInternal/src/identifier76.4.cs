@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PlayerIOClient.Internal.MPB;
-using UnityEngine;
 namespace PlayerIOClient.Internal{
 	public abstract partial class identifier76 {
 		public partial class identifier467 : identifier954 {
@@ -161,7 +160,7 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 		}
-		public class identifier474 : identifier954 {
+		public partial class identifier474 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string achievementId;
@@ -344,7 +343,7 @@ namespace PlayerIOClient.Internal{
 			public identifier480() {
 			}
 		}
-		public class identifier481 : identifier954 {
+		public partial class identifier481 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private identifier97 state;
@@ -423,7 +422,7 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 		}
-		public class identifier484 : identifier954 {
+		public partial class identifier484 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private System.Collections.Generic.List<string> segments;
@@ -487,7 +486,7 @@ namespace PlayerIOClient.Internal{
 			public identifier484() {
 			}
 		}
-		public class identifier486 : identifier954 {
+		public partial class identifier486 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private identifier97 state;
@@ -569,7 +568,7 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 		}
-		public class identifier489 : identifier954 {
+		public partial class identifier489 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string invitingUserId;
@@ -705,7 +704,7 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 		}
-		public class identifier494 : identifier954 {
+		public partial class identifier494 : identifier954 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private System.Collections.Generic.List<identifier496> events;

@@ -1,0 +1,13 @@
+/*
+ * A picture shown from a web address (a profile picture). The address is kept; the engine stand-in
+ * draws nothing.
+ */
+using UnityEngine;
+
+public class WebTexture : MonoBehaviour {
+	public string url = string.Empty;
+
+	public void SetWebTextureUrl(string url) {
+		this.url = url;
+	}
+}

@@ -1,0 +1,21 @@
+// The unqualified names the message families use for the codec in MPB.cs.
+global using IMessageSerializer = PlayerIOClient.Internal.MPB.identifier954;
+global using IMessageWriter = PlayerIOClient.Internal.MPB.identifier980;
+global using IMessageReader = PlayerIOClient.Internal.MPB.identifier978;
+global using ProtocolException = PlayerIOClient.Internal.MPB.identifier973;
+global using MessageSizeCalculator = PlayerIOClient.Internal.MPB.identifier979;
+global using ProtocolBufferException = PlayerIOClient.Internal.MPB.identifier973;
+global using Exceptions = PlayerIOClient.Internal.MPB.identifier973;
+global using MPBWriter = PlayerIOClient.Internal.MPB.MessageWriter;
+global using MPBReader = PlayerIOClient.Internal.MPB.MessageReader;
+global using MPBConvert = PlayerIOClient.Internal.MPB.identifier979;
+global using XOutput = PlayerIOClient.Internal.MPB.MessageWriter;
+global using XInput = PlayerIOClient.Internal.MPB.MessageReader;
+global using XWireType = PlayerIOClient.Internal.MPB.WireType;
+global using XSize = PlayerIOClient.Internal.MPB.identifier979;
+global using XExceptions = PlayerIOClient.Internal.MPB.identifier973;
+global using MessageBase = PlayerIOClient.Internal.MPB.identifier954;
+global using Writer = PlayerIOClient.Internal.MPB.identifier980;
+global using Reader = PlayerIOClient.Internal.MPB.identifier978;
+global using Sizer = PlayerIOClient.Internal.MPB.identifier979;
+global using ProtocolBuffer = PlayerIOClient.Internal.MPB.identifier973;
