@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+// The job tests run the host in real time: one at a time, so that they do not starve each other of the two cores.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>The game's states as Scenes builds them: a DalvarenFSM with one StateBase child per state.</summary>
 [Collection("Engine")]
 public class StateMachineTests {

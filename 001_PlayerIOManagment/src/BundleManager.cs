@@ -7,11 +7,14 @@ using System;
 
 public static class BundleManager {
 	public static void Load(Action<AssetInfo> onLoaded, string path) {
-		onLoaded(new AssetInfo(Resources.Load(path)));
+		// The clothes' bundles hold materials (boots may hold a model), the skin's a texture, the rest models.
+		Type type = path.StartsWith("Clothing/Hair/") || !path.StartsWith("Clothing/") ? typeof(GameObject) : path.StartsWith("Clothing/Skin/") ? typeof(Texture2D) : typeof(Material);
+		onLoaded(new AssetInfo(Resources.Load(path, type)));
 	}
 }
 
 // A loaded asset and the one instance the game makes of it.
+[Serializable]
 public class AssetInfo {
 	private UnityEngine.Object _instance;
 

@@ -36,6 +36,7 @@ public class MatchSlot : MonoBehaviour {
 
 	public void InitWithData(int index) {
 		_index = index;
+		gameObject.SetActive(true);	// cloned from the template the panel hid
 		MatchInfo info = Info(index);
 		_isOpen = index == 0 || HasBall(Info(index - 1), MatchBall.Completion);
 

@@ -33,6 +33,15 @@ public static class Scenes {
 		new GameObject("TriviaManager").AddComponent<TriviaManager>();
 		new GameObject("FTUEManager").AddComponent<FTUEManager>();
 		new GameObject("PrizeManager").AddComponent<PrizeManager>();
+		new GameObject("RewardManager").AddComponent<RewardManager>();
+		// The skin loader's material sets, one per skin type (blank art): the mannequin's skin needs them.
+		SkinLoader skinLoader = new GameObject("SkinLoader").AddComponent<SkinLoader>();
+		List<SkinMaterialSet> skinSets = new List<SkinMaterialSet>();
+		foreach(SkinType type in System.Enum.GetValues(typeof(SkinType)))
+			skinSets.Add(new SkinMaterialSet { type = type, skin = new Material(Shader.Find("Diffuse")), eyes = new Material(Shader.Find("Diffuse")) });
+		skinLoader.skinSets = skinSets.ToArray();
+
+		Pitch();
 
 		var ui = new GameObject("[UI]");
 		ui.AddComponent<UIRoot>();
@@ -42,6 +51,26 @@ public static class Scenes {
 		Child<LoadingPanel>(ui, "LoadingPanel");
 		Child<AccountCreationPanel>(ui, "AccountCreationPanel");
 		Child<HomePanel>(ui, "HomePanel");
+		// NGUI draws [UI] with a camera of its own; with two cameras in the scene, no other Camera field
+		// (the jersey's, the screenshot's) is wired to the pitch's camera, which they would turn off.
+		Child<Camera>(ui, "Camera");
+		// A UITweener is abstract, so the engine wires none: the stage list's tweens and its slot template's.
+		var stages = Child<StageSelectPanel>(ui, "StageSelectPanel");
+		stages.bOverlay = Child<TweenAlpha>(stages.gameObject, "bOverlay");
+		stages.stageSlot = Child<StageSlot>(stages.gameObject, "stageSlot");
+		stages.stageSlot.trophyAnimation = Child<TweenScale>(stages.stageSlot.gameObject, "trophyAnimation");
+		Child<MatchSelectPanel>(ui, "MatchSelectPanel");
+		Child<PostMatchPanel>(ui, "PostMatchPanel");
+		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the
+		// power-up bar slides in, LifeCountPanel plays a tween per life.
+		var hud = Child<Hud>(ui, "Hud");
+		Child<ShotFeedbackPanel>(hud.gameObject, "ShotFeedbackPanel");
+		Child<BlitzTimerPanel>(hud.gameObject, "BlitzTimerPanel");
+		var powerUps = Child<PowerUpPanel>(hud.gameObject, "PowerUpPanel");
+		powerUps.powerupPanelAnimation = new TweenPosition[] { Child<TweenPosition>(powerUps.gameObject, "powerupPanelAnimation") };
+		var life = Child<LifeCountPanel>(hud.gameObject, "LifeCountPanel");
+		life.lifeAnimations = new UITweener[3];
+		for(int i = 0; i < 3; i++) life.lifeAnimations[i] = Child<TweenAlpha>(life.gameObject, "Life" + i);
 		// The top bar's ticket counters play a scale tween before they show a new count; the reward
 		// popup flies to them.
 		GlobalPanel topBar = ui.transform.Find("GlobalPanel").GetComponent<GlobalPanel>();
@@ -69,6 +98,41 @@ public static class Scenes {
 		State<SinglePlayerLogic>(fsm);
 		State<BlitzLogic>(fsm);
 		State<PostMatchLogic>(fsm);
+	}
+
+	// The pitch: the goal at the origin, its mouth facing -z (the match data files use these coordinates), the ball, the
+	// player, the goalie, the camera with a match intro per stage, and one Match that SinglePlayerLogic and BlitzLogic share.
+	static void Pitch() {
+		var ball = new GameObject("Ball");
+		ball.AddComponent<TrailRenderer>();
+		ball.AddComponent<CollisionAnnouncer>();
+		var player = new GameObject("Player").AddComponent<PrototypePlayer>();
+		player.ballRigidbody = ball.AddComponent<Rigidbody>();
+		player.ghostBall = new GameObject("GhostBall");
+		var goal = new GameObject("Goal").AddComponent<Goal>();
+		new GameObject("Goalie").AddComponent<GoalieController>();
+		var cam = new GameObject("Main Camera");
+		cam.tag = "MainCamera";
+		cam.AddComponent<Camera>();
+		var fc = cam.AddComponent<FieldCameraController>();
+		fc.m_player = player;
+		fc.m_playerFollowBone = player.transform;
+		fc.m_goal = goal.transform;
+		fc.m_ghostBall = player.ghostBall.transform;
+		fc.m_ball = ball.transform;
+		fc.m_kickCameraOffset = new Vector3(0, 2.5f, -5f);
+		fc.m_kickCameraPitch = 8f;
+		for(int i = 0; i < 4; i++) {
+			var rec = new FieldCameraController.StageCameraRecord();
+			rec.matchIntroDuration = 1.5f;
+			rec.matchIntroKeyframes = new FieldCameraController.Keyframe[] {
+				new FieldCameraController.Keyframe { position = new Vector3(-15, 10, -10), rotation = Quaternion.LookRotation(new Vector3(15, -9, -5)) },
+				new FieldCameraController.Keyframe { position = new Vector3(0, 6, -40), rotation = Quaternion.LookRotation(new Vector3(0, -3, 25)) } };
+			fc.m_stageCameraRecords.Add(rec);
+		}
+		var match = new GameObject("Match");
+		match.AddComponent<ScenarioLogic>();
+		match.AddComponent<MatchLogic>();
 	}
 
 	static T Child<T>(GameObject parent, string name) where T : Component {

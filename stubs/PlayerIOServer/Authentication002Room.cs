@@ -75,8 +75,9 @@ namespace PlayerIOServer {
 					player.Send("requestsuccess", m.GetString(0));
 					break;
 				}
-				default:
-					base.GotMessage(player, m);
+				default: // other messages go to this partial class's method "On<type>" (case ignored), each in its job's file
+					var handler = GetType().GetMethod("On" + m.Type, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+					if (handler != null) handler.Invoke(this, new object[] { player, m }); else base.GotMessage(player, m);
 					break;
 			}
 		}

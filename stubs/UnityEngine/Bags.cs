@@ -144,7 +144,7 @@ namespace UnityEngine {
 		public static Shader Find(string name) => new Shader { name = name };
 		public static int PropertyToID(string name) => name.GetHashCode();
 	}
-	public class Material : Object {
+	[Serializable] public class Material : Object {
 		readonly Dictionary<string, object> props = new Dictionary<string, object>();
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material source) { shader = source.shader; name = source.name; foreach (var p in source.props) props[p.Key] = p.Value; }
@@ -179,7 +179,7 @@ namespace UnityEngine {
 		public void RecalculateNormals() { }
 	}
 	public class MeshFilter : Component { public Mesh mesh { get; set; } = new Mesh(); public Mesh sharedMesh { get => mesh; set => mesh = value; } }
-	public class Renderer : Component {
+	[Serializable] public class Renderer : Component {
 		Material[] mats = { new Material(Shader.Find("Diffuse")) };
 		public bool enabled { get; set; } = true;
 		public Material[] materials { get => mats; set => mats = value ?? new Material[0]; }
@@ -194,8 +194,8 @@ namespace UnityEngine {
 		public int sortingLayerID { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 	}
-	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer {
+	[Serializable] public class MeshRenderer : Renderer { }
+	[Serializable] public class SkinnedMeshRenderer : Renderer {
 		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 		public Transform[] bones { get; set; } = new Transform[0];
 		public Transform rootBone { get; set; }

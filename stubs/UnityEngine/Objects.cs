@@ -41,6 +41,7 @@ namespace UnityEngine {
 		public static T[] FindObjectsOfType<T>() where T : Object => EngineHost.FindAll(typeof(T)).Cast<T>().ToArray();
 	}
 
+	[Serializable]
 	public sealed class GameObject : Object {
 		internal readonly List<Component> comps = new List<Component>();
 		internal bool selfActive = true, isAsset;
@@ -154,6 +155,7 @@ namespace UnityEngine {
 		public static GameObject CreatePrimitive(PrimitiveType type) { GameObject g = new GameObject(type.ToString()); g.AddComponent<MeshFilter>(); g.AddComponent<MeshRenderer>(); g.AddComponent<BoxCollider>(); return g; }
 	}
 
+	[Serializable]
 	public class Component : Object {
 		internal GameObject go;
 		internal bool awakened, started, onEnabled;

@@ -1,0 +1,162 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using PlayerIOClient;
+using PlayerIOServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The career (J4, J5, J6): the Main scene run by the host in its own process against a server stand-in started here,
+/// from Home through stage and match select into a match played with swipes (straight ones score, wide ones miss),
+/// to PostMatch and back; plus the game's scoring rules in this process.
+/// </summary>
+public class MatchTests : IDisposable {
+	const string ToMatchSelect = "wait 6; click continueButton; wait 2; click singlePlayer; wait 2; screen; click stageSlot(Clone); wait 3; screen; ";
+	const string Goal = "swipe 480 90 480 470 0.3; wait 5; ", Miss = "swipe 480 90 780 470 0.3; wait 5; ";
+	readonly Server server;
+	readonly string dataFile = Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid().ToString("N") + ".json");
+	readonly int apiPort = FreePort();
+	readonly string save = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "match-save-" + Guid.NewGuid().ToString("N"))).FullName;
+
+	public MatchTests() {
+		var settings = new Settings { ApiPort = apiPort, RoomPort = FreePort(), DataFile = dataFile };
+		settings.Connections["development"] = "YOUR_PLAYERIO_GAME_KEY";
+		server = new Server(settings);
+		server.Start();
+	}
+
+	public void Dispose() {
+		server.Stop();
+		File.Delete(dataFile);
+	}
+
+	static int FreePort() {
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	/// <summary>Runs the Main scene with the commands (quit added) and returns what it printed.</summary>
+	string Run(string commands) {
+		string root = Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
+		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll") + "\" Main") {
+			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = save };
+		start.Environment["PERSISTENT_DATA_PATH"] = save;
+		start.Environment["UNITY_DATA_PATH"] = Path.Combine(root, "001_PlayerIOManagment");
+		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + apiPort;
+		using (Process host = Process.Start(start)) {
+			host.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
+			host.StandardInput.Close();
+			var output = host.StandardOutput.ReadToEndAsync();
+			Assert.True(host.WaitForExit(120000), "the host did not quit");
+			return output.Result;
+		}
+	}
+
+	static string SourceFile([CallerFilePath] string path = "") {
+		return path;
+	}
+
+	static string Shown(string output, int fromLast) {
+		string[] screens = output.Split("== screen");
+		return screens[screens.Length - 1 - fromLast];
+	}
+
+	static string Label(string screen, string path) {
+		return Regex.Match(screen, Regex.Escape(path) + "  label \"([^\"]*)\"").Groups[1].Value;
+	}
+
+	/// <summary>The guest's first launch (it makes _user0), then the second from Home to match select and on.</summary>
+	string Play(string commands) {
+		Run("wait 6");
+		return Run(ToMatchSelect + commands);
+	}
+
+	DatabaseArray BestOfMatch0() {
+		lock (server.Sync) return server.Store.Get("Scores", "_user0").GetArray("stage0").GetArray(0);
+	}
+
+	[Fact]
+	public void J4_StagesOpenFromTheScoresAndMatchesShowTheirHighScoresAndBalls() {
+		var stage0 = new DatabaseArray().Add(new DatabaseArray().Add(1200u).Add(new byte[] { 1, 0, 0 }))
+			.Add(new DatabaseArray().Add(800u).Add(new byte[] { 1, 1, 0 })).Add(new DatabaseArray().Add(0u).Add(new byte[] { 0, 0, 0 }));
+		Run("wait 6");
+		lock (server.Sync) server.Store.Put("Scores", "_user0", new DatabaseObject().Set("stage0", stage0));
+		string output = Run(ToMatchSelect);
+		Assert.Equal(2, Regex.Matches(Shown(output, 1), "MATCH BALLS").Count);	// Backlot's balls open Junior; National and World stay locked
+		string matches = Shown(output, 0);
+		Assert.Equal("1200", Label(matches, "matchSlot(Clone)001/highScoreLabel"));
+		Assert.Equal("COMPLETION PERFECTION", Label(matches, "matchSlot(Clone)002/ballsLabel"));
+		Assert.Equal("0", Label(matches, "matchSlot(Clone)003/highScoreLabel"));
+	}
+
+	[Fact]
+	public void J5_SwipesScoreOrMissAndTheMatchEndsWithTheNewHighScoreInMatchSelect() {
+		string output = Play("click matchSlot(Clone)001; wait 6; " + Goal + Miss + Goal + "wait 2; screen; click continueButton; wait 3; screen");
+		Assert.Equal(2, Regex.Matches(output, "Goal: scored").Count);
+		Assert.Contains("Goal: missed", output);
+		string post = Shown(output, 1);
+		Assert.Equal("2 / 3", Label(post, "goalsLabel"));
+		Assert.Equal("COMPLETION", Label(post, "ballsLabel"));
+		uint score = uint.Parse(Label(post, "PostMatchPanel/scoreLabel"));
+		Assert.True(score > 25);
+		Assert.Equal(score, BestOfMatch0().GetUInt(0));
+		Assert.Equal(new byte[] { 1, 0, 0 }, BestOfMatch0().GetBytes(1));
+		Assert.Equal(score.ToString(), Label(Shown(output, 0), "matchSlot(Clone)001/highScoreLabel"));
+	}
+
+	[Fact]
+	public void J6_AMissedShotIsTakenAgainOncePerMatch() {
+		string output = Play("click matchSlot(Clone)001; wait 6; " + Goal + Miss + "click mulliganButton; wait 5; " + Miss
+			+ "click mulliganButton; wait 5; " + Goal + "wait 2; screen");
+		Assert.Equal(1, Regex.Matches(output, "HandleConsumeMulligan: True").Count);
+		Assert.Equal(2, Regex.Matches(output, "Match 0: scenario 2 of 3").Count);	// the missed shot again, the second miss not
+		Assert.Equal("2 / 3", Label(Shown(output, 0), "goalsLabel"));
+	}
+
+	[Fact]
+	public void ScoringFollowsTheGamesRules() {
+		StageManager.CurrentMatchType = MatchData.Type.Career;
+		StageManager.currentStage = Stage.Backlot;
+		Func<bool, Vector2, float, ScenarioScoreRecord> shot = (goal, at, multiplier) =>
+			new ScenarioScoreRecord(goal, multiplier, at, 0, 0, Stage.Backlot, new PowerupType[0], null, false);
+		ScenarioScoreRecord middle = shot(true, Vector2.zero, 1), corner = shot(true, new Vector2(3f, 2f), 1);
+		Assert.True(middle.score >= ScenarioScoreRecord.GOAL_BASE_SCORE && corner.score > middle.score);
+		Assert.Equal(0, shot(false, Vector2.zero, 1).score);
+		Assert.InRange(shot(true, Vector2.zero, 2).score, 2 * middle.score - 1, 2 * middle.score + 1);
+
+		var record = new MatchScoreRecord { stage = Stage.Backlot, matchID = 0, mulligans = new System.Collections.Generic.List<ScenarioScoreRecord>(),
+			scenarioScores = new System.Collections.Generic.List<ScenarioScoreRecord> { middle, shot(false, Vector2.zero, 1), corner } };
+		record.scenarioScores[1].scenarioID = 1;
+		MatchData match = StageManager.GetMatch(Stage.Backlot, 0);
+		Assert.Equal(Mathf.RoundToInt(MatchScoreRecord.MATCH_BASE_SCORE + middle.score + corner.score
+			+ 2f * match.scoreBonus * MatchScoreRecord.MATCH_BONUS_MULTIPLIER / match.scenarios.Count), record.Score);
+		record.Mulligan(1);
+		Assert.Equal(0, record.Misses);
+		var failed = new MatchScoreRecord { stage = Stage.Backlot, matchID = 0, mulligans = new System.Collections.Generic.List<ScenarioScoreRecord>(),
+			scenarioScores = new System.Collections.Generic.List<ScenarioScoreRecord> { shot(false, Vector2.zero, 1), shot(false, Vector2.zero, 1), shot(false, Vector2.zero, 1) } };
+		Assert.Equal(0, failed.Score);
+	}
+
+	[Fact]
+	public void AStraightFlickAimsAtTheGoalAndAWideOneMisses() {
+		var cam = new GameObject("FlickCamera").AddComponent<Camera>();
+		cam.transform.position = new Vector3(0, 2.5f, -22f);
+		cam.transform.rotation = Quaternion.LookRotation(new Vector3(0, -1.5f, 22f));
+		Vector3 ball = new Vector3(0, 0.1f, -17f), target;
+		var flick = new FlickData();
+		Assert.True(flick.GetWorldTarget(cam, ball, new Vector2(0, 1), 1f, 0f, out target));
+		Assert.InRange(target.x, -0.1f, 0.1f);
+		Assert.Equal(new Vector2(0, 1f), new Vector2(target.z, target.y));
+		Assert.True(flick.GetWorldTarget(cam, ball, new Vector2(0.5f, 0.87f), 1f, 0f, out target));
+		Assert.True(target.x > 3.66f, "wide of the goal's half width: " + target.x);
+		Assert.False(flick.GetWorldTarget(cam, ball, new Vector2(0, -1), 1f, 0f, out target));
+	}
+}
