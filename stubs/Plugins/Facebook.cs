@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK for Unity (FB, FBResult, FacebookDelegate, Facebook.HttpMethod): no Facebook here; nobody is signed in and every call answers with an error.
+// Stand-in for the Facebook SDK for Unity (FB, FBResult, FacebookDelegate, Facebook.HttpMethod): no Facebook here; Login signs in one stand-in user per device, and every API call answers with an error.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -23,15 +23,19 @@ public class FBResult {
 public sealed class FB {
 	const string NotAvailable = "Facebook is not available";
 
-	public static bool IsLoggedIn { get { return false; } }
+	static bool loggedIn;
+
+	public static bool IsLoggedIn { get { return loggedIn; } }
 
 	public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null, string authResponse = null) {
 		if (onInitComplete != null) onInitComplete();
 	}
 
-	// The user stays signed out.
+	// The stand-in user of this device: its id and token come from the device id.
 	public static void Login(string scope = "", FacebookDelegate callback = null) {
-		if (callback != null) callback(new FBResult("{\"is_logged_in\":false}", NotAvailable));
+		loggedIn = true;
+		string id = SystemInfo.deviceUniqueIdentifier;
+		if (callback != null) callback(new FBResult("{\"is_logged_in\":true,\"user_id\":\"" + id + "\",\"access_token\":\"standin-" + id + "\"}"));
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null) {
