@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using PlayerIOServer;
+using Xunit;
+
+/// <summary>
+/// A scene run by the host in its own process, with its own save folder, against a server stand-in started here on
+/// free ports with a fresh data file and the game's connection id.
+/// </summary>
+public abstract class SceneTest : IDisposable {
+	protected readonly Server server;
+	protected readonly string dataFile = Path.Combine(Path.GetTempPath(), "scene-test-" + Guid.NewGuid().ToString("N") + ".json");
+	protected readonly int apiPort = FreePort();
+	protected readonly string save = NewSave();
+
+	protected SceneTest() {
+		var settings = new Settings { ApiPort = apiPort, RoomPort = FreePort(), DataFile = dataFile };
+		settings.Connections["development"] = "YOUR_PLAYERIO_GAME_KEY";
+		server = new Server(settings);
+		server.Start();
+	}
+
+	public void Dispose() {
+		server.Stop();
+		File.Delete(dataFile);
+	}
+
+	protected static int FreePort() {
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	protected static string NewSave() {
+		return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scene-save-" + Guid.NewGuid().ToString("N"))).FullName;
+	}
+
+	/// <summary>Runs the scene with the commands ("; " between them, quit added) and returns what it printed.</summary>
+	protected string Run(string commands, string scene = "Main", string saveFolder = null) {
+		saveFolder = saveFolder ?? save;
+		string root = Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
+		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll") + "\" " + scene) {
+			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = saveFolder };
+		start.Environment["PERSISTENT_DATA_PATH"] = saveFolder;
+		start.Environment["UNITY_DATA_PATH"] = Path.Combine(root, "001_PlayerIOManagment");
+		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + apiPort;
+		using (Process host = Process.Start(start)) {
+			host.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
+			host.StandardInput.Close();
+			var output = host.StandardOutput.ReadToEndAsync();
+			Assert.True(host.WaitForExit(180000), "the host did not quit");
+			return output.Result;
+		}
+	}
+
+	static string SourceFile([CallerFilePath] string path = "") {
+		return path;
+	}
+
+	/// <summary>The screen printed fromLast screens before the last one.</summary>
+	protected static string Shown(string output, int fromLast = 0) {
+		string[] screens = output.Split("== screen");
+		return screens[screens.Length - 1 - fromLast];
+	}
+
+	protected static string Label(string screen, string path) {
+		return Regex.Match(screen, Regex.Escape(path) + "  label \"([^\"]*)\"").Groups[1].Value;
+	}
+}
