@@ -15,64 +15,9 @@ using Xunit;
 /// from Home through stage and match select into a match played with swipes (straight ones score, wide ones miss),
 /// to PostMatch and back; plus the game's scoring rules in this process.
 /// </summary>
-public class MatchTests : IDisposable {
+public class MatchTests : SceneTest {
 	const string ToMatchSelect = "wait 6; click continueButton; wait 2; click singlePlayer; wait 2; screen; click stageSlot(Clone); wait 3; screen; ";
 	const string Goal = "swipe 480 90 480 470 0.3; wait 5; ", Miss = "swipe 480 90 780 470 0.3; wait 5; ";
-	readonly Server server;
-	readonly string dataFile = Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid().ToString("N") + ".json");
-	readonly int apiPort = FreePort();
-	readonly string save = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "match-save-" + Guid.NewGuid().ToString("N"))).FullName;
-
-	public MatchTests() {
-		var settings = new Settings { ApiPort = apiPort, RoomPort = FreePort(), DataFile = dataFile };
-		settings.Connections["development"] = "YOUR_PLAYERIO_GAME_KEY";
-		server = new Server(settings);
-		server.Start();
-	}
-
-	public void Dispose() {
-		server.Stop();
-		File.Delete(dataFile);
-	}
-
-	static int FreePort() {
-		var l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
-	}
-
-	/// <summary>Runs the Main scene with the commands (quit added) and returns what it printed.</summary>
-	string Run(string commands) {
-		string root = Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
-		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll") + "\" Main") {
-			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = save };
-		start.Environment["PERSISTENT_DATA_PATH"] = save;
-		start.Environment["UNITY_DATA_PATH"] = Path.Combine(root, "001_PlayerIOManagment");
-		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + apiPort;
-		using (Process host = Process.Start(start)) {
-			host.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
-			host.StandardInput.Close();
-			var output = host.StandardOutput.ReadToEndAsync();
-			Assert.True(host.WaitForExit(120000), "the host did not quit");
-			return output.Result;
-		}
-	}
-
-	static string SourceFile([CallerFilePath] string path = "") {
-		return path;
-	}
-
-	static string Shown(string output, int fromLast) {
-		string[] screens = output.Split("== screen");
-		return screens[screens.Length - 1 - fromLast];
-	}
-
-	static string Label(string screen, string path) {
-		return Regex.Match(screen, Regex.Escape(path) + "  label \"([^\"]*)\"").Groups[1].Value;
-	}
-
 	/// <summary>The guest's first launch (it makes _user0), then the second from Home to match select and on.</summary>
 	string Play(string commands) {
 		Run("wait 6");

@@ -42,15 +42,15 @@ public abstract class SceneTest : IDisposable {
 		return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scene-save-" + Guid.NewGuid().ToString("N"))).FullName;
 	}
 
-	/// <summary>Runs the scene with the commands ("; " between them, quit added) and returns what it printed.</summary>
-	protected string Run(string commands, string scene = "Main", string saveFolder = null) {
+	/// <summary>Runs the scene with the commands ("; " between them, quit added) and returns what it printed; port 0 is this server.</summary>
+	protected string Run(string commands, string scene = "Main", string saveFolder = null, int port = 0) {
 		saveFolder = saveFolder ?? save;
 		string root = Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
 		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll") + "\" " + scene) {
 			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = saveFolder };
 		start.Environment["PERSISTENT_DATA_PATH"] = saveFolder;
 		start.Environment["UNITY_DATA_PATH"] = Path.Combine(root, "001_PlayerIOManagment");
-		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + apiPort;
+		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + (port == 0 ? apiPort : port);
 		using (Process host = Process.Start(start)) {
 			host.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
 			host.StandardInput.Close();
