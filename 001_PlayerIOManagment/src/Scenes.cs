@@ -135,6 +135,67 @@ public static class Scenes {
 		match.AddComponent<MatchLogic>();
 	}
 
+	// The admin tool writing the game's data to the server: AllSync with a child per SyncBase.
+	public static void AllSync() {
+		new GameObject("Main Camera").AddComponent<Camera>();
+		new GameObject("AchievementManager").AddComponent<AchievementManager>().availableAchievements = Achievements();
+		var all = new GameObject("AllSync").AddComponent<global::AllSync>();
+		all.syncs = new SyncBase[] { Sync<AchievementSync>(all, "Achievements"), Sync<ClothingSync>(all, "Clothing"),
+			Sync<MatchSync>(all, "Matches"), Sync<MiscPayvaultSync>(all, "MiscPayvault"), Sync<RewardSync>(all, "Rewards"), Sync<VaultSync>(all, "Videos") };
+	}
+
+	static SyncBase Sync<T>(global::AllSync all, string syncName) where T : SyncBase {
+		T sync = Child<T>(all.gameObject, typeof(T).Name);
+		sync.syncName = syncName;
+		return sync;
+	}
+
+	// The achievements as the inspector lists them, each with its reward package from RewardDatabase.json.
+	static AchievementData[] Achievements() {
+		return new AchievementData[] {
+			new AchievementData(AchievementType.CarFire, "Car Fire", "Hit the burning car.") { rewardPackageName = "SmallCrowns" },
+			new AchievementData(AchievementType.SpectatorBall, "Spectator Ball", "Hit a spectator.") { rewardPackageName = "SmallCrowns" },
+			new AchievementData(AchievementType.GoalieHeadShot, "Head Shot", "Hit the goalie's head.") { rewardPackageName = "Tickets" },
+			new AchievementData(AchievementType.FirstEquip, "Looking Sharp", "Wear a new item.") { rewardPackageName = "BlueShirt" },
+			new AchievementData(AchievementType.ScoreThousand, "Thousand", "Score 1000 in a match.") { rewardPackageName = "BigCrowns" },
+			new AchievementData(AchievementType.UnlockAllVideos, "Film Buff", "Unlock every video.") { rewardPackageName = "TopCornerVideo" } };
+	}
+
+	// Sends a test push notification as the admin.
+	public static void NotificationAdmin() {
+		new GameObject("Data").AddComponent<Data>();
+		new GameObject("PlayerIOManager").AddComponent<PlayerIOManager>();
+		new GameObject("Main Camera").AddComponent<Camera>();
+		new GameObject("NotificationAdmin").AddComponent<global::NotificationAdmin>();
+	}
+
+	// Test scene: dresses the mannequin from the article catalogue, one toolbar tab per article list.
+	public static void MannequinUI() {
+		new GameObject("Mannequin").AddComponent<Mannequin>();
+		new GameObject("MannequinUI").AddComponent<global::MannequinUI>();
+	}
+
+	// Test scene: prints the article catalogue.
+	public static void SerObjGUI() {
+		new GameObject("SerObjGUI").AddComponent<global::SerObjGUI>();
+	}
+
+	// Test scene: the image camera's capture buttons, with a custom camera and a turning object.
+	public static void ImageCameraTest() {
+		new GameObject("ImageCameraManager").AddComponent<ImageCameraManager>();
+		new GameObject("customCamera").AddComponent<Camera>();
+		new GameObject("ImageCameraTest").AddComponent<global::ImageCameraTest>().animatedObject = new GameObject("Cube");
+	}
+
+	// Test scene: a shot scenario's layout (gizmos, drawn in the editor only).
+	public static void ScenarioSceneController() {
+		var player = new GameObject("Player").transform;
+		var ball = new GameObject("Ball").transform;
+		var scene = new GameObject("ScenarioSceneController").AddComponent<global::ScenarioSceneController>();
+		scene.player = player;
+		scene.ball = ball;
+	}
+
 	static T Child<T>(GameObject parent, string name) where T : Component {
 		var go = new GameObject(name);
 		go.transform.parent = parent.transform;
