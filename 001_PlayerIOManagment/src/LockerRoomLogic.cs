@@ -597,14 +597,15 @@ public class LockerRoomLogic :  StateBase
         Singleton<GuiManager>.Instance.SetStallPanelActive(false);
         List<DatabaseObject> objList = new List<DatabaseObject>(objects);
         int start = 0;
-        foreach (OutfitData outfitData in outfitCat.ReadOnlyCopy.outfits)
+        OutfitCatalogue outfits = outfitCat.ReadOnlyCopy; // one copy: the data set here is what the panel shows
+        foreach (OutfitData outfitData in outfits.outfits)
         {
             int count = outfitData.GetOutfitIds().Length;
             DatabaseObject[] outfitObjects = objList.GetRange(start, count).ToArray();
             start += count;
             outfitData.SetData(outfitObjects);
         }
-        panel.SetOutfitMode(outfitCat.ReadOnlyCopy.outfits.ToArray());
+        panel.SetOutfitMode(outfits.outfits.ToArray());
     }
     
     private void HandleDatabaseLoadComplete(DatabaseObject[] objects)
