@@ -64,7 +64,7 @@ public class ItemPanel : MonoBehaviour {
 					if (itemOwned || isUnlockedArticle) { // add owned items and non-purchaseable items to panel
 		        		article.isSale = isSale;
 		        		article.cost = articleData.FindItemPriceByKey(article.ID);
-		        		article.locked = (!articleData.IsItemOwned(article.ID));
+		        		article.locked = !itemOwned;
 			        	AddToItems(article);
 					}
 				}

@@ -80,6 +80,8 @@ public static class Scenes {
 		Child<RewardPopupPanel>(topBar.gameObject, "rewardPopupPanel").targets = new Transform[] {
 			topBar.smallTicketsAnim.transform, topBar.medTicketsAnim.transform, topBar.largeTicketsAnim.transform };
 
+		LockerRoomAndVault(ui);
+
 		// The inspector's state list; Loading is first and the default (defaultState is one-based).
 		var fsm = new GameObject("StateMachine").AddComponent<DalvarenFSM>();
 		foreach(string name in new string[] { States.Loading, States.AccountCreation, States.Home, States.StageSelect,
@@ -98,6 +100,35 @@ public static class Scenes {
 		State<SinglePlayerLogic>(fsm);
 		State<BlitzLogic>(fsm);
 		State<PostMatchLogic>(fsm);
+		State<LockerRoomLogic>(fsm);
+		State<VaultLogic>(fsm);
+	}
+
+	// The locker room: its panel (the item list with its slot template, the jersey panel with a slot per colour), its
+	// camera's dolly nodes; the video vault's panel with its slot template and the unlock popup. Templates wait under an
+	// inactive holder, as prefabs wait outside a scene. Each grid and drag panel is set, so none is wired to another's.
+	static void LockerRoomAndVault(GameObject ui) {
+		var prefabs = new GameObject("Prefabs");
+		prefabs.SetActive(false);
+		var locker = Child<LockerRoomPanel>(ui, "LockerRoomPanel");
+		var items = Child<ItemPanel>(locker.gameObject, "itemPanel");
+		items.gameObject.AddComponent<UIDraggablePanel>();
+		items.itemGrid = Child<UIGrid>(items.gameObject, "itemGrid");
+		items.itemSlotPrefab = Child<ItemSlot>(prefabs, "itemSlot").gameObject;
+		var jersey = Child<CustomJerseyPanel>(locker.gameObject, "customJerseyPanel");
+		jersey.gameObject.AddComponent<TweenPosition>();
+		jersey.toggleOpenButton = Child<UIButtonTween>(jersey.gameObject, "toggleOpenButton").gameObject;
+		jersey.colorGrid = Child<UIGrid>(jersey.gameObject, "colorGrid");
+		foreach(CustomJerseyColor color in System.Enum.GetValues(typeof(CustomJerseyColor)))
+			Child<CustomJerseyColorSlot>(jersey.colorGrid.gameObject, color.ToString()).jerseyColor = color;
+		var dolly = new GameObject("LockerRoomCamera").AddComponent<LockerRoomCamera>().GetComponent<CameraDolly>();
+		foreach(string node in new string[] { "Default", "Head", "Shirt", "Shorts", "Shoes", "Skin", "Custom Jersey" })
+			dolly.Add(node);
+		var vault = Child<VaultPanel>(ui, "VaultPanel");
+		vault.vaultSlotPrefab = Child<VaultSlot>(prefabs, "vaultSlot").gameObject;
+		vault.grid = Child<UIGrid>(vault.gameObject, "grid");
+		vault.dragPanel = vault.grid.gameObject.AddComponent<UIDraggablePanel>();
+		Child<UnlockPopup>(ui, "UnlockPopup").gameObject.SetActive(false);
 	}
 
 	// The pitch: the goal at the origin, its mouth facing -z (the match data files use these coordinates), the ball, the
