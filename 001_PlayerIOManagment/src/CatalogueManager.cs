@@ -28,7 +28,7 @@ public class CatalogueManager : Singleton<CatalogueManager> {
 		if(string.IsNullOrEmpty(articleID)) {
 			return GetDefaultArticleByType(type);
 		}
-		return Singleton<CatalogueManager>.Instance.articleCatalogue.GetArticle(type, articleID);
+		return ArticleCatalogue.GetArticle(type, articleID); // a copy, as the default is: what is worn loads art into it
 	}
 
 	public static AbstractArticle GetArticleByID(string idString) {
