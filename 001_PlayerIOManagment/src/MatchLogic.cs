@@ -40,6 +40,9 @@ public class MatchLogic : MonoBehaviour {
 		Singleton<CrowdManager>.Instance.MatchInitialized(match.type);
 		scenarioLogic.matchCrowdAudio.Initialize(match);
 		PlayerIOManager.UserData.OnTicketCountUpdate += HandleOnTicketCountUpdate;
+		// A match may earn a random ticket; it arrives through the ticket count update above.
+		if(PlayerIOManager.AuthenticationWrapper != null)
+			PlayerIOManager.AuthenticationWrapper.CheckForRandomTicket();
 		hud.Show(true);
 		hud.mulliganPanel.OnMatchStart();
 		running = true;

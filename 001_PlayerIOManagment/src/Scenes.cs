@@ -81,6 +81,19 @@ public static class Scenes {
 			topBar.smallTicketsAnim.transform, topBar.medTicketsAnim.transform, topBar.largeTicketsAnim.transform };
 
 		LockerRoomAndVault(ui);
+		// The prize screens: the marquee (its slot template held inactive), the prize card and the drawing panel's five
+		// reels, each spinning a tween over its symbols.
+		Child<PrizeSelectPanel>(ui, "PrizeSelectPanel");
+		var marquee = Child<PrizeMarqueePanel>(ui, "PrizeMarqueePanel");
+		marquee.prizeMarqueeSlot = Child<PrizeMarqueeSlot>(marquee.gameObject, "prizeMarqueeSlot");
+		marquee.prizeMarqueeSlot.gameObject.SetActive(false);
+		var drawing = Child<PrizeDrawingPanel>(ui, "PrizeDrawingPanel");
+		drawing.slots = new PrizeDrawingSlot[5];
+		for(int i = 0; i < 5; i++) {
+			drawing.slots[i] = Child<PrizeDrawingSlot>(drawing.gameObject, "Reel" + i);
+			drawing.slots[i].anims = new UITweener[] { Child<TweenPosition>(drawing.slots[i].gameObject, "spin") };
+			drawing.slots[i].sprites = new UISprite[] { Child<UISprite>(drawing.slots[i].gameObject, "symbol0"), Child<UISprite>(drawing.slots[i].gameObject, "symbol1") };
+		}
 
 		// The inspector's state list; Loading is first and the default (defaultState is one-based).
 		var fsm = new GameObject("StateMachine").AddComponent<DalvarenFSM>();
@@ -102,6 +115,31 @@ public static class Scenes {
 		State<PostMatchLogic>(fsm);
 		State<LockerRoomLogic>(fsm);
 		State<VaultLogic>(fsm);
+		State<PrizeSelectLogic>(fsm);
+	}
+
+	// The admin tools for the prize drawings: each connects the player (PlayerIOManager) and reads the listings (PrizeManager).
+	public static void PrizeSync() {
+		PrizeAdmin().AddComponent<PrizeSync>();
+	}
+
+	public static void TicketRemove() {
+		new GameObject("TicketRemove").AddComponent<TicketRemove>();
+	}
+
+	public static void Drawing() {
+		PrizeAdmin().AddComponent<Drawing>();
+	}
+
+	public static void DrawingValidator() {
+		PrizeAdmin().AddComponent<DrawingValidator>();
+	}
+
+	static GameObject PrizeAdmin() {
+		new GameObject("Data").AddComponent<Data>();
+		new GameObject("PlayerIOManager").AddComponent<PlayerIOManager>();
+		new GameObject("PrizeManager").AddComponent<PrizeManager>();
+		return new GameObject("Admin");
 	}
 
 	// The locker room: its panel (the item list with its slot template, the jersey panel with a slot per colour), its
