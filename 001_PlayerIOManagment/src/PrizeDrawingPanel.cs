@@ -148,7 +148,7 @@ public class PrizeDrawingPanel : GuiPanel {
 		int winning = data.winningTicket;
 		
 		// first, check if I win
-		if (winning >= data.lowRange && winning <= data.highRange) {
+		if (winning >= data.lowRange && winning < data.highRange) {
 			return 5;
 		}
 		

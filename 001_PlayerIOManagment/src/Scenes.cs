@@ -83,7 +83,9 @@ public static class Scenes {
 		LockerRoomAndVault(ui);
 		// The prize screens: the marquee (its slot template held inactive), the prize card and the drawing panel's five
 		// reels, each spinning a tween over its symbols.
-		Child<PrizeSelectPanel>(ui, "PrizeSelectPanel");
+		var prizeSlot = Child<PrizeSlot>(Child<PrizeSelectPanel>(ui, "PrizeSelectPanel").gameObject, "prizeSlot");
+		prizeSlot.prizeAtlasDesaturated = Child<UIAtlas>(prizeSlot.gameObject, "prizeAtlasDesaturated");
+		prizeSlot.prizeAtlasDesaturated.spriteMaterial = new Material(Shader.Find("Diffuse"));
 		var marquee = Child<PrizeMarqueePanel>(ui, "PrizeMarqueePanel");
 		marquee.prizeMarqueeSlot = Child<PrizeMarqueeSlot>(marquee.gameObject, "prizeMarqueeSlot");
 		marquee.prizeMarqueeSlot.gameObject.SetActive(false);

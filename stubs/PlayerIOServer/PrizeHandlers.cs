@@ -134,7 +134,7 @@ namespace PlayerIOServer {
 
 		/// <summary>How many reels come up for a range, by the drawing panel's rule (PrizeDrawingPanel.GetHowManySucceeded).</summary>
 		static int Succeeded(int winning, int total, int low, int high) {
-			if (winning >= low && winning <= high) return 5;
+			if (winning >= low && winning < high) return 5;
 			total -= high - low;
 			if (winning < high) winning += total - high; else winning -= high;
 			float position = (float)winning / total;
