@@ -48,6 +48,7 @@ public class PrizeTests : SceneTest {
 		Assert.Equal("10[crown]", Label(drawing, "Reel3/feedbackLabel"));
 		Assert.Equal("10", Label(drawing, "GlobalPanel/crownCount"));
 		Assert.DoesNotContain("prizeDrawingAlert", Shown(second));
+		Assert.Contains("prizeSlot/optOutButton", Shown(second));	// the opt-in is back on the next launch
 		lock (server.Sync) Assert.Equal(10, server.Store.VaultOf("_user0").Coins);
 	}
 
