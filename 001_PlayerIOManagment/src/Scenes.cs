@@ -81,7 +81,7 @@ public static class Scenes {
 			topBar.smallTicketsAnim.transform, topBar.medTicketsAnim.transform, topBar.largeTicketsAnim.transform };
 
 		LockerRoomAndVault(ui);
-		// The prize screens: the marquee (its slot template held inactive), the prize card and the drawing panel's five
+		// The prize screens: the marquee (its slot template held inactive, its grid and panels set), the prize card and the drawing panel's five
 		// reels, each spinning a tween over its symbols.
 		var prizeSlot = Child<PrizeSlot>(Child<PrizeSelectPanel>(ui, "PrizeSelectPanel").gameObject, "prizeSlot");
 		prizeSlot.prizeAtlasDesaturated = Child<UIAtlas>(prizeSlot.gameObject, "prizeAtlasDesaturated");
@@ -89,6 +89,9 @@ public static class Scenes {
 		var marquee = Child<PrizeMarqueePanel>(ui, "PrizeMarqueePanel");
 		marquee.prizeMarqueeSlot = Child<PrizeMarqueeSlot>(marquee.gameObject, "prizeMarqueeSlot");
 		marquee.prizeMarqueeSlot.gameObject.SetActive(false);
+		marquee.prizeMarqueeGrid = Child<UIGrid>(marquee.gameObject, "prizeMarqueeGrid");
+		marquee.dragPanel = Child<UIDraggablePanel>(marquee.gameObject, "dragPanel");
+		marquee.clippedPanel = Child<UIPanel>(marquee.gameObject, "clippedPanel");
 		var drawing = Child<PrizeDrawingPanel>(ui, "PrizeDrawingPanel");
 		drawing.slots = new PrizeDrawingSlot[5];
 		for(int i = 0; i < 5; i++) {
