@@ -38,8 +38,11 @@ public abstract class SceneTest : IDisposable {
 		return port;
 	}
 
-	protected static string NewSave() {
-		return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scene-save-" + Guid.NewGuid().ToString("N"))).FullName;
+	/// <summary>A new device's save folder; unless told otherwise, one that has played the first-time match.</summary>
+	protected static string NewSave(bool finishedFTUE = true) {
+		string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "scene-save-" + Guid.NewGuid().ToString("N"))).FullName;
+		if (finishedFTUE) File.WriteAllText(Path.Combine(folder, "gameLive001.json"), "{\"hasFinishedFTUE\": true}");
+		return folder;
 	}
 
 	/// <summary>Runs the scene with the commands ("; " between them, quit added) and returns what it printed; port 0 is this server.</summary>

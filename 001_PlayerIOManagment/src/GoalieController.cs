@@ -40,7 +40,8 @@ public class GoalieController : MonoBehaviour {
 	}
 
 	public void SetGoalieDifficulty(int difficulty) {
-		this.difficulty = Mathf.Clamp(difficulty, 1, 10);
+		// The settings' debug option "hard goalies" plays every goalie at the top difficulty.
+		this.difficulty = Data.Persistent.hardGoalies ? 10 : Mathf.Clamp(difficulty, 1, 10);
 	}
 
 	public void SetGoaliePosition(Vector3 position) {

@@ -1,5 +1,6 @@
 /*
- * Data kept for one session only; nothing in it yet.
+ * Data kept for one session only: the settings' debug option that opens every stage.
  */
 public class RuntimeData {
+	public bool unlockAllMatches;
 }

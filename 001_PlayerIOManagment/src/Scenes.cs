@@ -21,7 +21,11 @@ public static class Scenes {
 		new GameObject("Mannequin").AddComponent<Mannequin>();
 		new GameObject("ChallengerMannequin").AddComponent<ChallengerMannequin>();
 		new GameObject("BlobShadowManager").AddComponent<BlobShadowManager>();
-		new GameObject("TutorialManager").AddComponent<TutorialManager>();
+		// The tutorial steps of the first-time match, children of the manager that plays them by name.
+		var tutorials = new GameObject("TutorialManager").AddComponent<TutorialManager>();
+		TutorialStep(tutorials, FlurryEvents.FTUE_FLICK, "Swipe up across the ball to kick it into the goal!");
+		TutorialStep(tutorials, FlurryEvents.FTUE_CURL, "Swipe in an arc to curl the ball!");
+		TutorialStep(tutorials, FlurryEvents.FTUE_TARGET, "Aim away from the centre: shots near the posts score more!");
 		new GameObject("PlayerModelAligner").AddComponent<PlayerModelAligner>();
 		new GameObject("ScreenshotManager").AddComponent<ScreenshotManager>();
 		new GameObject("AchievementManager").AddComponent<AchievementManager>();
@@ -31,7 +35,7 @@ public static class Scenes {
 		new GameObject("StageManager").AddComponent<StageManager>();
 		new GameObject("PlayerIOManager").AddComponent<PlayerIOManager>();
 		new GameObject("TriviaManager").AddComponent<TriviaManager>();
-		new GameObject("FTUEManager").AddComponent<FTUEManager>();
+		Child<FTUEGestureFxHelper>(new GameObject("FTUEManager").AddComponent<FTUEManager>().gameObject, "gestureFx");
 		new GameObject("PrizeManager").AddComponent<PrizeManager>();
 		new GameObject("RewardManager").AddComponent<RewardManager>();
 		// The skin loader's material sets, one per skin type (blank art): the mannequin's skin needs them.
@@ -61,9 +65,23 @@ public static class Scenes {
 		stages.stageSlot.trophyAnimation = Child<TweenScale>(stages.stageSlot.gameObject, "trophyAnimation");
 		Child<MatchSelectPanel>(ui, "MatchSelectPanel");
 		Child<PostMatchPanel>(ui, "PostMatchPanel");
+		Child<TutorialPanel>(ui, "TutorialPanel");
+		// The settings overlay that the top bar's settings button opens. The password change, the account (with its
+		// log-in form) and the Facebook button sit in the groups its UpdateUI shows or hides.
+		var settings = Child<SettingsPanel>(Child<SettingsLogic>(ui, "SettingsLogic").gameObject, "SettingsPanel");
+		settings.pcPanel = Child<Transform>(settings.gameObject, "pcPanel").gameObject;
+		settings.pcButton = Child<UIButton>(settings.pcPanel, "pcButton");
+		settings.pcOldPassInput = Child<UIInput>(settings.pcPanel, "pcOldPassInput");
+		settings.pcNewPassInput = Child<UIInput>(settings.pcPanel, "pcNewPassInput");
+		settings.createNewAccountPanel = Child<Transform>(settings.gameObject, "createNewAccountPanel").gameObject;
+		settings.createNewAccountButton = Child<Transform>(settings.createNewAccountPanel, "createNewAccountButton").gameObject;
+		settings.loginPanel = Child<LoginPanel>(settings.createNewAccountPanel, "loginPanel");
+		settings.facebookPanel = Child<Transform>(settings.gameObject, "facebookPanel").gameObject;
+		settings.facebookButton = Child<Transform>(settings.facebookPanel, "facebookButton").gameObject;
 		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the
 		// power-up bar slides in, LifeCountPanel plays a tween per life.
 		var hud = Child<Hud>(ui, "Hud");
+		Child<GesturePanel>(hud.gameObject, "GesturePanel");
 		Child<ShotFeedbackPanel>(hud.gameObject, "ShotFeedbackPanel");
 		Child<BlitzTimerPanel>(hud.gameObject, "BlitzTimerPanel");
 		var powerUps = Child<PowerUpPanel>(hud.gameObject, "PowerUpPanel");
@@ -274,6 +292,12 @@ public static class Scenes {
 		var go = new GameObject(name);
 		go.transform.parent = parent.transform;
 		return go.AddComponent<T>();
+	}
+
+	static void TutorialStep(TutorialManager manager, string name, string instructions) {
+		var step = Child<Tutorial>(manager.gameObject, name);
+		step.Instructions = instructions;
+		step.screenPos = Tutorial.ScreenPosition.Top;
 	}
 
 	// A state's child is named "<Name>Logic", and Awake takes the state's name from it.

@@ -32,8 +32,9 @@ public class SinglePlayerLogic : StateBase {
 		match.DeInitialize();
 	}
 
+	// The first-time match goes on where FTUEManager leads, not to PostMatch.
 	void HandleOnMatchEnded() {
-		if(isRunning) {
+		if(isRunning && !Singleton<FTUEManager>.Instance.isActive) {
 			StartCoroutine(HandleExitGame());
 		}
 	}

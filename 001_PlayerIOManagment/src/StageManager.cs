@@ -3,7 +3,8 @@
  * read through Resources: Stages/<Stage>/Match0, Match1 ... (MatchData with its scenarios), read
  * once. Progress comes from the player's score object (PlayerIOManager.Database.GetStageData): a
  * stage opens when the earlier stage is open and has earned as many match balls as it has matches;
- * a stage is completed when all its balls are earned. A stage without matches stays locked.
+ * a stage is completed when all its balls are earned. A stage without matches stays locked; the
+ * settings' debug option opens every other stage for the session.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -105,7 +106,7 @@ public class StageManager : Singleton<StageManager> {
 		if(GetMatches(stage).Length == 0) {
 			return true;
 		}
-		return stage > Stage.Backlot && (IsStageLocked(stage - 1) || GetBallsNeededToUnlockStage(stage) > 0);
+		return stage > Stage.Backlot && !Data.Runtime.unlockAllMatches && (IsStageLocked(stage - 1) || GetBallsNeededToUnlockStage(stage) > 0);
 	}
 
 	public bool IsStageCompleted(Stage stage) {
