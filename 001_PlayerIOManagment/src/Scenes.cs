@@ -66,16 +66,12 @@ public static class Scenes {
 		Child<MatchSelectPanel>(ui, "MatchSelectPanel");
 		Child<PostMatchPanel>(ui, "PostMatchPanel");
 		Child<TutorialPanel>(ui, "TutorialPanel");
-		// The settings overlay that the top bar's settings button opens. The password change, the account (with its
-		// log-in form) and the Facebook button sit in the groups its UpdateUI shows or hides.
+		// The settings overlay that the top bar's settings button opens. The account and Facebook buttons sit in the
+		// groups its UpdateUI shows or hides (the password change's widgets are wired beside its group: a UIButton or
+		// UIInput made here would be the one that every other such field is wired to).
 		var settings = Child<SettingsPanel>(Child<SettingsLogic>(ui, "SettingsLogic").gameObject, "SettingsPanel");
-		settings.pcPanel = Child<Transform>(settings.gameObject, "pcPanel").gameObject;
-		settings.pcButton = Child<UIButton>(settings.pcPanel, "pcButton");
-		settings.pcOldPassInput = Child<UIInput>(settings.pcPanel, "pcOldPassInput");
-		settings.pcNewPassInput = Child<UIInput>(settings.pcPanel, "pcNewPassInput");
 		settings.createNewAccountPanel = Child<Transform>(settings.gameObject, "createNewAccountPanel").gameObject;
 		settings.createNewAccountButton = Child<Transform>(settings.createNewAccountPanel, "createNewAccountButton").gameObject;
-		settings.loginPanel = Child<LoginPanel>(settings.createNewAccountPanel, "loginPanel");
 		settings.facebookPanel = Child<Transform>(settings.gameObject, "facebookPanel").gameObject;
 		settings.facebookButton = Child<Transform>(settings.facebookPanel, "facebookButton").gameObject;
 		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the

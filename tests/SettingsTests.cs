@@ -1,0 +1,61 @@
+using System.IO;
+using Newtonsoft.Json.Linq;
+using PlayerIOClient;
+using Xunit;
+
+/// <summary>
+/// Settings (J17) and the first-time match (J18): the Main scene run by the host against the server stand-in.
+/// </summary>
+public class SettingsTests : SceneTest {
+	const string OpenSettings = "wait 6; click continueButton; wait 2; click settingsButton; wait 1; ";
+
+	JObject Saved(string folder) {
+		return JObject.Parse(File.ReadAllText(Path.Combine(folder, "gameLive001.json")));
+	}
+
+	[Fact]
+	public void J17_OptionsActAndAreKeptAfterARestart() {
+		Run("wait 6");
+		lock (server.Sync) server.Store.Put("RedeemCodes", "GIFT50", new DatabaseObject().Set("Coins", 50));
+		string first = Run(OpenSettings + "click audioCheckbox; click pushNotificationsCheckbox; click redeemCodeButton; "
+			+ "type popupPanel/input GIFT50; click btnOk; wait 3; screen");
+		Assert.Contains("Code redeemed!", Shown(first));
+		Assert.Equal("50", Label(Shown(first), "crownCount"));
+		Assert.False((bool)Saved(save)["isAudioEnabled"]);
+
+		string second = Run(OpenSettings + "screen; click redeemCodeButton; type popupPanel/input GIFT50; click btnOk; wait 3; screen; "
+			+ "click btnOk; click replayFTUEButton; wait 3");
+		Assert.Contains("audioCheckbox  checkbox [ ]", Shown(second, 1));
+		Assert.Contains("pushNotificationsCheckbox  checkbox [ ]", Shown(second, 1));
+		Assert.Contains("This code is not valid.", Shown(second));
+		lock (server.Sync) Assert.Equal(50, server.Store.VaultOf("_user0").Coins);
+		Assert.Contains("Entered State: SinglePlayer", second);
+	}
+
+	[Fact]
+	public void J18_AFirstRunPlaysTheGuidedMatchAndASecondDoesNot() {
+		string device = NewSave(finishedFTUE: false);
+		const string Kick = "swipe 480 90 480 470 0.3; wait 6; ";
+		string first = Run("wait 8; screen; " + Kick + Kick + Kick + "wait 3", saveFolder: device);
+		Assert.Contains("Entered State: SinglePlayer", first);
+		Assert.Contains("Swipe up across the ball", Label(Shown(first), "instructionsLabel"));
+		Assert.Contains("Entered State: AccountCreation", first);
+		Assert.True((bool)Saved(device)["hasFinishedFTUE"]);
+
+		string second = Run("wait 6; screen", saveFolder: device);
+		Assert.DoesNotContain("Entered State: SinglePlayer", second);
+		Assert.Contains("accountPromptPanel/continueButton", Shown(second));
+	}
+
+	[Fact]
+	public void PasswordChangeNeedsTheOldPassword() {
+		Run("wait 6; click accountPromptPanel/createAccountButton; type userName carol; type email carol@example.com; "
+			+ "type password secret1; click createButton; wait 3");
+		string output = Run("wait 6; click settingsButton; wait 1; type pcOldPassInput wrong12; type pcNewPassInput better22; click pcButton; wait 2; screen; "
+			+ "click btnOk; type pcOldPassInput secret1; click pcButton; wait 2; screen");
+		Assert.Contains("The old password is wrong.", Shown(output, 1));
+		Assert.Contains("Your password has been changed.", Shown(output));
+		string relogin = Run("wait 6; click accountPromptPanel/loginButton; type loginUserName carol; type loginPassword better22; click loginPanel/loginButton; wait 3; screen", saveFolder: NewSave());
+		Assert.Contains("HomePanel/singlePlayer", Shown(relogin));
+	}
+}
