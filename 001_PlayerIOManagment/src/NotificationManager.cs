@@ -125,11 +125,23 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 	// ... could ask for more general "extra data" for maximum extensibility.
 	private void RegisterNotification(Notification notification, DateTime time, string extraData)
 	{
+		// One notification of a kind at a time: the one scheduled before is replaced.
+		string key = "Notification" + notification;
+		if(PlayerPrefs.HasKey(key))
+			EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt(key));
+		int index = FindNotificationIndex(notification);
+		string message = index < 0 ? notification.ToString() : string.Format(L.C(notificationMessages[index]), extraData);
+		long seconds = (long)time.Subtract(System.DateTime.Now).TotalSeconds;
+		PlayerPrefs.SetInt(key, EtceteraAndroid.scheduleNotification(seconds, notification.ToString(), message, message));
 	}
 	
+	// notificationMessages holds one message per Notification, in the enum's order.
 	private int FindNotificationIndex(Notification notification)
 	{
-		return -1;
+		int index = (int)notification;
+		if(notificationMessages == null || index >= notificationMessages.Length)
+			return -1;
+		return index;
 	}
 
 	void Update()

@@ -29,7 +29,12 @@ public static class Scenes {
 		new GameObject("PlayerModelAligner").AddComponent<PlayerModelAligner>();
 		new GameObject("ScreenshotManager").AddComponent<ScreenshotManager>();
 		new GameObject("AchievementManager").AddComponent<AchievementManager>();
-		new GameObject("NotificationManager").AddComponent<NotificationManager>();
+		// The reminders' messages, in the order of Notification; {0} is a prize's title.
+		new GameObject("NotificationManager").AddComponent<NotificationManager>().notificationMessages = new string[] {
+			"Your blitz score is in.", "The blitz results are in: see your rank!", "A new blitz is open: play now!",
+			"The drawing for {0} is in 4 days.", "The drawing for {0} is tomorrow!", "The drawing for {0} is today!",
+			"The winner of {0} is announced!", "Your team misses you: come back and play!", "Come back for a match!",
+			"Your next match is waiting!" };
 		new GameObject("JerseyManager").AddComponent<JerseyManager>();
 		new GameObject("CrowdManager").AddComponent<CrowdManager>();
 		new GameObject("StageManager").AddComponent<StageManager>();

@@ -1,5 +1,7 @@
-// Stand-in for the Facebook SDK for Unity (FB, FBResult, FacebookDelegate, Facebook.HttpMethod): no Facebook here; Login signs in one stand-in user per device, and every API call answers with an error.
+// Stand-in for the Facebook SDK for Unity (FB, FBResult, FacebookDelegate, Facebook.HttpMethod): no Facebook here; Login signs in one stand-in user per device; a POST by the signed-in user is kept as files under the data folder, every other API call answers with an error.
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 
 namespace Facebook {
@@ -39,10 +41,24 @@ public sealed class FB {
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null) {
+		if (method == Facebook.HttpMethod.POST && loggedIn) {
+			Post(query, formData == null ? null : System.Text.Encoding.UTF8.GetBytes(string.Join("\n", formData.Select(f => f.Key + "=" + f.Value))), callback);
+			return;
+		}
 		if (callback != null) callback(new FBResult("{}", NotAvailable));
 	}
 
 	public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback, WWWForm formData) {
-		API(query, method, callback);
+		if (method == Facebook.HttpMethod.POST && loggedIn) Post(query, formData == null ? null : formData.data, callback);
+		else API(query, method, callback);
+	}
+
+	// Writes the post's form data to <persistentDataPath>/Facebook/<n>.dat and answers with its id.
+	static void Post(string query, byte[] form, FacebookDelegate callback) {
+		string dir = Directory.CreateDirectory(Path.Combine(Application.persistentDataPath, "Facebook")).FullName;
+		int n = Directory.GetFiles(dir, "*.dat").Length + 1;
+		File.WriteAllBytes(Path.Combine(dir, n + ".dat"), form ?? new byte[0]);
+		Debug.Log("Facebook post " + n + " to " + query);
+		if (callback != null) callback(new FBResult("{\"id\":\"" + n + "\"}"));
 	}
 }

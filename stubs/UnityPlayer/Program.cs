@@ -68,6 +68,8 @@ static class Program {
 			case "wait": return clock.Elapsed.TotalSeconds + double.Parse(w[1], CultureInfo.InvariantCulture);
 			case "quit": Application.Quit(); return null;
 			case "screen": PrintScreen(); return null;
+			case "pause": EngineHost.Pause(true); return null;
+			case "resume": EngineHost.Pause(false); return null;
 			case "click": Click(rest); return null;
 			case "type": {
 				int sp = rest.IndexOf(' ');
@@ -89,7 +91,7 @@ static class Program {
 				EngineHost.Swipe(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]), n.Length > 4 ? n[4] : 0.3f);
 				return null;
 			}
-			default: Console.WriteLine("commands: wait <seconds> | quit | screen | click <name or path> | type <name or path> <text> | key <KeyCode> | swipe <x1> <y1> <x2> <y2> [seconds]"); return null;
+			default: Console.WriteLine("commands: wait <seconds> | quit | screen | pause | resume | click <name or path> | type <name or path> <text> | key <KeyCode> | swipe <x1> <y1> <x2> <y2> [seconds]"); return null;
 		}
 	}
 
