@@ -86,6 +86,7 @@ namespace PlayerIOServer {
 			authorized.Add(player);
 			bool guest = account.GetString("name", "") == "" && account.GetString("facebook", "") == "";
 			player.Send("authorized", guest, account.GetString("alias", ""), Version);
+			SendAnnouncement(player);
 		}
 
 		/// <summary>A new lasting user with its empty player object; returns its id.</summary>
