@@ -56,6 +56,10 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 		DalvarenDebug.Log("Setting push notification state to: " + Data.Persistent.arePushNotificationsEnabled, DalvarenDebug.Priority.Low);
 		if(Data.Persistent.arePushNotificationsEnabled == false)
 		{
+			// Turned off: the reminders already scheduled are cancelled.
+			foreach(Notification notification in Enum.GetValues(typeof(Notification)))
+				if(PlayerPrefs.HasKey("Notification" + notification))
+					EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt("Notification" + notification));
 		}
 
 	}
