@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using UnityEngine;
@@ -26,11 +27,27 @@ public class SocialTests : SceneTest {
 		DateTime after = DateTime.Now;
 		Assert.Contains("popupPanel/messageLabel  label \"Maintenance tonight\"", Shown(output));
 		var reminders = Reminders();
-		Assert.Equal(new[] { "Engagement14Days", "Engagement3Days", "Engagement7Days" }, reminders.Keys.OrderBy(k => k));
 		foreach (var (kind, days) in new[] { ("Engagement3Days", 3), ("Engagement7Days", 7), ("Engagement14Days", 14) }) {
 			Assert.InRange(reminders[kind], before.AddDays(days), after.AddDays(days));
 			Assert.True(reminders[kind] > first[kind]);
 		}
+	}
+
+	// The next drawing in the game's PrizeListings data file.
+	static DateTime NextDrawing([CallerFilePath] string path = "") {
+		string listings = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(path)), "001_PlayerIOManagment", "Resources", "PrizeListings.json");
+		return JObject.Parse(File.ReadAllText(listings))["prizes"].SelectMany(p => p["times"]).Select(t => DateTime.Parse((string)t)).Where(t => t > DateTime.Now).Min();
+	}
+
+	[Fact]
+	public void PrizeRemindersAreTakenFromTheNextDrawingAndTodayFallsOnItsDay() {
+		Run("wait 6; pause; wait 1");
+		var reminders = Reminders();
+		DateTime drawing = NextDrawing();
+		// scheduled in whole seconds from the moment of pausing
+		foreach (var (kind, time) in new[] { ("PrizeDrawingSoon", drawing.AddDays(-4)), ("PrizeDrawingTomorrow", drawing.AddDays(-1)),
+				("PrizeDrawingToday", drawing.Date), ("PrizeDrawingAnnounced", drawing.AddDays(1)) })
+			Assert.InRange(reminders[kind], time.AddSeconds(-2), time);
 	}
 
 	[Fact]

@@ -107,7 +107,7 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 				if(t5 > System.DateTime.Now)
 				RegisterNotification( Notification.PrizeDrawingTomorrow, t5, prize.Title );
 				
-				DateTime t6 = lt.AddDays(-1); // "Today!"
+				DateTime t6 = lt.Date; // "Today!": the start of the drawing's day
 				// Dont both with it if its in the past
 				if(t6 > System.DateTime.Now)
 				RegisterNotification( Notification.PrizeDrawingToday, t6, prize.Title );
