@@ -44,10 +44,10 @@ public class SocialTests : SceneTest {
 		Run("wait 6; pause; wait 1");
 		var reminders = Reminders();
 		DateTime drawing = NextDrawing();
-		// scheduled in whole seconds from the moment of pausing
+		// scheduled in whole seconds from the moment of pausing, rounded up
 		foreach (var (kind, time) in new[] { ("PrizeDrawingSoon", drawing.AddDays(-4)), ("PrizeDrawingTomorrow", drawing.AddDays(-1)),
 				("PrizeDrawingToday", drawing.Date), ("PrizeDrawingAnnounced", drawing.AddDays(1)) })
-			Assert.InRange(reminders[kind], time.AddSeconds(-2), time);
+			Assert.InRange(reminders[kind], time, time.AddSeconds(2));
 	}
 
 	[Fact]

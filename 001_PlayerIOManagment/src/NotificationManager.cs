@@ -135,7 +135,7 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 			EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt(key));
 		int index = FindNotificationIndex(notification);
 		string message = index < 0 ? notification.ToString() : string.Format(L.C(notificationMessages[index]), extraData);
-		long seconds = (long)time.Subtract(System.DateTime.Now).TotalSeconds;
+		long seconds = (long)System.Math.Ceiling(time.Subtract(System.DateTime.Now).TotalSeconds);
 		PlayerPrefs.SetInt(key, EtceteraAndroid.scheduleNotification(seconds, notification.ToString(), message, message));
 	}
 	
