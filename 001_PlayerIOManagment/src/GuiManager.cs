@@ -1,7 +1,7 @@
 /*
  * The screens' shared pieces: the popup (popupPanel, also reached as Popup), the stall panel shown
  * while the game waits and the crown store, plus tween and feedback-label helpers. The purchase
- * confirmation is in GuiManagerPurchase.cs.
+ * confirmation is in GuiManagerPurchase.cs. It starts the achievement panel.
  */
 using UnityEngine;
 using System;
@@ -10,11 +10,16 @@ public partial class GuiManager : Singleton<GuiManager> {
 	public PopupPanel popupPanel;
 	public StallPanel stallPanel;
 	public CrownStorePopup crownStorePopup;
+	public AchievementPanel achievementPanel;
 
 	public PopupPanel Popup { get { return popupPanel; } }
 
 	void Awake() {
 		RegisterSingleton(this);
+	}
+
+	void Start() {
+		achievementPanel.InitAchievementPanel();
 	}
 
 	public void SetStallPanelActive(bool active, bool canTimeOut = true) {

@@ -5,6 +5,7 @@
  */
 using UnityEngine;
 using System.Collections.Generic;
+using JsonFx.Json;
 
 public static class Scenes {
 	// The game: the [UI] root, the managers and the state machine with a child per state.
@@ -28,7 +29,7 @@ public static class Scenes {
 		TutorialStep(tutorials, FlurryEvents.FTUE_TARGET, "Aim away from the centre: shots near the posts score more!");
 		new GameObject("PlayerModelAligner").AddComponent<PlayerModelAligner>();
 		new GameObject("ScreenshotManager").AddComponent<ScreenshotManager>();
-		new GameObject("AchievementManager").AddComponent<AchievementManager>();
+		new GameObject("AchievementManager").AddComponent<AchievementManager>().availableAchievements = Achievements();
 		// The reminders' messages, in the order of Notification; {0} is a prize's title.
 		new GameObject("NotificationManager").AddComponent<NotificationManager>().notificationMessages = new string[] {
 			"Your blitz score is in.", "The blitz results are in: see your rank!", "A new blitz is open: play now!",
@@ -98,6 +99,10 @@ public static class Scenes {
 		topBar.largeTicketsAnim = Child<TweenScale>(topBar.gameObject, "largeTicketsAnim").gameObject;
 		Child<RewardPopupPanel>(topBar.gameObject, "rewardPopupPanel").targets = new Transform[] {
 			topBar.smallTicketsAnim.transform, topBar.medTicketsAnim.transform, topBar.largeTicketsAnim.transform };
+		Leaderboard(ui);
+		// The achievement toasts: GuiManager starts AchievementPanel; each takes an earned achievement's text.
+		Child<AchievementPanel>(ui, "AchievementPanel");
+		Child<AchievementFeedbackPanel>(ui, "AchievementFeedbackPanel");
 
 		LockerRoomAndVault(ui);
 		// The prize screens: the marquee (its slot template held inactive, its grid and panels set), the prize card and the drawing panel's five
@@ -140,6 +145,7 @@ public static class Scenes {
 		State<LockerRoomLogic>(fsm);
 		State<VaultLogic>(fsm);
 		State<PrizeSelectLogic>(fsm);
+		State<LeaderboardLogic>(fsm);
 	}
 
 	// The admin tools for the prize drawings: each connects the player (PlayerIOManager) and reads the listings (PrizeManager).
@@ -193,6 +199,42 @@ public static class Scenes {
 		Child<UnlockPopup>(ui, "UnlockPopup").gameObject.SetActive(false);
 	}
 
+	// The leaderboard: two radio groups (category: Career by default; range: User by default) and the slot list, whose
+	// slot template waits under an inactive holder as a prefab would.
+	static void Leaderboard(GameObject ui) {
+		var board = Child<LeaderboardPanel>(ui, "LeaderboardPanel");
+		GameObject categories = Node(board.gameObject, "categories"), ranges = Node(board.gameObject, "ranges");
+		board.btnCareer = RadioButton(categories, "btnCareer", "CAREER", true);
+		board.btnBlitz = RadioButton(categories, "btnBlitz", "BLITZ", false);
+		board.btnChallenge = RadioButton(categories, "btnChallenge", "CHALLENGE", false);
+		board.btnUserScores = RadioButton(ranges, "btnUserScores", "ME", true);
+		board.btnFriendScores = RadioButton(ranges, "btnFriendScores", "FRIENDS", false);
+		board.btnTopScores = RadioButton(ranges, "btnTopScores", "TOP", false);
+		board.buttonColliders = board.GetComponentsInChildren<BoxCollider>();
+		board.blitzCountdown = Node(board.gameObject, "blitzCountdown");
+		board.countdownLabel = Child<UILabel>(board.blitzCountdown, "countdownLabel");
+		var slots = Child<LeaderboardSlotPanel>(board.gameObject, "leaderboardSlotPanel");
+		slots.gameObject.AddComponent<UIDraggablePanel>();
+		slots.leaderBoardSlotGrid = Child<UIGrid>(slots.gameObject, "grid");
+		GameObject templates = Node(slots.gameObject, "templates");
+		templates.SetActive(false);
+		slots.leaderBoardSlotPrefab = Child<LeaderboardSlot>(templates, "leaderboardSlot").gameObject;
+	}
+
+	static GameObject RadioButton(GameObject group, string name, string caption, bool isDefault) {
+		var radio = Child<GuiRadioButton>(group, name);
+		radio.radioGroupRoot = group.transform;
+		radio.isDefault = isDefault;
+		radio.gameObject.AddComponent<BoxCollider>();
+		var button = radio.GetComponent<GuiButton>();
+		button.label = Child<UILabel>(radio.gameObject, "label");
+		button.label.text = caption;
+		button.sprite = Child<UISprite>(radio.gameObject, "sprite");
+		button.sprite.spriteName = "button";
+		button.toggleSpriteName = "buttonDown";
+		return radio.gameObject;
+	}
+
 	// The pitch: the goal at the origin, its mouth facing -z (the match data files use these coordinates), the ball, the
 	// player, the goalie, the camera with a match intro per stage, and one Match that SinglePlayerLogic and BlitzLogic share.
 	static void Pitch() {
@@ -223,6 +265,20 @@ public static class Scenes {
 				new FieldCameraController.Keyframe { position = new Vector3(0, 6, -40), rotation = Quaternion.LookRotation(new Vector3(0, -3, 25)) } };
 			fc.m_stageCameraRecords.Add(rec);
 		}
+		// The spectators behind the goal line right of the goal, and a water jug left of it: a ball flying into either
+		// earns its achievement.
+		ball.tag = "Ball";
+		ball.AddComponent<SphereCollider>().radius = 0.11f;
+		var spectators = new GameObject("Spectators");
+		spectators.transform.position = new Vector3(9, 2, 3);
+		var stand = spectators.AddComponent<BoxCollider>();
+		stand.size = new Vector3(8, 4, 4);
+		stand.isTrigger = true;
+		spectators.AddComponent<SpectatorBall>();
+		var jug = new GameObject("WaterJug");
+		jug.transform.position = new Vector3(-5, 0.3f, 1);
+		jug.AddComponent<BoxCollider>().isTrigger = true;
+		jug.AddComponent<AchievementCollisionHandler>().achievementToUnlock = AchievementType.WaterJug;
 		var match = new GameObject("Match");
 		match.AddComponent<ScenarioLogic>();
 		match.AddComponent<MatchLogic>();
@@ -243,15 +299,10 @@ public static class Scenes {
 		return sync;
 	}
 
-	// The achievements as the inspector lists them, each with its reward package from RewardDatabase.json.
+	// The achievements as the inspector lists them (title, description, reward package from RewardDatabase.json), kept in
+	// Resources/Achievements.json.
 	static AchievementData[] Achievements() {
-		return new AchievementData[] {
-			new AchievementData(AchievementType.CarFire, "Car Fire", "Hit the burning car.") { rewardPackageName = "SmallCrowns" },
-			new AchievementData(AchievementType.SpectatorBall, "Spectator Ball", "Hit a spectator.") { rewardPackageName = "SmallCrowns" },
-			new AchievementData(AchievementType.GoalieHeadShot, "Head Shot", "Hit the goalie's head.") { rewardPackageName = "Tickets" },
-			new AchievementData(AchievementType.FirstEquip, "Looking Sharp", "Wear a new item.") { rewardPackageName = "BlueShirt" },
-			new AchievementData(AchievementType.ScoreThousand, "Thousand", "Score 1000 in a match.") { rewardPackageName = "BigCrowns" },
-			new AchievementData(AchievementType.UnlockAllVideos, "Film Buff", "Unlock every video.") { rewardPackageName = "TopCornerVideo" } };
+		return JsonReader.Deserialize<AchievementData[]>(Resources.Load<TextAsset>("Achievements").text);
 	}
 
 	// Sends a test push notification as the admin.
@@ -299,6 +350,12 @@ public static class Scenes {
 		var step = Child<Tutorial>(manager.gameObject, name);
 		step.Instructions = instructions;
 		step.screenPos = Tutorial.ScreenPosition.Top;
+	}
+
+	static GameObject Node(GameObject parent, string name) {
+		var go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
 	}
 
 	// A state's child is named "<Name>Logic", and Awake takes the state's name from it.

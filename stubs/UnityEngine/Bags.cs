@@ -422,10 +422,13 @@ namespace UnityEngine {
 		public Vector3 size { get; set; } = Vector3.one;
 		public override Bounds bounds => new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale));
 	}
-	public class SphereCollider : Collider { public Vector3 center { get; set; } public float radius { get; set; } = 0.5f; }
+	public class SphereCollider : Collider {
+		public Vector3 center { get; set; } public float radius { get; set; } = 0.5f;
+		public override Bounds bounds => new Bounds(transform.TransformPoint(center), transform.lossyScale * (2 * radius));
+	}
 	public class CapsuleCollider : Collider { public Vector3 center { get; set; } public float radius { get; set; } = 0.5f; public float height { get; set; } = 2; public int direction { get; set; } = 1; }
 	public class MeshCollider : Collider { public Mesh sharedMesh { get; set; } public bool convex { get; set; } }
-	/// <summary>Moves by velocity and gravity each FixedUpdate; no collisions.</summary>
+	/// <summary>Moves by velocity and gravity each FixedUpdate; no collisions (its collider enters triggers, see EngineHost).</summary>
 	public class Rigidbody : Component {
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }

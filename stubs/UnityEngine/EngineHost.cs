@@ -13,7 +13,7 @@ namespace UnityEngine {
 	///   after the field holding that component; a ScriptableObject field gets &lt;dataPath&gt;/Resources/&lt;TypeName&gt;.json when
 	///   that file exists; null serialized strings/arrays/Lists/[Serializable] class fields get empty values), then runs
 	///   Awake/OnEnable for all active objects in creation order.
-	/// Frame(): one frame: Start, FixedUpdate + physics, BeforeUpdate (the host's hook), Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys.
+	/// Frame(): one frame: Start, FixedUpdate + physics (rigidbodies move, triggers are entered), BeforeUpdate (the host's hook), Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys.
 	/// Roots: the root GameObjects. Input: PressKey(KeyCode), Swipe(from, to, seconds), Click(Vector2) (a tap), ClickGui(caption).
 	/// GuiDrawn: what OnGUI drew in the last frame. QuitRequested: set by Application.Quit; Quit() sends OnApplicationQuit.
 	/// WireFilter: which fields BuildScene wires (default: fields declared outside the engine and Plugins assemblies).</summary>
@@ -220,6 +220,7 @@ namespace UnityEngine {
 				try {
 					Each("FixedUpdate");
 					foreach (GameObject g in objects.ToArray()) if (!g.destroyed && g.activeInHierarchy) g.GetComponent<Rigidbody>()?.Step(Time.fixedDeltaTime);
+					Triggers();
 					RunCoroutines(2);
 				} finally { Time.inFixed = false; }
 			}
@@ -247,6 +248,20 @@ namespace UnityEngine {
 			co.stack.Push(e); coroutines.Add(co);
 			Step(co);
 			return co;
+		}
+		// A rigidbody's collider whose bounds come to overlap a trigger's: OnTriggerEnter(the other collider) to both objects,
+		// once until they part.
+		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		static void Triggers() {
+			var colliders = objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.comps.OfType<Collider>()).Where(c => c.enabled).ToList();
+			foreach (Collider body in colliders.Where(c => !c.isTrigger && c.attachedRigidbody != null))
+				foreach (Collider trigger in colliders.Where(c => c.isTrigger)) {
+					if (!body.bounds.Intersects(trigger.bounds)) touching.Remove((body, trigger));
+					else if (touching.Add((body, trigger))) {
+						trigger.gameObject.SendMessage("OnTriggerEnter", body, SendMessageOptions.DontRequireReceiver);
+						body.gameObject.SendMessage("OnTriggerEnter", trigger, SendMessageOptions.DontRequireReceiver);
+					}
+				}
 		}
 		static void Step(Coroutine co) {
 			while (!co.done) {
