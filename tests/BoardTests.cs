@@ -7,12 +7,12 @@ using Xunit;
 
 /// <summary>
 /// Leaderboards (J15) and achievements (J16): the Main scene run by the host against a server stand-in holding several
-/// users' scores, from Home to the leaderboard's categories and ranges, and into a match where a wide shot flies into
-/// the spectators.
+/// users' scores, from Home to the leaderboard's categories and ranges, and into a match where a shot high over the
+/// bar flies into the spectators.
 /// </summary>
 public class BoardTests : SceneTest {
 	const string Home = "wait 6; click continueButton; wait 2; ";
-	const string Wide = "swipe 480 90 780 470 0.3; ";
+	const string OverTheBar = "swipe 480 90 480 630 0.2; ";
 
 	static DatabaseObject CareerScores(params uint[] best) {
 		var matches = new DatabaseArray();
@@ -64,7 +64,7 @@ public class BoardTests : SceneTest {
 				.Add(new DatabaseObject().Set("ItemType", "CROWNS").Set("TypeID", "Crowns").Set("Quantity", 50))));
 		}
 		string output = Run(Home + "click singlePlayer; wait 2; click stageSlot(Clone); wait 3; click matchSlot(Clone)001; wait 6; "
-			+ Wide + "wait 3; screen; wait 12; " + Wide + "wait 6; screen");
+			+ OverTheBar + "wait 3; screen; wait 12; " + OverTheBar + "wait 6; screen");
 		string toast = Shown(output, 1);
 		Assert.Equal("Into the Crowd", Label(toast, "AchievementPanel/titleLabel"));
 		Assert.Equal("[crown] 50", Label(toast, "AchievementPanel/crownLabel"));

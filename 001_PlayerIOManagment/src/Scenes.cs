@@ -265,14 +265,14 @@ public static class Scenes {
 				new FieldCameraController.Keyframe { position = new Vector3(0, 6, -40), rotation = Quaternion.LookRotation(new Vector3(0, -3, 25)) } };
 			fc.m_stageCameraRecords.Add(rec);
 		}
-		// The spectators behind the goal line right of the goal, and a water jug left of it: a ball flying into either
-		// earns its achievement.
+		// The spectators' stand, raised behind the goal, and a water jug beside the goal: a ball flying into either (a shot
+		// high over the bar, one low and wide of the post) earns its achievement.
 		ball.tag = "Ball";
 		ball.AddComponent<SphereCollider>().radius = 0.11f;
 		var spectators = new GameObject("Spectators");
-		spectators.transform.position = new Vector3(9, 2, 3);
+		spectators.transform.position = new Vector3(0, 6, 6);
 		var stand = spectators.AddComponent<BoxCollider>();
-		stand.size = new Vector3(8, 4, 4);
+		stand.size = new Vector3(24, 6, 6);
 		stand.isTrigger = true;
 		spectators.AddComponent<SpectatorBall>();
 		var jug = new GameObject("WaterJug");
