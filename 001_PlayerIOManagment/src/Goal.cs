@@ -4,10 +4,12 @@
  * centre crosses the goal line plane (z = 0) inside the mouth (between the posts and under the bar,
  * less the ball's radius) it is a goal; crossing it anywhere else is a miss, and so is a ball that
  * stops, falls through the ground or is still flying after timeout. TriggerMissHelper lets
- * ScenarioLogic call a miss (ball coming back, its own time-out). One result per Initialize.
+ * ScenarioLogic call a miss (ball coming back, its own time-out). One result per Initialize. With the
+ * MultiBall power-up on, its extra balls are watched too: the first ball to cross inside scores.
  */
 using UnityEngine;
 using System;
+using System.Collections.Generic;
 
 public class Goal : MonoBehaviour {
 	public event Action<Rigidbody> OnGoal;
@@ -31,12 +33,16 @@ public class Goal : MonoBehaviour {
 	private Vector3 lastLocal;
 	private bool watching;
 	private float flightTime;
+	private bool mainOut;
+	private readonly Dictionary<Rigidbody, Vector3> extraLast = new Dictionary<Rigidbody, Vector3>();
 
 	public void Initialize() {
 		PrototypePlayer player = (PrototypePlayer)FindObjectOfType(typeof(PrototypePlayer));
 		ball = player != null ? player.ballRigidbody : null;
 		watching = ball != null;
 		flightTime = 0f;
+		mainOut = false;
+		extraLast.Clear();
 		if(watching) {
 			lastLocal = bottomCenter.InverseTransformPoint(ball.position);
 		}
@@ -74,10 +80,32 @@ public class Goal : MonoBehaviour {
 			return;
 		}
 		flightTime += Time.deltaTime;
-		if(lastLocal.z < 0f && local.z >= 0f) {
+		MultiBall multi = PowerupManager.FindFirstPowerupOfType<MultiBall>();
+		if(multi != null) {
+			foreach(Rigidbody extra in multi.balls) {
+				Vector3 at = bottomCenter.InverseTransformPoint(extra.position), before;
+				if(extraLast.TryGetValue(extra, out before) && before.z < 0f && at.z >= 0f) {
+					Vector3 hit = Vector3.Lerp(before, at, -before.z / (at.z - before.z));
+					if(InMouth(hit)) {
+						Scored(hit, extra);
+						return;
+					}
+				}
+				extraLast[extra] = at;
+			}
+		}
+		if(mainOut) {
+			if(flightTime > timeout) {
+				Miss("no ball crossed inside the goal");
+			}
+		}
+		else if(lastLocal.z < 0f && local.z >= 0f) {
 			Vector3 cross = Vector3.Lerp(lastLocal, local, -lastLocal.z / (local.z - lastLocal.z));
-			if(Mathf.Abs(cross.x) <= halfWidth - ballRadius && cross.y <= height - ballRadius && cross.y >= -groundTolerance) {
-				Scored(cross);
+			if(InMouth(cross)) {
+				Scored(cross, ball);
+			}
+			else if(multi != null) {
+				mainOut = true;
 			}
 			else {
 				Miss("crossed the line outside the goal at " + cross);
@@ -89,14 +117,18 @@ public class Goal : MonoBehaviour {
 		lastLocal = local;
 	}
 
-	void Scored(Vector3 cross) {
+	bool InMouth(Vector3 cross) {
+		return Mathf.Abs(cross.x) <= halfWidth - ballRadius && cross.y <= height - ballRadius && cross.y >= -groundTolerance;
+	}
+
+	void Scored(Vector3 cross, Rigidbody scored) {
 		watching = false;
 		DalvarenDebug.Log("Goal: scored at " + cross, DalvarenDebug.Priority.Low);
 		if((Mathf.Abs(cross.x) >= halfWidth - goodGoalDistance || cross.y >= height - goodGoalDistance) && OnGoodGoalViz != null) {
 			OnGoodGoalViz();
 		}
 		if(OnGoal != null) {
-			OnGoal(ball);
+			OnGoal(scored);
 		}
 	}
 

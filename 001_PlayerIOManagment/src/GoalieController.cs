@@ -3,7 +3,8 @@
  * (plain ballistic guess from the ball's position and velocity), waits a reaction time and dives
  * sideways toward that point; reaction and dive speed grow with the difficulty (1 to 10). If the
  * ball is about to cross the goalie's line within reach of it, the ball is blocked: it bounces back
- * slowly, which the scenario then counts as a miss.
+ * slowly, which the scenario then counts as a miss. A frozen goalie (FreezeBall) does not dive; a
+ * fire ball (FireBall) goes through its hands.
  */
 using UnityEngine;
 
@@ -67,13 +68,13 @@ public class GoalieController : MonoBehaviour {
 		}
 		float t = (me.z - p.z) / v.z;
 		float targetX = p.x + v.x * t;
-		if(sinceKick >= ReactionTime) {
+		if(sinceKick >= ReactionTime && !PowerupManager.PowerupIsActive(PowerupType.FreezeBall)) {
 			me.x = Mathf.MoveTowards(me.x, Mathf.Clamp(targetX, -maxDiveX, maxDiveX), DiveSpeed * dt);
 			transform.position = me;
 		}
 		if(t <= dt) {
 			float y = p.y + v.y * t + 0.5f * Physics.gravity.y * t * t;
-			if(Mathf.Abs(targetX - me.x) <= reach && y <= reachHeight) {
+			if(Mathf.Abs(targetX - me.x) <= reach && y <= reachHeight && !PowerupManager.PowerupIsActive(PowerupType.FireBall)) {
 				DalvarenDebug.Log("Goalie blocked the ball", DalvarenDebug.Priority.Low);
 				ball.velocity = new Vector3(v.x * 0.2f, Mathf.Abs(v.y) * 0.2f, -v.z * 0.25f);
 				kicked = false;

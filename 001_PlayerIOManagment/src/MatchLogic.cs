@@ -5,6 +5,7 @@
  * scenario or, in a career match, at the third miss. Timed matches (blitz, challenge) also end
  * when the clock runs out. After a career miss the mulligan button shows until the next kick;
  * pressing it spends a mulligan on the server and plays the missed scenario again, once per match.
+ * A power-up slot pressed switches that power-up on for the shot (free when it is the granted one).
  */
 using UnityEngine;
 using System;
@@ -29,6 +30,7 @@ public class MatchLogic : MonoBehaviour {
 		scenarioLogic.OnScenarioComplete += HandleOnScenarioComplete;
 		scenarioLogic.OnKick += HandleOnKick;
 		hud.mulliganPanel.HandleMulliganOnPress += HandleOnMulliganPress;
+		hud.powerUpPanel.OnPowerUpActivated += HandleOnPowerUpActivated;
 	}
 
 	public void Initialize(MatchData match) {
@@ -158,6 +160,12 @@ public class MatchLogic : MonoBehaviour {
 			scenarioLogic.Cancel();
 			StartScenario();
 		});
+	}
+
+	void HandleOnPowerUpActivated(PowerupType type) {
+		if(running) {
+			PowerupManager.ActivatePowerup(type, type == PowerupManager.FreeType);
+		}
 	}
 
 	void HandleOnTicketCountUpdate(TicketType type) {

@@ -88,6 +88,17 @@ public static class Scenes {
 		Child<BlitzTimerPanel>(hud.gameObject, "BlitzTimerPanel");
 		var powerUps = Child<PowerUpPanel>(hud.gameObject, "PowerUpPanel");
 		powerUps.powerupPanelAnimation = new TweenPosition[] { Child<TweenPosition>(powerUps.gameObject, "powerupPanelAnimation") };
+		// One slot per power-up in the bar's grid, named for its type, with its price label and button (with two
+		// grids made here, no other grid field is wired to this one).
+		stages.grid = Child<UIGrid>(stages.gameObject, "grid");
+		powerUps.powerUpGrid = Child<UIGrid>(powerUps.gameObject, "powerUpGrid");
+		foreach(PowerupType type in new PowerupType[] { PowerupType.FireBall, PowerupType.MagnetBall, PowerupType.GoldenBall, PowerupType.FreezeBall, PowerupType.MultiBall }) {
+			var slot = Child<PowerupSlot>(powerUps.powerUpGrid.gameObject, type.ToString());
+			slot.type = type;
+			slot.costLabel = Child<UILabel>(slot.gameObject, "costLabel");
+			slot.buttonCollider = slot.gameObject.AddComponent<BoxCollider>();
+		}
+		new GameObject("PowerupAudioController").AddComponent<PowerupAudioController>();
 		var life = Child<LifeCountPanel>(hud.gameObject, "LifeCountPanel");
 		life.lifeAnimations = new UITweener[3];
 		for(int i = 0; i < 3; i++) life.lifeAnimations[i] = Child<TweenAlpha>(life.gameObject, "Life" + i);

@@ -27,7 +27,7 @@ namespace PlayerIOServer {
 		void OnMatchFinish(Player player, Message m) {
 			JObject record = JObject.Parse(m.GetString(1));
 			if ((string)record["matchType"] != "Career") {
-				base.GotMessage(player, m);
+				if ((string)record["matchType"] == "Blitz") OnBlitzFinish(player, m, record); else base.GotMessage(player, m);
 				return;
 			}
 			int stage = (int)record["StageInt"], match = (int)record["matchID"];

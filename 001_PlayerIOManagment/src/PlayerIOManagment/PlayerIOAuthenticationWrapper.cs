@@ -515,7 +515,7 @@ namespace PlayerIOManagment {
 			System.Action<bool, uint> statusCallback = (System.Action<bool, uint>)data[0];
 			if(status) {
 				if(statusCallback != null)
-					statusCallback(true, message.GetUInt(0));	
+					statusCallback(true, message.GetUInt(1));	
 			}
 			else {
 				if(statusCallback != null)
