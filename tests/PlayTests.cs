@@ -1,5 +1,8 @@
+using System;
 using System.Text.RegularExpressions;
+using System.Threading;
 using PlayerIOClient;
+using PlayerIOServer;
 using Xunit;
 
 /// <summary>
@@ -16,6 +19,8 @@ public class PlayTests : SceneTest {
 			foreach (string name in new[] { "GoldenBall", "MultiBall" }) server.Store.Put("PayVaultItems", name, new DatabaseObject().Set("PriceCoins", 30).Set("Type", "powerup"));
 			server.Store.Put("PayVaultItems", "BlitzRetry", new DatabaseObject().Set("PriceCoins", 25));
 			server.Store.VaultOf("_user0").Coins = 100;
+			server.Store.Put("MatchData", "Count", new DatabaseObject().Set("0", 3));
+			for (int m = 0; m < 3; m++) server.Store.Put("MatchData", "Stage0Match" + m, new DatabaseObject().Set("count", m == 0 ? 3 : 4));
 		}
 	}
 
@@ -31,5 +36,21 @@ public class PlayTests : SceneTest {
 		Assert.Contains("Power-up on: MagnetBall", output);
 		Assert.Contains("Goal: scored", output);
 		Assert.Equal(80, Coins());
+	}
+
+	[Fact]
+	public void J8_BlitzShowsItsPriceRunsSixtySecondsShowsTheRanksThenTheCountdownAndARetryCostsItsPrice() {
+		Run("wait 6");
+		long into = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % Authentication002Room.BlitzPeriodSeconds;	// one blitz period for the whole run
+		if (into > Authentication002Room.BlitzPeriodSeconds - 120) Thread.Sleep((int)(Authentication002Room.BlitzPeriodSeconds - into + 1) * 1000);
+		string output = Run("wait 6; click continueButton; wait 2; click blitz; wait 3; screen; click playButton; wait 6; screen; "
+			+ "swipe 480 90 480 470 0.3; wait 58; screen; click continueButton; wait 2; click blitz; wait 4; screen; click retryButton; wait 4");
+		Assert.Equal("PLAY NOW!", Label(Shown(output, 3), "BlitzPreMatchPanel/timeLabel"));
+		Assert.Equal("25", Label(Shown(output, 3), "retryCostLabel"));
+		Assert.Matches("^00:[45]\\d$", Label(Shown(output, 2), "BlitzTimerPanel/timeLabel"));
+		Assert.Matches("^1\\. _user0  [1-9]", Label(Shown(output, 1), "ranksLabel"));
+		Assert.Matches("^\\d\\d:\\d\\d$", Label(Shown(output, 0), "BlitzPreMatchPanel/timeLabel"));
+		Assert.Equal(2, Regex.Matches(output, "Entered State: Blitz\n").Count);
+		Assert.Equal(75, Coins());
 	}
 }

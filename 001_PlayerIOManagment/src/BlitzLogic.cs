@@ -51,6 +51,8 @@ public class BlitzLogic : StateBase
         }
 
 		StageManager.SetBlitzMatchData(matchData);
+		if (matchData.type == MatchData.Type.Blitz)
+			PlayerIOManager.AuthenticationWrapper.StartBlitz(null);
 		match.Initialize(matchData);
 
         Singleton<PlayerModelAligner>.Instance.SetPositionMode(PositionMode.SinglePlayer);

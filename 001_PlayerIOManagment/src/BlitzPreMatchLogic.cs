@@ -76,6 +76,9 @@ public class BlitzPreMatchLogic : StateBase
         this.blitzData = blitzData;
         StageManager.currentStage = (Stage)blitzData.randomBlitz.stage;
         StageManager.CurrentMatchType = MatchData.Type.Blitz;
+        // The last blitz's winner claims its reward package.
+        if (!string.IsNullOrEmpty(blitzData.lastWinner) && (blitzData.lastWinner == PlayerIOManager.AuthenticatedConnection.Alias || blitzData.lastWinner == PlayerIOManager.AuthenticatedConnection.Username))
+            PlayerIOManager.AuthenticationWrapper.ClaimBlitzWinnings(ok => { if (ok) PlayerIOManager.AuthenticatedConnection.RefreshVault(); });
         PlayerIOManager.Database.GetItemPrice("BlitzRetry", (int price) =>
         {
             retryCost = price;

@@ -80,6 +80,7 @@ public static class Scenes {
 		settings.createNewAccountButton = Child<Transform>(settings.createNewAccountPanel, "createNewAccountButton").gameObject;
 		settings.facebookPanel = Child<Transform>(settings.gameObject, "facebookPanel").gameObject;
 		settings.facebookButton = Child<Transform>(settings.facebookPanel, "facebookButton").gameObject;
+		Child<BlitzPreMatchPanel>(ui, "BlitzPreMatchPanel");
 		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the
 		// power-up bar slides in, LifeCountPanel plays a tween per life.
 		var hud = Child<Hud>(ui, "Hud");
@@ -151,6 +152,7 @@ public static class Scenes {
 		State<StageSelectLogic>(fsm);
 		State<MatchSelectLogic>(fsm);
 		State<SinglePlayerLogic>(fsm);
+		State<BlitzPreMatchLogic>(fsm);
 		State<BlitzLogic>(fsm);
 		State<PostMatchLogic>(fsm);
 		State<LockerRoomLogic>(fsm);
