@@ -19,6 +19,7 @@ public class PlayTests : SceneTest {
 			foreach (string name in new[] { "GoldenBall", "MultiBall" }) server.Store.Put("PayVaultItems", name, new DatabaseObject().Set("PriceCoins", 30).Set("Type", "powerup"));
 			server.Store.Put("PayVaultItems", "BlitzRetry", new DatabaseObject().Set("PriceCoins", 25));
 			server.Store.VaultOf("_user0").Coins = 100;
+			server.Store.VaultOf("_user1").Coins = 100;
 			server.Store.Put("MatchData", "Count", new DatabaseObject().Set("0", 3));
 			for (int m = 0; m < 3; m++) server.Store.Put("MatchData", "Stage0Match" + m, new DatabaseObject().Set("count", m == 0 ? 3 : 4));
 		}
@@ -52,5 +53,23 @@ public class PlayTests : SceneTest {
 		Assert.Matches("^\\d\\d:\\d\\d$", Label(Shown(output, 0), "BlitzPreMatchPanel/timeLabel"));
 		Assert.Equal(2, Regex.Matches(output, "Entered State: Blitz\n").Count);
 		Assert.Equal(75, Coins());
+	}
+
+	[Fact]
+	public void J9_TwoDevicesMeetInAChallengeSeeEachOthersScoreAndTheWinnerTakesTheCrowns() {
+		string other = NewSave();
+		Run("wait 6");
+		Run("wait 6", "Main", other);
+		const string Start = "wait 6; click continueButton; wait 2; click challenge; ", Play = "screen; wait 58; screen";
+		var first = System.Threading.Tasks.Task.Run(() => Run(Start + "wait 12; swipe 480 90 480 470 0.3; wait 5; swipe 480 90 480 470 0.3; wait 5; " + Play));
+		Thread.Sleep(4000);
+		string second = Run(Start + "wait 8; " + Wide + Wide + Play, "Main", other), winner = first.Result;
+		Assert.Equal("[ff6600]_USER1", Label(Shown(winner, 1), "GlobalPanel/opponentName"));
+		Assert.NotEqual("0", Label(Shown(second, 1), "GlobalPanel/opponentScore"));
+		Assert.Equal("YOU WIN!", Label(Shown(winner, 0), "PostChallengePanel/resultLabel"));
+		Assert.Equal("YOU LOSE", Label(Shown(second, 0), "PostChallengePanel/resultLabel"));
+		Assert.Equal("-10", Label(Shown(second, 0), "PostChallengePanel/crownsLabel"));
+		Assert.Equal(110, Coins("_user0"));
+		Assert.Equal(90, Coins("_user1"));
 	}
 }

@@ -15,12 +15,17 @@ public static class Scenes {
 		new GameObject("PauseManager").AddComponent<PauseManager>();
 		new GameObject("Flurry").AddComponent<Flurry>();
 		new GameObject("Social").AddComponent<Social>();
-		new GameObject("ChallengerModelAligner", typeof(Animation)).AddComponent<ChallengerModelAligner>();
+		// The challenger's model: its body geometry carries the face animation and the skin, its shirt geometry the shirt.
+		var challenger = new GameObject("ChallengerModelAligner", typeof(Animation)).AddComponent<ChallengerModelAligner>();
+		var challengerBody = Child<SkinnedMeshRenderer>(challenger.gameObject, "Player_Geo");
+		challenger.playerGeoAnimation = challengerBody.gameObject.AddComponent<Animation>();
 		new GameObject("ImageCameraManager").AddComponent<ImageCameraManager>();
 		new GameObject("CatalogueManager").AddComponent<CatalogueManager>();
 		new GameObject("ContentLoader").AddComponent<ContentLoader>();
 		new GameObject("Mannequin").AddComponent<Mannequin>();
-		new GameObject("ChallengerMannequin").AddComponent<ChallengerMannequin>();
+		var challengerDress = new GameObject("ChallengerMannequin").AddComponent<ChallengerMannequin>();
+		challengerDress.skinRenderer = challengerBody;
+		challengerDress.shirtRenderer = Child<SkinnedMeshRenderer>(challenger.gameObject, "Shirt_Geo");
 		new GameObject("BlobShadowManager").AddComponent<BlobShadowManager>();
 		// The tutorial steps of the first-time match, children of the manager that plays them by name.
 		var tutorials = new GameObject("TutorialManager").AddComponent<TutorialManager>();
@@ -81,6 +86,8 @@ public static class Scenes {
 		settings.facebookPanel = Child<Transform>(settings.gameObject, "facebookPanel").gameObject;
 		settings.facebookButton = Child<Transform>(settings.facebookPanel, "facebookButton").gameObject;
 		Child<BlitzPreMatchPanel>(ui, "BlitzPreMatchPanel");
+		Child<ChallengePreMatchPanel>(ui, "ChallengePreMatchPanel");
+		Child<PostChallengePanel>(ui, "PostChallengePanel");
 		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the
 		// power-up bar slides in, LifeCountPanel plays a tween per life.
 		var hud = Child<Hud>(ui, "Hud");
@@ -109,6 +116,12 @@ public static class Scenes {
 		topBar.smallTicketsAnim = Child<TweenScale>(topBar.gameObject, "smallTicketsAnim").gameObject;
 		topBar.medTicketsAnim = Child<TweenScale>(topBar.gameObject, "medTicketsAnim").gameObject;
 		topBar.largeTicketsAnim = Child<TweenScale>(topBar.gameObject, "largeTicketsAnim").gameObject;
+		// The challenge's two scores start at 0 and, like the tickets, play a scale tween before they change.
+		topBar.challengeScoreButton = Child<TweenScale>(topBar.gameObject, "challengeScoreButton").gameObject;
+		topBar.challengerScoreButton = Child<TweenScale>(topBar.gameObject, "challengerScoreButton").gameObject;
+		topBar.challengeScore = Child<UILabel>(topBar.gameObject, "challengeScore");
+		topBar.opponentScore = Child<UILabel>(topBar.gameObject, "opponentScore");
+		topBar.challengeScore.text = topBar.opponentScore.text = "0";
 		Child<RewardPopupPanel>(topBar.gameObject, "rewardPopupPanel").targets = new Transform[] {
 			topBar.smallTicketsAnim.transform, topBar.medTicketsAnim.transform, topBar.largeTicketsAnim.transform };
 		Leaderboard(ui);
@@ -155,6 +168,8 @@ public static class Scenes {
 		State<BlitzPreMatchLogic>(fsm);
 		State<BlitzLogic>(fsm);
 		State<PostMatchLogic>(fsm);
+		State<PostChallengeLogic>(fsm);
+		State<ChallengePreMatchLogic>(fsm);
 		State<LockerRoomLogic>(fsm);
 		State<VaultLogic>(fsm);
 		State<PrizeSelectLogic>(fsm);

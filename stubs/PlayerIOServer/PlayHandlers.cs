@@ -206,7 +206,7 @@ namespace PlayerIOServer {
 	/// A 1-v-1 challenge: the first player's room (its data: difficulty, Host, startTime) takes one opponent. Once both
 	/// are in, getchallengedata is answered to each on its callbackName with the other's name and outfit and one random
 	/// blitz for both; challengeready is answered when both are ready; each scoreupdate adds to the sender's score and
-	/// both get challengeupdate; when both have sent challengefinish, the winner takes 10 crowns per difficulty level
+	/// both get challengeupdate; when both have sent challengefinish (the final score is the sum kept here), the winner takes 10 crowns per difficulty level
 	/// (at most what the loser has) and both get challengecomplete.
 	/// </summary>
 	public partial class ChallengeRoom {
@@ -252,7 +252,7 @@ namespace PlayerIOServer {
 					Room.Broadcast("challengeupdate", Both("score", scores).ToString(Newtonsoft.Json.Formatting.None));
 					break;
 				case "challengefinish":
-					finals[player] = (int)JObject.Parse(m.GetString(1))["Score"];
+					finals[player] = scores[player];
 					player.Send("requestsuccess", m.GetString(0));
 					if (finals.Count == 2) Complete();
 					break;
