@@ -50,6 +50,7 @@ public class PlayTests : SceneTest {
 		Assert.Equal("25", Label(Shown(output, 3), "retryCostLabel"));
 		Assert.Matches("^00:[45]\\d$", Label(Shown(output, 2), "BlitzTimerPanel/timeLabel"));
 		Assert.Matches("^1\\. _user0  [1-9]", Label(Shown(output, 1), "ranksLabel"));
+		Assert.True(server.Store.Get("Scores", "_user0").GetUInt("blitz") > 0);	// the blitz leaderboard reads it
 		Assert.Matches("^\\d\\d:\\d\\d$", Label(Shown(output, 0), "BlitzPreMatchPanel/timeLabel"));
 		Assert.Equal(2, Regex.Matches(output, "Entered State: Blitz\n").Count);
 		Assert.Equal(75, Coins());
@@ -71,5 +72,6 @@ public class PlayTests : SceneTest {
 		Assert.Equal("-10", Label(Shown(second, 0), "PostChallengePanel/crownsLabel"));
 		Assert.Equal(110, Coins("_user0"));
 		Assert.Equal(90, Coins("_user1"));
+		Assert.True(server.Store.Get("Scores", "_user0").GetUInt("challenge") > 0);
 	}
 }

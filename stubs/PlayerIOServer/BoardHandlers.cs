@@ -58,6 +58,12 @@ namespace PlayerIOServer {
 			return alias != "" ? alias : user.Replace("_user", "Player");
 		}
 
+		/// <summary>Keeps a user's best score of a mode ("blitz", "challenge") in Scores, where gethighscores reads it.</summary>
+		internal static void KeepBest(Store store, string user, string mode, int score) {
+			DatabaseObject scores = store.Get("Scores", user) ?? new DatabaseObject();
+			if (!scores.Contains(mode) || scores.GetUInt(mode) < score) store.Put("Scores", user, scores.Set(mode, (uint)Math.Max(score, 0)));
+		}
+
 		void OnAchieve(Player player, Message m) {
 			string name = m.GetString(0), id = m.GetString(1), user = player.ConnectUserId;
 			DatabaseObject earned = Server.Store.Get("Achievements", user) ?? new DatabaseObject();

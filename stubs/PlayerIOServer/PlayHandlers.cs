@@ -89,6 +89,7 @@ namespace PlayerIOServer {
 			if (score > Count(blitz, "scores", player.ConnectUserId) || !blitz.GetObject("scores").Contains(player.ConnectUserId))
 				blitz.GetObject("scores").Set(player.ConnectUserId, score);
 			Server.Store.Put("Blitz", "Period" + period, blitz);
+			KeepBest(Server.Store, player.ConnectUserId, "blitz", score);
 			var ranks = new JArray(Ranks(blitz).Select(r => new JObject {
 				["username"] = NameOf(Server.Store, (string)r["id"]), ["rank"] = r["rank"], ["score"] = r["score"], ["profileImage"] = "" }));
 			player.Send("requestsuccess", m.GetString(0), ranks.ToString(Newtonsoft.Json.Formatting.None));
@@ -302,6 +303,7 @@ namespace PlayerIOServer {
 				delta[winner] = moved;
 				delta[loser] = -moved;
 			}
+			foreach (var final in finals) Authentication002Room.KeepBest(Server.Store, final.Key.ConnectUserId, "challenge", final.Value);
 			JObject result = Both("finalScore", finals);
 			foreach (var kv in Both("crownsDelta", delta)) result[kv.Key] = kv.Value;
 			Room.Broadcast("challengecomplete", result.ToString(Newtonsoft.Json.Formatting.None));
