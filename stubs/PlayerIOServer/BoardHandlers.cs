@@ -81,14 +81,14 @@ namespace PlayerIOServer {
 		/// object's ticketsmall, ticketmed, ticketlarge, equipment and videos ("Video&lt;id&gt;") as vault items.</summary>
 		void PayPackage(string user, string package) {
 			DatabaseObject prizes = Server.Store.Get("PrizePackages", package);
-			if (prizes == null) return;
+			if (prizes == null || !prizes.Contains("Prizes")) return;
 			DatabaseArray items = prizes.GetArray("Prizes");
 			Vault vault = Server.Store.VaultOf(user);
 			DatabaseObject playerObject = Server.Store.Get("PlayerObjects", user) ?? new DatabaseObject();
 			foreach (int i in items.Indexes) {
 				DatabaseObject item = items.GetObject(i);
-				string type = item.GetString("ItemType"), typeId = item.GetString("TypeID");
-				int quantity = item.GetInt("Quantity");
+				string type = item.GetString("ItemType", ""), typeId = item.GetString("TypeID", "");
+				int quantity = item.GetInt("Quantity", 1);
 				if (type == "CROWNS") vault.Coins += quantity;
 				else if (type == "TICKETS") {
 					string key = typeId == "Rare" ? "ticketlarge" : typeId == "Standard" ? "ticketmed" : "ticketsmall";

@@ -104,30 +104,8 @@ namespace PlayerIOServer {
 				return;
 			}
 			Server.Store.Put("Blitz", key, last.Set("claimed", true));
-			GivePackage(player.ConnectUserId, last.GetString("rewardPackage", ""));
+			PayPackage(player.ConnectUserId, last.GetString("rewardPackage", ""));
 			player.Send("requestsuccess", m.GetString(0));
-		}
-
-		void GivePackage(string user, string package) {
-			DatabaseObject prizes = Server.Store.Get("PrizePackages", package);
-			if (prizes == null || !prizes.Contains("Prizes")) return;
-			Vault vault = Server.Store.VaultOf(user);
-			DatabaseObject playerObject = Server.Store.Get("PlayerObjects", user) ?? new DatabaseObject();
-			DatabaseArray list = prizes.GetArray("Prizes");
-			foreach (int i in list.Indexes) {
-				DatabaseObject prize = list.GetObject(i);
-				string type = prize.GetString("ItemType", ""), id = prize.GetString("TypeID", "");
-				int quantity = prize.GetInt("Quantity", 1);
-				if (type == "CROWNS") vault.Coins += quantity;
-				else if (type == "TICKETS") {
-					string field = id == "Rare" ? "ticketlarge" : id == "Standard" ? "ticketmed" : "ticketsmall";
-					playerObject.Set(field, playerObject.GetUInt(field, 0) + (uint)quantity);
-				}
-				else for (int q = 0; q < quantity; q++)
-					vault.Items.Add(new VaultItem { Id = Guid.NewGuid().ToString("N"), ItemKey = type == "VIDEO" ? "Video" + id : id, PurchaseDate = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() });
-			}
-			vault.Version++;
-			Server.Store.Put("PlayerObjects", user, playerObject);
 		}
 
 		static long BlitzPeriod() {
