@@ -62,7 +62,7 @@ public static class Scenes {
 		ui.AddComponent<UIRoot>();
 		ui.AddComponent<UIDisplay>();
 		Child<GuiManager>(ui, "GuiManager");
-		Child<GlobalPanel>(ui, "GlobalPanel");
+		GlobalPanel topBar = Child<GlobalPanel>(ui, "GlobalPanel");
 		Child<LoadingPanel>(ui, "LoadingPanel");
 		Child<AccountCreationPanel>(ui, "AccountCreationPanel");
 		Child<HomePanel>(ui, "HomePanel");
@@ -112,7 +112,6 @@ public static class Scenes {
 		for(int i = 0; i < 3; i++) life.lifeAnimations[i] = Child<TweenAlpha>(life.gameObject, "Life" + i);
 		// The top bar's ticket counters play a scale tween before they show a new count; the reward
 		// popup flies to them.
-		GlobalPanel topBar = ui.transform.Find("GlobalPanel").GetComponent<GlobalPanel>();
 		topBar.smallTicketsAnim = Child<TweenScale>(topBar.gameObject, "smallTicketsAnim").gameObject;
 		topBar.medTicketsAnim = Child<TweenScale>(topBar.gameObject, "medTicketsAnim").gameObject;
 		topBar.largeTicketsAnim = Child<TweenScale>(topBar.gameObject, "largeTicketsAnim").gameObject;
