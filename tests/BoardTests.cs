@@ -75,7 +75,7 @@ public class BoardTests : SceneTest {
 			Assert.Equal(50, server.Store.VaultOf("_user0").Coins);
 			Assert.True(server.Store.Get("Achievements", "_user0").Contains("SpectatorBall"));
 		}
-		var marked = (JArray)JObject.Parse(File.ReadAllText(Path.Combine(save, "gameLive001.json")))["achievements"];
+		var marked = (JArray)Saved(save)["achievements"];
 		Assert.True((bool)marked[(int)AchievementType.SpectatorBall]);
 	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
@@ -18,21 +16,13 @@ public class ServerFixture : IDisposable {
 	public readonly string DataFile = Path.Combine(Path.GetTempPath(), "playerio-test-" + Guid.NewGuid().ToString("N") + ".json");
 
 	public ServerFixture() {
-		var settings = new Settings { ApiPort = FreePort(), RoomPort = FreePort(), DataFile = DataFile };
+		var settings = new Settings { ApiPort = SceneTest.FreePort(), RoomPort = SceneTest.FreePort(), DataFile = DataFile };
 		settings.Connections["test"] = "test-secret";
 		settings.Indexes["PayVaultItems"] = new Dictionary<string, string[]> { { "ByType", new[] { "Type" } } };
 		Server.RoomTypes["Echo"] = () => new EchoRoom();
 		Server = new Server(settings);
 		Server.Start();
 		HttpChannel.ApiEndpoint = "http://127.0.0.1:" + settings.ApiPort;
-	}
-
-	static int FreePort() {
-		var l = new TcpListener(IPAddress.Loopback, 0);
-		l.Start();
-		int port = ((IPEndPoint)l.LocalEndpoint).Port;
-		l.Stop();
-		return port;
 	}
 
 	public void Dispose() {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using PlayerIOServer;
@@ -14,12 +13,11 @@ using Xunit;
 public class LockerTests : SceneTest {
 	const string ToLocker = "wait 6; click continueButton; wait 2; click lockerRoom; wait 2; ";
 
-	/// <summary>The ByType index; PayVaultItems from ArticleCatalogue, MiscPayvault and VaultCatalogue; _user0's crowns and vault items.</summary>
+	/// <summary>PayVaultItems from ArticleCatalogue, MiscPayvault and VaultCatalogue; _user0's crowns and vault items.</summary>
 	void Seed(int crowns, params string[] owned) {
-		string res = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Here())), "001_PlayerIOManagment", "Resources");
+		string res = Path.Combine(GameFolder(), "Resources");
 		JObject articles = JObject.Parse(File.ReadAllText(Path.Combine(res, "ArticleCatalogue.json")));
 		lock (server.Sync) {
-			server.Settings.Indexes["PayVaultItems"] = new Dictionary<string, string[]> { ["ByType"] = new[] { "Type" } }; // as settings.json
 			foreach (JProperty list in articles.Properties())
 				foreach (JObject a in list.Value)
 					server.Store.Put("PayVaultItems", (string)a["ID"], new DatabaseObject().Set("PriceCoins", (int?)a["cost"] ?? 0)
@@ -32,10 +30,6 @@ public class LockerTests : SceneTest {
 			vault.Coins = crowns;
 			foreach (string item in owned) vault.Items.Add(new VaultItem { Id = item, ItemKey = item });
 		}
-	}
-
-	static string Here([CallerFilePath] string path = "") {
-		return path;
 	}
 
 	[Fact]

@@ -1,16 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 using PlayerIOServer;
 using Xunit;
 
 /// <summary>
 /// A scene run by the host in its own process, with its own save folder, against a server stand-in started here on
-/// free ports with a fresh data file and the game's connection id.
+/// free ports with a fresh data file, the game's connection id and the ByType index of settings.json.
 /// </summary>
 public abstract class SceneTest : IDisposable {
 	protected readonly Server server;
@@ -21,6 +23,7 @@ public abstract class SceneTest : IDisposable {
 	protected SceneTest() {
 		var settings = new Settings { ApiPort = apiPort, RoomPort = FreePort(), DataFile = dataFile };
 		settings.Connections["development"] = "YOUR_PLAYERIO_GAME_KEY";
+		settings.Indexes["PayVaultItems"] = new Dictionary<string, string[]> { ["ByType"] = new[] { "Type" } };
 		server = new Server(settings);
 		server.Start();
 	}
@@ -30,7 +33,7 @@ public abstract class SceneTest : IDisposable {
 		File.Delete(dataFile);
 	}
 
-	protected static int FreePort() {
+	internal static int FreePort() {
 		var l = new TcpListener(IPAddress.Loopback, 0);
 		l.Start();
 		int port = ((IPEndPoint)l.LocalEndpoint).Port;
@@ -48,11 +51,10 @@ public abstract class SceneTest : IDisposable {
 	/// <summary>Runs the scene with the commands ("; " between them, quit added) and returns what it printed; port 0 is this server.</summary>
 	protected string Run(string commands, string scene = "Main", string saveFolder = null, int port = 0) {
 		saveFolder = saveFolder ?? save;
-		string root = Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
 		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll") + "\" " + scene) {
 			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, WorkingDirectory = saveFolder };
 		start.Environment["PERSISTENT_DATA_PATH"] = saveFolder;
-		start.Environment["UNITY_DATA_PATH"] = Path.Combine(root, "001_PlayerIOManagment");
+		start.Environment["UNITY_DATA_PATH"] = GameFolder();
 		start.Environment["PLAYERIO_API_ENDPOINT"] = "http://127.0.0.1:" + (port == 0 ? apiPort : port);
 		using (Process host = Process.Start(start)) {
 			host.StandardInput.Write(commands.Replace("; ", "\n") + "\nquit\n");
@@ -63,8 +65,14 @@ public abstract class SceneTest : IDisposable {
 		}
 	}
 
-	static string SourceFile([CallerFilePath] string path = "") {
-		return path;
+	/// <summary>The game's folder (its data files under Resources).</summary>
+	protected static string GameFolder([CallerFilePath] string path = "") {
+		return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(path)), "001_PlayerIOManagment");
+	}
+
+	/// <summary>The game's save in a device's folder.</summary>
+	protected static JObject Saved(string folder) {
+		return JObject.Parse(File.ReadAllText(Path.Combine(folder, "gameLive001.json")));
 	}
 
 	/// <summary>The screen printed fromLast screens before the last one.</summary>

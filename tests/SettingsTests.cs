@@ -9,10 +9,6 @@ using Xunit;
 public class SettingsTests : SceneTest {
 	const string OpenSettings = "wait 6; click continueButton; wait 2; click settingsButton; wait 1; ";
 
-	JObject Saved(string folder) {
-		return JObject.Parse(File.ReadAllText(Path.Combine(folder, "gameLive001.json")));
-	}
-
 	[Fact]
 	public void J17_OptionsActAndAreKeptAfterARestart() {
 		Run("wait 6");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using UnityEngine;
@@ -34,8 +33,8 @@ public class SocialTests : SceneTest {
 	}
 
 	// The next drawing in the game's PrizeListings data file.
-	static DateTime NextDrawing([CallerFilePath] string path = "") {
-		string listings = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(path)), "001_PlayerIOManagment", "Resources", "PrizeListings.json");
+	static DateTime NextDrawing() {
+		string listings = Path.Combine(GameFolder(), "Resources", "PrizeListings.json");
 		return JObject.Parse(File.ReadAllText(listings))["prizes"].SelectMany(p => p["times"]).Select(t => DateTime.Parse((string)t)).Where(t => t > DateTime.Now).Min();
 	}
 

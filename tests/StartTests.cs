@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using PlayerIOServer;
@@ -16,10 +12,6 @@ using Xunit;
 /// a server stand-in started here on free ports with a fresh data file and the game's connection id.
 /// </summary>
 public class StartTests : SceneTest {
-	static JObject Saved(string save) {
-		return JObject.Parse(File.ReadAllText(Path.Combine(save, "gameLive001.json")));
-	}
-
 	[Fact]
 	public void J1_NewGuestGetsALastingIdAndTheAccountPromptAndRetriesWhenTheServerIsDown() {
 		string save = NewSave();
