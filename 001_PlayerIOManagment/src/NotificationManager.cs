@@ -58,8 +58,7 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 		{
 			// Turned off: the reminders already scheduled are cancelled.
 			foreach(Notification notification in Enum.GetValues(typeof(Notification)))
-				if(PlayerPrefs.HasKey("Notification" + notification))
-					EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt("Notification" + notification));
+				CancelNotification(notification);
 		}
 
 	}
@@ -130,13 +129,18 @@ public class NotificationManager : Singleton<NotificationManager>, Dalvaren.Loc.
 	private void RegisterNotification(Notification notification, DateTime time, string extraData)
 	{
 		// One notification of a kind at a time: the one scheduled before is replaced.
-		string key = "Notification" + notification;
-		if(PlayerPrefs.HasKey(key))
-			EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt(key));
+		CancelNotification(notification);
 		int index = FindNotificationIndex(notification);
 		string message = index < 0 ? notification.ToString() : string.Format(L.C(notificationMessages[index]), extraData);
 		long seconds = (long)System.Math.Ceiling(time.Subtract(System.DateTime.Now).TotalSeconds);
-		PlayerPrefs.SetInt(key, EtceteraAndroid.scheduleNotification(seconds, notification.ToString(), message, message));
+		PlayerPrefs.SetInt("Notification" + notification, EtceteraAndroid.scheduleNotification(seconds, notification.ToString(), message, message));
+	}
+
+	private void CancelNotification(Notification notification)
+	{
+		string key = "Notification" + notification;
+		if(PlayerPrefs.HasKey(key))
+			EtceteraAndroid.cancelNotification(PlayerPrefs.GetInt(key));
 	}
 	
 	// notificationMessages holds one message per Notification, in the enum's order.
