@@ -70,14 +70,15 @@ public class LockerTests : SceneTest {
 	[Fact]
 	public void J12_VaultShowsEachVideoLockedOrUnlockedAndAnUnlockedOnePlays() {
 		Seed(0, "Video1");
-		string output = Run("wait 6; click continueButton; wait 2; click vault; wait 2; screen; click Top Corner; wait 1; click First Goal; wait 1; screen");
+		string output = Run("wait 6; click continueButton; wait 2; click vault; wait 2; screen; click Top Corner; wait 1; click First Goal; wait 1; click The Big Save; wait 1; screen");
 		string[] slots = Shown(output, 1).Split("vaultSlot(Clone)  clickable").Skip(1).ToArray();
 		Assert.Equal(3, slots.Length);
-		Assert.Contains("videoLockedIcon", slots[0]);
+		Assert.Contains("playVideoIcon", slots[0]);
 		Assert.Contains("playVideoIcon", slots[1]);
 		Assert.Contains("videoLockedIcon", slots[2]);
 		Assert.Contains("Handheld.PlayFullScreenMovie: Vault/Video1.mp4", output);
-		Assert.DoesNotContain("Vault/Video0.mp4", output);
+		Assert.Contains("Handheld.PlayFullScreenMovie: Vault/Video0.mp4", output);
+		Assert.DoesNotContain("Vault/Video2.mp4", output);
 		Assert.Contains("UnlockPopup/yesButton", Shown(output));
 	}
 

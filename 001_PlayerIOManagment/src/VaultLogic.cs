@@ -1,6 +1,6 @@
 /*
- * The video vault's state: VaultPanel lists the VaultCatalogue's videos, each locked unless the
- * player's vault holds its item "Video<id>". An unlocked video plays full screen; a locked one asks
+ * The video vault's state: VaultPanel lists the VaultCatalogue's videos, each locked when the
+ * catalogue locks it and the player's vault lacks its item "Video<id>". An unlocked video plays full screen; a locked one asks
  * through UnlockPopup, whose yes buys the item (at its PriceCoins) and then unlocks the slot.
  */
 using UnityEngine;
@@ -19,7 +19,7 @@ public class VaultLogic : StateBase {
 		unlockPopup.gameObject.SetActive(false);
 		VaultCatalogue catalogue = Singleton<CatalogueManager>.Instance.vaultCatalogue.ReadOnlyCopy;
 		foreach(VaultData video in catalogue.data)
-			video.locked = !PlayerIOManager.AuthenticatedConnection.Client.PayVault.Has("Video" + video.id);
+			video.locked = video.locked && !PlayerIOManager.AuthenticatedConnection.Client.PayVault.Has("Video" + video.id);
 		panel.Show(true);
 		panel.SetCatalogueData(catalogue);
 	}

@@ -306,10 +306,9 @@ namespace UnityEngine {
 			if (Object.IsNull(o)) return;
 			if (o is GameObject g) {
 				foreach (GameObject x in g.Tree(true).ToArray()) foreach (Component c in x.comps.ToArray()) Disable(c);
-				foreach (GameObject x in g.Tree(true).Reverse().ToArray()) {
-					foreach (Component c in x.comps.ToArray()) { if (c.awakened && c is MonoBehaviour) Message(c, "OnDestroy"); c.destroyed = true; }
-					x.destroyed = true;
-				}
+				GameObject[] tree = g.Tree(true).Reverse().ToArray();
+				foreach (GameObject x in tree) foreach (Component c in x.comps.ToArray()) if (c.awakened && c is MonoBehaviour) Message(c, "OnDestroy");
+				foreach (GameObject x in tree) { foreach (Component c in x.comps) c.destroyed = true; x.destroyed = true; }
 				g.transform.parentT?.children.Remove(g.transform);
 				objects.RemoveAll(x => x.destroyed);
 			} else if (o is Component c) {
