@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using PlayerIOClient;
@@ -11,7 +12,7 @@ using Xunit;
 /// </summary>
 public class PlayTests : SceneTest {
 	const string ToMatch = "wait 6; click continueButton; wait 2; click singlePlayer; wait 2; click stageSlot(Clone); wait 3; click matchSlot(Clone)001; wait 6; ";
-	const string Wide = "swipe 480 90 780 470 0.3; wait 5; ";
+	const string Wide = "swipe 480 90 780 470 0.3; wait 5; ", Straight = "swipe 480 90 480 470 0.3; wait 5; ";
 
 	public PlayTests() {
 		lock (server.Sync) {
@@ -27,6 +28,13 @@ public class PlayTests : SceneTest {
 
 	int Coins(string user = "_user0") {
 		lock (server.Sync) return server.Store.VaultOf(user).Coins;
+	}
+
+	/// <summary>The sum of the goals' scores as the game logged them.</summary>
+	static int GoalScores(string output) {
+		int sum = 0;
+		foreach (Match m in Regex.Matches(output, "Goal: scored.*?SCORE final is (\\d+)", RegexOptions.Singleline)) sum += int.Parse(m.Groups[1].Value);
+		return sum;
 	}
 
 	[Fact]
@@ -45,11 +53,14 @@ public class PlayTests : SceneTest {
 		long into = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % Authentication002Room.BlitzPeriodSeconds;	// one blitz period for the whole run
 		if (into > Authentication002Room.BlitzPeriodSeconds - 120) Thread.Sleep((int)(Authentication002Room.BlitzPeriodSeconds - into + 1) * 1000);
 		string output = Run("wait 6; click continueButton; wait 2; click blitz; wait 3; screen; click playButton; wait 6; screen; "
-			+ "swipe 480 90 480 470 0.3; wait 58; screen; click continueButton; wait 2; click blitz; wait 4; screen; click retryButton; wait 4");
+			+ string.Concat(Enumerable.Repeat(Straight, 6)) + "wait 28; screen; click continueButton; wait 2; click blitz; wait 4; screen; click retryButton; wait 4");
 		Assert.Equal("PLAY NOW!", Label(Shown(output, 3), "BlitzPreMatchPanel/timeLabel"));
 		Assert.Equal("25", Label(Shown(output, 3), "retryCostLabel"));
 		Assert.Matches("^00:[45]\\d$", Label(Shown(output, 2), "BlitzTimerPanel/timeLabel"));
 		Assert.Matches("^1\\. _user0  [1-9]", Label(Shown(output, 1), "ranksLabel"));
+		Assert.Matches("^[4-6] / 6$", Label(Shown(output, 1), "PostMatchPanel/goalsLabel"));	// more shots than a career match has
+		Assert.Equal(GoalScores(output).ToString(), Label(Shown(output, 1), "PostMatchPanel/scoreLabel"));	// from the blitz's own scenarios, no career bonus
+		Assert.DoesNotContain("Exception", output);
 		Assert.True(server.Store.Get("Scores", "_user0").GetUInt("blitz") > 0);	// the blitz leaderboard reads it
 		Assert.Matches("^\\d\\d:\\d\\d$", Label(Shown(output, 0), "BlitzPreMatchPanel/timeLabel"));
 		Assert.Equal(2, Regex.Matches(output, "Entered State: Blitz\n").Count);
@@ -61,13 +72,22 @@ public class PlayTests : SceneTest {
 		string other = NewSave();
 		Run("wait 6");
 		Run("wait 6", "Main", other);
+		lock (server.Sync) {	// the challenge on the second stage
+			server.Store.Put("MatchData", "Count", new DatabaseObject().Set("1", 3));
+			for (int m = 0; m < 3; m++) server.Store.Put("MatchData", "Stage1Match" + m, new DatabaseObject().Set("count", m == 0 ? 3 : 4));
+		}
 		const string Start = "wait 6; click continueButton; wait 2; click challenge; ", Play = "screen; wait 58; screen";
-		var first = System.Threading.Tasks.Task.Run(() => Run(Start + "wait 12; swipe 480 90 480 470 0.3; wait 5; swipe 480 90 480 470 0.3; wait 5; " + Play));
-		Thread.Sleep(4000);
+		// The first gives up its first search through the top bar's close button and starts another.
+		var first = System.Threading.Tasks.Task.Run(() => Run(Start + "wait 2; click closeButton; wait 3; click challenge; wait 12; "
+			+ string.Concat(Enumerable.Repeat(Straight, 6)) + "screen; wait 38; screen"));
+		Thread.Sleep(8000);
 		string second = Run(Start + "wait 8; " + Wide + Wide + Play, "Main", other), winner = first.Result;
 		Assert.Equal("[ff6600]_USER1", Label(Shown(winner, 1), "GlobalPanel/opponentName"));
 		Assert.NotEqual("0", Label(Shown(second, 1), "GlobalPanel/opponentScore"));
 		Assert.Equal("YOU WIN!", Label(Shown(winner, 0), "PostChallengePanel/resultLabel"));
+		Assert.Equal(GoalScores(winner).ToString(), Label(Shown(winner, 0), "PostChallengePanel/scoreLabel"));
+		Assert.Matches("SCORE: Scenario[3-5] ", winner);	// past a career match's shots
+		Assert.DoesNotContain("Exception", winner);
 		Assert.Equal("YOU LOSE", Label(Shown(second, 0), "PostChallengePanel/resultLabel"));
 		Assert.Equal("-10", Label(Shown(second, 0), "PostChallengePanel/crownsLabel"));
 		Assert.Equal(110, Coins("_user0"));

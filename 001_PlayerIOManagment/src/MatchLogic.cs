@@ -130,7 +130,8 @@ public class MatchLogic : MonoBehaviour {
 			hud.mulliganPanel.AnimateMulliganOut();
 		}
 		scenarioLogic.OnFinalScenarioOver();
-		DalvarenDebug.Log("Match over: " + StageManager.matchStateData.matchScoreRecord, DalvarenDebug.Priority.Low);
+		// The record keeps its score from its first reading, here, while a blitz's own match is still set.
+		DalvarenDebug.Log("Match over, score " + StageManager.matchStateData.matchScoreRecord.Score + ": " + StageManager.matchStateData.matchScoreRecord, DalvarenDebug.Priority.Low);
 		if(OnMatchEnded != null) {
 			OnMatchEnded();
 		}

@@ -109,7 +109,7 @@ public class MatchScoreRecord
     [JsonIgnore]
     private int TotalScenarios
     {
-        get { return StageManager.GetMatch(this.matchID).scenarios.Count; }
+        get { return StageManager.GetPlayedMatch(StageManager.currentStage, this.matchID).scenarios.Count; }
     }
 
     [JsonIgnore]
@@ -144,7 +144,7 @@ public class MatchScoreRecord
                     float score = StageManager.CurrentMatchType == MatchData.Type.Blitz ? 0f : MATCH_BASE_SCORE;
                     foreach (var scenarioScoreRecord in scenarioScores)
                         score += scenarioScoreRecord.score;
-                    score += (float)Goals*(float)StageManager.GetMatch(stage, matchID).scoreBonus*MATCH_BONUS_MULTIPLIER/TotalScenarios;
+                    score += (float)Goals*(float)StageManager.GetPlayedMatch(stage, matchID).scoreBonus*MATCH_BONUS_MULTIPLIER/TotalScenarios;
                     _score = Mathf.RoundToInt(score);
 
                 }

@@ -48,10 +48,15 @@ public class PostChallengeLogic : StateBase {
 		if(!isRunning) {
 			return;
 		}
+		LeaveChallenge();
+		fsm.ChangeState(States.Home);
+	}
+
+	// Gives up the challenge room (or the search still going) and puts the career and the top bar back.
+	public static void LeaveChallenge() {
 		PlayerIOManager.Database.DisconnectFromChallenge(delegate(bool done) { });
 		Singleton<ChallengerModelAligner>.Instance.SetPositionMode(PositionMode.SinglePlayer);
 		StageManager.CurrentMatchType = MatchData.Type.Career;
 		GlobalPanel.HideChallengeScoring();
-		fsm.ChangeState(States.Home);
 	}
 }

@@ -69,7 +69,7 @@ public class ScenarioScoreRecord {
 		{
 			float s = GOAL_BASE_SCORE;
 			
-			var match = StageManager.GetMatch(stage, matchIndex);
+			var match = StageManager.GetPlayedMatch(stage, matchIndex);
 			if (match == null) {
 				return 0;
 			}

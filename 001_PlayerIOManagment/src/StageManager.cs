@@ -61,6 +61,11 @@ public class StageManager : Singleton<StageManager> {
 		return id >= 0 && id < matches.Length ? matches[id] : null;
 	}
 
+	// The match being played: the career's, else the blitz's or challenge's own (SetBlitzMatchData).
+	public static MatchData GetPlayedMatch(Stage stage, int id) {
+		return CurrentMatchType == MatchData.Type.Career ? GetMatch(stage, id) : blitzMatchData;
+	}
+
 	public static MatchData GetBlitzMatchData() {
 		return blitzMatchData;
 	}

@@ -34,7 +34,7 @@ namespace PlayerIOServer {
 			uint score = (uint)record["Score"];
 			int misses = record["scenarioScores"].Count(s => (bool)s["miss"]);
 			DatabaseObject data = Server.Store.Get("MatchData", "Stage" + stage + "Match" + match);
-			bool scoreBall = data != null && score >= Math.Round(data.GetFloat("maxScore", 0) * 0.5f, MidpointRounding.AwayFromZero);
+			bool scoreBall = data != null && score >= Math.Round(data.GetFloat("maxScore", 0) * 0.5f, MidpointRounding.ToEven);
 			byte[] balls = { (byte)(misses < 3 ? 1 : 0), (byte)(misses == 0 ? 1 : 0), (byte)(scoreBall ? 1 : 0) };
 
 			DatabaseObject scores = Server.Store.Get("Scores", player.ConnectUserId) ?? new DatabaseObject();
