@@ -13,13 +13,18 @@ public class SettingsTests : SceneTest {
 	public void J17_OptionsActAndAreKeptAfterARestart() {
 		Run("wait 6");
 		lock (server.Sync) server.Store.Put("RedeemCodes", "GIFT50", new DatabaseObject().Set("Coins", 50));
-		string first = Run(OpenSettings + "click audioCheckbox; click pushNotificationsCheckbox; click redeemCodeButton; "
-			+ "type popupPanel/input GIFT50; click btnOk; wait 3; screen");
+		// A guest's settings; a failed log-in there leaves the player connected.
+		string first = Run(OpenSettings + "screen; type loginPanel/loginUserName nobody; type loginPanel/loginPassword wrong12; click loginPanel/loginButton; "
+			+ "wait 3; click btnOk; click audioCheckbox; click pushNotificationsCheckbox; click redeemCodeButton; type popupPanel/input GIFT50; click btnOk; wait 3; screen");
+		Assert.DoesNotContain("pcPanel", Shown(first, 1));
+		Assert.DoesNotContain("debugPanel", Shown(first, 1));
 		Assert.Contains("Code redeemed!", Shown(first));
 		Assert.Equal("50", Label(Shown(first), "crownCount"));
 		Assert.False((bool)Saved(save)["isAudioEnabled"]);
 
-		string second = Run(OpenSettings + "screen; click redeemCodeButton; type popupPanel/input GIFT50; click btnOk; wait 3; screen; "
+		// The guest's account is linked to another Facebook user: the link is refused and the player stays connected.
+		lock (server.Sync) server.Store.Put("Accounts", "_user0", server.Store.Get("Accounts", "_user0").Set("facebook", "standin-other"));
+		string second = Run(OpenSettings + "screen; click facebookButton; wait 3; click btnOk; click redeemCodeButton; type popupPanel/input GIFT50; click btnOk; wait 3; screen; "
 			+ "click btnOk; click replayFTUEButton; wait 3");
 		Assert.Contains("audioCheckbox  checkbox [ ]", Shown(second, 1));
 		Assert.Contains("pushNotificationsCheckbox  checkbox [ ]", Shown(second, 1));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using PlayerIOServer;
@@ -30,14 +31,25 @@ public class StartTests : SceneTest {
 		string created = Run("wait 6; click accountPromptPanel/createAccountButton; type userName alice; type email alice@example.com; "
 			+ "type password secret1; click createButton; wait 3; screen", "Main", NewSave());
 		Assert.Contains("HomePanel/singlePlayer", Shown(created));
-		string save = NewSave();
-		string other = Run("wait 6; click accountPromptPanel/createAccountButton; type userName alice; type email bob@example.com; "
-			+ "type password secret1; click createButton; wait 2; screen; click btnOk; click backButton; click accountPromptPanel/loginButton; "
-			+ "type loginUserName ALICE; type loginPassword wrong12; click loginPanel/loginButton; wait 3; screen; click btnOk; "
-			+ "type loginPassword secret1; click loginPanel/loginButton; wait 3; screen", "Main", save);
+		string save = NewSave(), other;
+		TextWriter console = Console.Out;
+		var mail = new StringWriter();	// the server stand-in prints the reset password's mail
+		Console.SetOut(mail);
+		try {
+			other = Run("wait 6; click accountPromptPanel/createAccountButton; type userName alice; type email bob@example.com; "
+				+ "type password secret1; click createButton; wait 2; screen; click btnOk; click backButton; click accountPromptPanel/loginButton; "
+				+ "type loginUserName ALICE; type loginPassword wrong12; click loginPanel/loginButton; wait 3; screen; click btnOk; "
+				+ "click forgotPasswordLink; type popupPanel/input alice@example.com; click btnOk; wait 3; screen", "Main", save);
+		} finally {
+			Console.SetOut(console);
+		}
 		Assert.Contains("Username taken", other);
 		Assert.Contains("Login failed, please check password", other);
-		Assert.Contains("HomePanel/singlePlayer", Shown(other));
+		Assert.Equal("Email Sent", Label(Shown(other), "popupPanel/messageLabel"));
+		string mailed = Regex.Match(mail.ToString(), "new password of _user0 is (\\S+)").Groups[1].Value;
+		string relogin = Run("wait 6; click accountPromptPanel/loginButton; type loginUserName ALICE; type loginPassword " + mailed
+			+ "; click loginPanel/loginButton; wait 3; screen", "Main", save);
+		Assert.Contains("HomePanel/singlePlayer", Shown(relogin));
 		Assert.Equal("_user0", (string)Saved(save)["username"]);
 	}
 

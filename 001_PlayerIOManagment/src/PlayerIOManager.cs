@@ -1,10 +1,11 @@
 /*
  * The game's hub for the backend. Init connects the player, as the guest or account kept in the
  * local save or as a new guest; the log-in calls connect a registered or Facebook account in its
- * place. Once the server authorizes the connection, the PlayerIOManagment helpers are built for it
- * and handed on, the login is saved, and the player object, score object and vault are loaded
- * into UserData before the caller hears back. Registering and resetting a password go over the
- * connection already open.
+ * place, and one that fails connects the player kept in the save again. Once the server
+ * authorizes the connection, the PlayerIOManagment helpers are built for it and handed on, the
+ * login is saved, and the player object, score object and vault are loaded into UserData before
+ * the caller hears back. Registering and resetting a password go over the connection already
+ * open.
  */
 using System;
 using UnityEngine;
@@ -46,7 +47,7 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 			username = string.Empty;
 			userType = UserTypes.user;
 		}
-		Connect(new UserAuthentication(), token, username, userType, result => {
+		Connect(new UserAuthentication(), token, username, userType, false, result => {
 			if(result == ConnectionResults.timedOut && OnTimedOut != null)
 				OnTimedOut();
 			else if(callback != null)
@@ -55,7 +56,7 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 	}
 
 	public static void LoginWithUsernamePassword(string username, string password, Action<LoginResponses> callback) {
-		Connect(new RegisteredAuthentication(), password, username, UserTypes.user, result => {
+		Connect(new RegisteredAuthentication(), password, username, UserTypes.user, true, result => {
 			switch(result) {
 			case ConnectionResults.authorized: callback(LoginResponses.LoggedIn); break;
 			case ConnectionResults.userNotFound: callback(LoginResponses.UsernotFound); break;
@@ -73,7 +74,7 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 				return;
 			}
 			string username = link && AuthenticatedConnection != null ? AuthenticatedConnection.Username : string.Empty;
-			Connect(new FacebookAuthentication(), Social.FacebookConnection.AccessToken, username, UserTypes.facebook, result => {
+			Connect(new FacebookAuthentication(), Social.FacebookConnection.AccessToken, username, UserTypes.facebook, true, result => {
 				if(result == ConnectionResults.authorized)
 					callback(FacebookLoginResponses.LoggedIn);
 				else if(result == ConnectionResults.facebookAddedFailure)
@@ -121,8 +122,9 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 		AuthenticatedConnection.Connection.Send("resetpassword", statusID, email);
 	}
 
-	// Replaces the connection, then reports the first result that settles the log-in.
-	static void Connect(PlayerIOAuthentication auth, string token, string username, UserTypes userType, Action<ConnectionResults> done) {
+	// Replaces the connection, then reports the first result that settles the log-in; with
+	// fallBack, a log-in refused by the server first connects the player kept in the save again.
+	static void Connect(PlayerIOAuthentication auth, string token, string username, UserTypes userType, bool fallBack, Action<ConnectionResults> done) {
 		Disconnect();
 		AuthenticatedConnection = auth;
 		auth.Login(token, username, (connection, result) => {
@@ -135,6 +137,8 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 			done = null;
 			if(result == ConnectionResults.authorized)
 				Authorized(auth, userType, () => finish(result));
+			else if(fallBack && result != ConnectionResults.timedOut)
+				Init(reconnected => finish(result));
 			else
 				finish(result);
 		});

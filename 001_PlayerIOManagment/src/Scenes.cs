@@ -77,14 +77,18 @@ public static class Scenes {
 		Child<MatchSelectPanel>(ui, "MatchSelectPanel");
 		Child<PostMatchPanel>(ui, "PostMatchPanel");
 		Child<TutorialPanel>(ui, "TutorialPanel");
-		// The settings overlay that the top bar's settings button opens. The account and Facebook buttons sit in the
-		// groups its UpdateUI shows or hides (the password change's widgets are wired beside its group: a UIButton or
-		// UIInput made here would be the one that every other such field is wired to).
+		// The settings overlay that the top bar's settings button opens. The account, Facebook, password change and debug
+		// widgets sit in the groups its UpdateUI shows or hides (each wired to the object of its name).
 		var settings = Child<SettingsPanel>(Child<SettingsLogic>(ui, "SettingsLogic").gameObject, "SettingsPanel");
-		settings.createNewAccountPanel = Child<Transform>(settings.gameObject, "createNewAccountPanel").gameObject;
-		settings.createNewAccountButton = Child<Transform>(settings.createNewAccountPanel, "createNewAccountButton").gameObject;
-		settings.facebookPanel = Child<Transform>(settings.gameObject, "facebookPanel").gameObject;
-		settings.facebookButton = Child<Transform>(settings.facebookPanel, "facebookButton").gameObject;
+		Node(Node(settings.gameObject, "createNewAccountPanel"), "createNewAccountButton");
+		Node(Node(settings.gameObject, "facebookPanel"), "facebookButton");
+		GameObject password = Node(settings.gameObject, "pcPanel"), debug = Node(settings.gameObject, "debugPanel");
+		foreach(string name in new string[] { "pcButton", "pcOldPassInput", "pcNewPassInput" }) {
+			Node(password, name);
+		}
+		foreach(string name in new string[] { "debugClearButton", "unlockAllMatchesCheck", "debugOverlaysCheck", "debugHardGoalies" }) {
+			Node(debug, name);
+		}
 		Child<BlitzPreMatchPanel>(ui, "BlitzPreMatchPanel");
 		Child<ChallengePreMatchPanel>(ui, "ChallengePreMatchPanel");
 		Child<PostChallengePanel>(ui, "PostChallengePanel");

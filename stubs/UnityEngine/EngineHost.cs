@@ -9,8 +9,8 @@ using System.Reflection;
 namespace UnityEngine {
 	/// <summary>The hook between the host program (stubs/UnityPlayer) and the engine stand-in.
 	/// BuildScene(Action build): runs build with Awake/OnEnable held back, then wires still-null serialized references as a
-	///   scene would (a Component/GameObject field gets the one object of its type built by build, else a new blank child named
-	///   after the field holding that component; a ScriptableObject field gets &lt;dataPath&gt;/Resources/&lt;TypeName&gt;.json when
+	///   scene would (a Component/GameObject field gets the object of its owner's tree named after the field, else the one
+	///   object of its type built by build, else a new blank child named after the field, holding that component; a ScriptableObject field gets &lt;dataPath&gt;/Resources/&lt;TypeName&gt;.json when
 	///   that file exists; null serialized strings/arrays/Lists/[Serializable] class fields get empty values), then runs
 	///   Awake/OnEnable for all active objects in creation order.
 	/// Frame(): one frame: Start, FixedUpdate + physics (rigidbodies move, triggers are entered), BeforeUpdate (the host's hook), Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys.
@@ -143,6 +143,14 @@ namespace UnityEngine {
 				try {
 					if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft)) {
 						if (hidden || cur != null) continue;
+						// An object of the owner's tree named as the field is the one the scene wired to it.
+						GameObject named = o is Component own ? own.go.Tree(true).Skip(1).FirstOrDefault(g => g.name == f.Name) : null;
+						if (named != null) {
+							Component have = ft == typeof(GameObject) || ft == typeof(Transform) ? named.transform : named.GetComponent(ft);
+							if (have == null) { have = named.AddComponent(ft); added.Add(have); }
+							f.SetValue(o, ft == typeof(GameObject) ? named : (object)have);
+							continue;
+						}
 						var same = candidates.Where(c => ft.IsInstanceOfType(c) && !ReferenceEquals(c, o) && !c.destroyed).ToList();
 						if (ft != typeof(GameObject) && ft != typeof(Transform) && same.Count == 1) { f.SetValue(o, same[0]); continue; }
 						if (depth > 3 || ft.IsAbstract || ft == typeof(Component) || !(o is Component owner)) continue;
