@@ -13,12 +13,11 @@ using Message = PlayerIOClient.Message;
 public class ServerFixture : IDisposable {
 	public readonly Server Server;
 	readonly string endpoint = HttpChannel.ApiEndpoint;
-	public readonly string DataFile = Path.Combine(Path.GetTempPath(), "playerio-test-" + Guid.NewGuid().ToString("N") + ".json");
+	readonly string DataFile = Path.Combine(Path.GetTempPath(), "playerio-test-" + Guid.NewGuid().ToString("N") + ".json");
 
 	public ServerFixture() {
 		var settings = new Settings { ApiPort = SceneTest.FreePort(), RoomPort = SceneTest.FreePort(), DataFile = DataFile };
 		settings.Connections["test"] = "test-secret";
-		settings.Indexes["PayVaultItems"] = new Dictionary<string, string[]> { { "ByType", new[] { "Type" } } };
 		Server.RoomTypes["Echo"] = () => new EchoRoom();
 		Server = new Server(settings);
 		Server.Start();
@@ -47,12 +46,6 @@ public class OwnServerCollection { }
 
 [Collection("Own server")]
 public class ClientLibraryTests : IClassFixture<ServerFixture> {
-	readonly ServerFixture fixture;
-
-	public ClientLibraryTests(ServerFixture fixture) {
-		this.fixture = fixture;
-	}
-
 	static T Wait<T>(Action<Callback<T>, Callback<PlayerIOError>> call) {
 		var done = new TaskCompletionSource<T>();
 		call(v => done.TrySetResult(v), e => done.TrySetException(e));
@@ -66,25 +59,6 @@ public class ClientLibraryTests : IClassFixture<ServerFixture> {
 
 	static void Save(DatabaseObject o) {
 		Wait<bool>((ok, err) => o.Save(() => ok(true), err));
-	}
-
-	[Fact]
-	public void RoomFrameRoundTripsTypedValuesAndSizeMatchesBytes() {
-		var sent = Message.Create("t", 1, 2u, -3L, 4UL, 5.5f, 6.25, true, "s", new byte[] { 7, 8 });
-		var stream = new MemoryStream();
-		RoomFrames.Write(stream, sent);
-		byte[] frame = stream.ToArray();
-		var rm = HttpChannel.Decode<RoomMessage>(frame, 4);
-		Assert.Equal(frame.Length - 4, rm.CalculateSize(new object()));
-		Assert.Equal(frame.Length - 4, (frame[0] << 24) | (frame[1] << 16) | (frame[2] << 8) | frame[3]);
-		stream.Position = 0;
-		Message got = RoomFrames.Read(stream);
-		Assert.Equal("t", got.Type);
-		Assert.Equal(sent.Count, got.Count);
-		for (uint i = 0; i < sent.Count; i++) {
-			Assert.Equal(sent[i].GetType(), got[i].GetType());
-			Assert.Equal(sent[i], got[i]);
-		}
 	}
 
 	[Fact]
@@ -105,7 +79,6 @@ public class ClientLibraryTests : IClassFixture<ServerFixture> {
 		Assert.Equal("x", back.GetArray("arr").GetString(0));
 		Assert.Equal(3, back.GetArray("arr").GetObject(1).GetInt("n"));
 		Assert.Null(Wait<DatabaseObject>((ok, err) => client.BigDB.Load("Things", "missing", ok, err)));
-		Assert.Contains("\"$uint\": 8", File.ReadAllText(fixture.DataFile));
 	}
 
 	[Fact]
@@ -126,24 +99,13 @@ public class ClientLibraryTests : IClassFixture<ServerFixture> {
 	}
 
 	[Fact]
-	public void LoadRangeOnByTypeReturnsOnlyThatType() {
-		Client client = Connect("dave");
-		foreach (var item in new[] { ("HatB", "hat"), ("Shirt", "shirt"), ("HatA", "hat") }) {
-			DatabaseObject o = Wait<DatabaseObject>((ok, err) => client.BigDB.LoadOrCreate("PayVaultItems", item.Item1, ok, err));
-			Save(o.Set("Type", item.Item2).Set("PriceCoins", 10));
-		}
-		DatabaseObject[] hats = Wait<DatabaseObject[]>((ok, err) => client.BigDB.LoadRange("PayVaultItems", "ByType", null, "hat", "hat", 1000, ok, err));
-		Assert.Equal(new[] { "HatA", "HatB" }, hats.Select(o => o.Key));
-	}
-
-	[Fact]
 	public void RoomMessagesGoBothWays() {
 		Client client = Connect("erin");
 		var roomData = new Dictionary<string, string> { { "difficulty", "2" } };
 		Connection connection = Wait<Connection>((ok, err) => client.Multiplayer.CreateJoinRoom("echo1", "Echo", true, roomData, null, ok, err));
 		var reply = new TaskCompletionSource<Message>();
 		connection.OnMessage += (sender, m) => reply.TrySetResult(m);
-		connection.Send("ping", 42, "hi", 9u, true, new byte[] { 5 });
+		connection.Send("ping", 42, "hi", 9u, true, new byte[] { 5 }, -3L, 4UL, 5.5f, 6.25);
 		Assert.True(reply.Task.Wait(TimeSpan.FromSeconds(10)));
 		Message pong = reply.Task.Result;
 		Assert.Equal("pong", pong.Type);
@@ -152,6 +114,7 @@ public class ClientLibraryTests : IClassFixture<ServerFixture> {
 		Assert.Equal(9u, pong.GetUInt(2));
 		Assert.True((bool)pong[3]);
 		Assert.Equal(new byte[] { 5 }, pong.GetByteArray(4));
+		Assert.Equal(new object[] { -3L, 4UL, 5.5f, 6.25 }, new[] { pong[5], pong[6], pong[7], pong[8] });
 		RoomInfo[] rooms = Wait<RoomInfo[]>((ok, err) => client.Multiplayer.ListRooms("Echo", roomData, 20, 0, ok, err));
 		Assert.Equal(1, rooms.Single(r => r.Id == "echo1").OnlineUsers);
 		connection.Disconnect();

@@ -5,7 +5,7 @@ using System.Linq;
 using UnityEngine;
 
 namespace Facebook {
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET, POST }
 }
 
 public delegate void FacebookDelegate(FBResult result);

@@ -102,10 +102,6 @@ public class TwitterManager : MonoBehaviour {
 	public static event Action<object> requestDidFinishEvent;
 	public static event Action<string> requestDidFailEvent;
 
-	internal static void LoginFailed(string error) {
-		if (loginFailedEvent != null) loginFailedEvent(error);
-	}
-
 	internal static void LoginSucceeded(string user) {
 		if (loginSucceededEvent != null) loginSucceededEvent(user);
 	}

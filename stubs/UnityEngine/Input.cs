@@ -15,71 +15,44 @@ namespace UnityEngine {
 		Mouse0 = 323, Mouse1, Mouse2, Mouse3, Mouse4, Mouse5, Mouse6
 	}
 	public struct Touch {
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 rawPosition { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
 
 	public sealed class Input {
 		class Gesture { public Vector2 from, to; public float seconds, start = -1; public bool ended; }
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
 		static readonly Queue<KeyCode> presses = new Queue<KeyCode>();
 		static readonly Queue<Gesture> drags = new Queue<Gesture>();
 		static Gesture cur;
-		static bool mouseHeld, mouseDown, mouseUp;
 		static Touch[] touchList = new Touch[0];
 		internal static void Press(KeyCode k) { lock (presses) presses.Enqueue(k); }
 		internal static void Drag(Vector2 from, Vector2 to, float seconds) { lock (drags) drags.Enqueue(new Gesture { from = from, to = to, seconds = seconds }); }
 		/// <summary>True while a key press or a drag waits to be played.</summary>
 		internal static bool Busy { get { lock (drags) lock (presses) return cur != null || drags.Count > 0 || presses.Count > 0; } }
 		internal static void BeginFrame() {
-			down.Clear(); up.Clear();
-			foreach (KeyCode k in held) up.Add(k);
-			held.Clear();
-			lock (presses) if (presses.Count > 0) { KeyCode k = presses.Dequeue(); down.Add(k); held.Add(k); }
-			mouseDown = mouseUp = false; touchList = new Touch[0];
+			down.Clear();
+			lock (presses) if (presses.Count > 0) down.Add(presses.Dequeue());
+			touchList = new Touch[0];
 			if (cur != null && cur.ended) cur = null;
 			if (cur == null) { lock (drags) if (drags.Count > 0) cur = drags.Dequeue(); if (cur == null) return; }
 			Vector2 last = mousePosition;
 			TouchPhase phase;
-			if (cur.start < 0) { cur.start = Time.realtimeSinceStartup; last = cur.from; mousePosition = cur.from; phase = TouchPhase.Began; mouseDown = mouseHeld = true; }
+			if (cur.start < 0) { cur.start = Time.realtimeSinceStartup; last = cur.from; mousePosition = cur.from; phase = TouchPhase.Began; }
 			else {
 				float t = cur.seconds <= 0 ? 1 : Mathf.Clamp01((Time.realtimeSinceStartup - cur.start) / cur.seconds);
 				Vector2 p = Vector2.Lerp(cur.from, cur.to, t);
-				if (last == cur.to) { phase = TouchPhase.Ended; cur.ended = true; mouseHeld = false; mouseUp = true; }
+				if (last == cur.to) { phase = TouchPhase.Ended; cur.ended = true; }
 				else { phase = p == last ? TouchPhase.Stationary : TouchPhase.Moved; mousePosition = p; }
 			}
-			touchList = new[] { new Touch { fingerId = 0, position = mousePosition, rawPosition = mousePosition, deltaPosition = (Vector2)mousePosition - last, deltaTime = Time.unscaledDeltaTime, tapCount = 1, phase = phase } };
+			touchList = new[] { new Touch { position = mousePosition, deltaPosition = (Vector2)mousePosition - last, phase = phase } };
 		}
 		public static Vector3 mousePosition { get; private set; }
-		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
-		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
-		public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
-		public static Touch[] touches => touchList;
 		public static int touchCount => touchList.Length;
 		public static Touch GetTouch(int index) => touchList[index];
-		public static bool multiTouchEnabled { get; set; } = true;
-		public static bool simulateMouseWithTouches { get; set; } = true;
-		public static Vector3 acceleration => Vector3.zero;
-		public static string inputString => "";
-		public static bool GetKey(KeyCode key) => held.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 		static KeyCode Parse(string name) => Enum.TryParse(name.Replace(" ", ""), true, out KeyCode k) ? k : KeyCode.None;
-		public static bool GetKey(string name) => GetKey(Parse(name));
 		public static bool GetKeyDown(string name) => GetKeyDown(Parse(name));
-		public static bool GetKeyUp(string name) => GetKeyUp(Parse(name));
-		public static bool anyKey => held.Count > 0 || mouseHeld;
-		public static bool anyKeyDown => down.Count > 0 || mouseDown;
-		public static float GetAxis(string axisName) => 0;
-		public static float GetAxisRaw(string axisName) => 0;
-		public static bool GetButton(string buttonName) => false;
-		public static bool GetButtonDown(string buttonName) => false;
-		public static bool GetButtonUp(string buttonName) => false;
-		public static void ResetInputAxes() { }
 	}
 }

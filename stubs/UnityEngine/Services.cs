@@ -11,33 +11,20 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
 namespace UnityEngine {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum SystemLanguage { Arabic = 1, Chinese = 6, Dutch = 9, English = 10, French = 14, German = 15, Italian = 21, Japanese = 22, Korean = 23, Portuguese = 28, Russian = 30, Spanish = 34, Unknown = 42 }
-	public enum DeviceType { Unknown, Handheld, Console, Desktop }
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
-	public enum iPhoneGeneration { Unknown, iPhone, iPhone3G, iPhone3GS, iPodTouch1Gen, iPodTouch2Gen, iPodTouch3Gen, iPad1Gen, iPhone4, iPodTouch4Gen, iPad2Gen, iPhone4S, iPad3Gen, iPhone5, iPodTouch5Gen, iPadMini1Gen, iPad4Gen, iPhone5C, iPhone5S, iPhoneUnknown, iPadUnknown, iPodTouchUnknown }
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
-	public enum LogType { Error, Assert, Warning, Log, Exception }
+	public enum NetworkReachability { ReachableViaLocalAreaNetwork = 2 }
+	public enum SystemLanguage { English = 10 }
+	public enum DeviceType { Handheld = 1 }
+	public enum ScreenOrientation { Portrait = 1, LandscapeLeft = 3, LandscapeRight }
+	public enum iPhoneGeneration { iPhone4 = 8 }
+	public enum FullScreenMovieControlMode { CancelOnInput = 2 }
+	public enum FullScreenMovieScalingMode { AspectFit = 1 }
 
 	public sealed class Debug {
-		public static bool isDebugBuild => true;
 		static void Write(string prefix, object m) { lock (Console.Out) Console.WriteLine(prefix + (m ?? "Null")); }
 		public static void Log(object message) => Write("", message);
-		public static void Log(object message, Object context) => Write("", message);
 		public static void LogWarning(object message) => Write("Warning: ", message);
-		public static void LogWarning(object message, Object context) => Write("Warning: ", message);
 		public static void LogError(object message) => Write("Error: ", message);
-		public static void LogError(object message, Object context) => Write("Error: ", message);
 		public static void LogException(Exception e) => Write("Exception: ", e);
-		public static void LogException(Exception e, Object context) => Write("Exception: ", e);
-		public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
-		public static void LogWarningFormat(string format, params object[] args) => Write("Warning: ", string.Format(format, args));
-		public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
-		public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0, bool depthTest = true) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0, bool depthTest = true) { }
-		public static void Break() { }
 	}
 
 	public sealed class Time {
@@ -46,8 +33,6 @@ namespace UnityEngine {
 		internal static bool inFixed;
 		public static float time => inFixed ? fixedTime : now;
 		public static float deltaTime => inFixed ? fixedDeltaTime : delta;
-		public static float smoothDeltaTime => deltaTime;
-		public static float unscaledDeltaTime => udelta;
 		public static float unscaledTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float fixedTime { get; internal set; }
@@ -56,7 +41,6 @@ namespace UnityEngine {
 		public static float realtimeSinceStartup => (float)clock.Elapsed.TotalSeconds;
 		public static float timeSinceLevelLoad => now;
 		public static int frameCount { get; private set; }
-		public static int captureFramerate { get; set; }
 		internal static void BeginFrame() {
 			float real = realtimeSinceStartup;
 			udelta = frameCount == 0 ? 0 : Mathf.Min(real - lastReal, maximumDeltaTime);
@@ -82,21 +66,9 @@ namespace UnityEngine {
 				}
 			return Directory.GetCurrentDirectory();
 		}
-		public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
 		public static bool isPlaying => true;
-		public static bool isEditor => false;
-		public static bool isMobilePlatform => true;
-		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static SystemLanguage systemLanguage => SystemLanguage.English;
-		public static bool runInBackground { get; set; } = true;
-		public static int targetFrameRate { get; set; } = 30;
-		public static string version => "1.0";
-		public static string unityVersion => "4.6.0";
-		public static string bundleIdentifier => "com.example.game";
-		public static int loadedLevel => 0;
-		public static string loadedLevelName => "";
-		public static void LoadLevel(string name) => Debug.LogWarning("Application.LoadLevel(" + name + "): scenes are built by the host");
 		public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
 		public static void Quit() { EngineHost.QuitRequested = true; }
 	}
@@ -114,35 +86,16 @@ namespace UnityEngine {
 			}
 		}
 		public static string deviceModel => "PC";
-		public static string deviceName => Environment.MachineName;
 		public static DeviceType deviceType => DeviceType.Handheld;
 		public static string operatingSystem => Environment.OSVersion.ToString();
-		public static int systemMemorySize => 2048;
-		public static int graphicsMemorySize => 512;
-		public static string graphicsDeviceName => "none";
-		public static int processorCount => Environment.ProcessorCount;
-		public static bool supportsRenderTextures => true;
-		public static bool supportsImageEffects => true;
-		public static bool SupportsRenderTextureFormat(RenderTextureFormat f) => true;
 	}
 
 	public sealed class Screen {
-		internal static int w = 960, h = 640;
-		public static int width => w;
-		public static int height => h;
+		public static int width => 960;
+		public static int height => 640;
 		public static float dpi => 160;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-		public static bool autorotateToPortrait { get; set; }
-		public static bool autorotateToPortraitUpsideDown { get; set; }
-		public static bool autorotateToLandscapeLeft { get; set; }
-		public static bool autorotateToLandscapeRight { get; set; }
-		public static int sleepTimeout { get; set; }
-		public static bool fullScreen { get; set; } = true;
-		public static bool showCursor { get; set; } = true;
-		public static void SetResolution(int width, int height, bool fullscreen) { w = width; h = height; }
 	}
-
-	public sealed class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 
 	/// <summary>Kept as JSON in &lt;persistentDataPath&gt;/PlayerPrefs.json, written on every change.</summary>
 	public sealed class PlayerPrefs {
@@ -151,19 +104,15 @@ namespace UnityEngine {
 		static Dictionary<string, object> P => prefs ??= File.Exists(File_) ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(File_)) ?? new Dictionary<string, object>() : new Dictionary<string, object>();
 		static void Set(string key, object v) { P[key] = v; Save(); }
 		public static void SetInt(string key, int value) => Set(key, value);
-		public static void SetFloat(string key, float value) => Set(key, value);
 		public static void SetString(string key, string value) => Set(key, value);
 		public static int GetInt(string key, int defaultValue = 0) => P.TryGetValue(key, out var v) && (v is long || v is int) ? Convert.ToInt32(v) : defaultValue;
-		public static float GetFloat(string key, float defaultValue = 0) => P.TryGetValue(key, out var v) && (v is double || v is float) ? Convert.ToSingle(v) : defaultValue;
 		public static string GetString(string key, string defaultValue = "") => P.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 		public static bool HasKey(string key) => P.ContainsKey(key);
-		public static void DeleteKey(string key) { if (P.Remove(key)) Save(); }
-		public static void DeleteAll() { P.Clear(); Save(); }
 		public static void Save() { if (prefs != null) File.WriteAllText(File_, JsonConvert.SerializeObject(prefs, Formatting.Indented)); }
 	}
 
-	public class AsyncOperation : YieldInstruction { public bool isDone => true; public float progress => 1; }
-	public class TextAsset : Object { public string text { get; internal set; } = ""; public byte[] bytes { get; internal set; } = new byte[0]; }
+	public class AsyncOperation : YieldInstruction { }
+	public class TextAsset : Object { public string text { get; internal set; } = ""; }
 
 	/// <summary>Resources.Load: a ScriptableObject type is filled from &lt;dataPath&gt;/Resources/&lt;path&gt;.json (fields as Unity serializes them:
 	/// public or [SerializeField]); a TextAsset reads &lt;path&gt;.txt/.json/.bytes/.xml/.csv; anything else is a blank placeholder.</summary>
@@ -192,7 +141,7 @@ namespace UnityEngine {
 			if (typeof(ScriptableObject).IsAssignableFrom(type)) r = LoadData(path, type);
 			else if (typeof(TextAsset).IsAssignableFrom(type)) {
 				string f = new[] { ".txt", ".json", ".bytes", ".xml", ".csv" }.Select(x => Path.Combine(Root, path + x)).FirstOrDefault(File.Exists);
-				r = f == null ? null : new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(f), bytes = File.ReadAllBytes(f) };
+				r = f == null ? null : new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(f) };
 			} else r = Placeholder(Path.GetFileName(path), type);
 			if (r != null) cache[key] = r;
 			return r;
@@ -216,9 +165,6 @@ namespace UnityEngine {
 			EngineHost.Send(so, "Awake", null, false); EngineHost.Send(so, "OnEnable", null, false);
 			return so;
 		}
-		public static Object[] LoadAll(string path) => new Object[0];
-		public static T[] LoadAll<T>(string path) where T : Object => new T[0];
-		public static Object[] FindObjectsOfTypeAll(Type type) => Object.FindObjectsOfType(type);
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation();
 		public static void UnloadAsset(Object o) { }
 	}
@@ -228,10 +174,8 @@ namespace UnityEngine {
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 		readonly Task<byte[]> task;
 		byte[] data; string err;
-		public string url { get; }
 		public WWW(string url) : this(url, (WWWForm)null) { }
 		public WWW(string url, WWWForm form) {
-			this.url = url;
 			if (url.StartsWith("http://") || url.StartsWith("https://"))
 				task = form == null ? http.GetByteArrayAsync(url) : PostAsync(url, form);
 			else {
@@ -242,19 +186,13 @@ namespace UnityEngine {
 		static async Task<byte[]> PostAsync(string url, WWWForm form) { var r = await http.PostAsync(url, form.Content()); r.EnsureSuccessStatusCode(); return await r.Content.ReadAsByteArrayAsync(); }
 		void Poll() { if (task != null && task.IsCompleted && data == null && err == null) { if (task.IsCompletedSuccessfully) data = task.Result; else err = task.Exception?.InnerException?.Message ?? "failed"; } }
 		public bool isDone { get { Poll(); return data != null || err != null; } }
-		public float progress => isDone ? 1 : 0;
 		public string error { get { Poll(); return err; } }
 		public byte[] bytes { get { Poll(); return data ?? new byte[0]; } }
-		public string text => System.Text.Encoding.UTF8.GetString(bytes);
-		public Texture2D texture => new Texture2D(2, 2);
-		public void LoadImageIntoTexture(Texture2D tex) { }
-		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
 		public void Dispose() { }
 	}
 	public class WWWForm {
 		readonly List<(string name, byte[] data, string file)> fields = new List<(string, byte[], string)>();
 		public void AddField(string fieldName, string value) => fields.Add((fieldName, System.Text.Encoding.UTF8.GetBytes(value), null));
-		public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
 		public void AddBinaryData(string fieldName, byte[] contents, string fileName = null, string mimeType = null) => fields.Add((fieldName, contents, fileName ?? "file.dat"));
 		public byte[] data => fields.SelectMany(f => f.data).ToArray();
 		internal HttpContent Content() { var c = new MultipartFormDataContent(); foreach (var f in fields) if (f.file == null) c.Add(new ByteArrayContent(f.data), f.name); else c.Add(new ByteArrayContent(f.data), f.name, f.file); return c; }
@@ -262,53 +200,32 @@ namespace UnityEngine {
 
 	public sealed class Handheld {
 		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) { Debug.Log("Handheld.PlayFullScreenMovie: " + path); return true; }
-		public static bool PlayFullScreenMovie(string path) => PlayFullScreenMovie(path, Color.black, FullScreenMovieControlMode.Full, FullScreenMovieScalingMode.AspectFit);
-		public static void Vibrate() { }
-		public static void StartActivityIndicator() { }
-		public static void StopActivityIndicator() { }
 	}
 	public sealed class RenderSettings {
 		public static Color ambientLight { get; set; } = new Color(0.2f, 0.2f, 0.2f);
-		public static bool fog { get; set; }
-		public static Color fogColor { get; set; }
 	}
 	public sealed class Gizmos {
 		public static Color color { get; set; }
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static void DrawWireCube(Vector3 center, Vector3 size) { }
-		public static void DrawCube(Vector3 center, Vector3 size) { }
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawWireSphere(Vector3 center, float radius) { }
-		public static void DrawSphere(Vector3 center, float radius) { }
-		public static void DrawRay(Vector3 from, Vector3 direction) { }
 	}
 	public sealed class GL {
 		public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
-		public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor, float depth) { }
 	}
 	public sealed class Graphics {
 		public static void Blit(Texture source, RenderTexture dest) { }
-		public static void Blit(Texture source, RenderTexture dest, Material mat, int pass = -1) { }
-		public static void DrawTexture(Rect screenRect, Texture texture) { }
 	}
 	public struct LayerMask {
-		public int value { get; set; }
 		static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
 		public static int NameToLayer(string layerName) { int i = Array.IndexOf(names, layerName); return i >= 0 || layerName == "" ? i : 8 + Math.Abs(layerName.GetHashCode()) % 24; }
-		public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
-		public static int GetMask(params string[] layerNames) => layerNames.Aggregate(0, (m, n) => NameToLayer(n) is int l && l >= 0 ? m | 1 << l : m);
-		public static implicit operator int(LayerMask m) => m.value;
-		public static implicit operator LayerMask(int i) => new LayerMask { value = i };
 	}
 
 	/// <summary>The Android bridge: no Java here, so calls do nothing and answer default values.</summary>
 	public class AndroidJavaObject : IDisposable {
 		public AndroidJavaObject(string className, params object[] args) { }
-		public void Call(string methodName, params object[] args) { }
-		public T Call<T>(string methodName, params object[] args) => default;
 		public void CallStatic(string methodName, params object[] args) { }
 		public T CallStatic<T>(string methodName, params object[] args) => default;
-		public T GetStatic<T>(string fieldName) => default;
 		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }

@@ -32,7 +32,7 @@ public class UIAtlas : MonoBehaviour {
 }
 
 public class UIDrawCall : MonoBehaviour {
-	public enum Clipping { None, HardClip, AlphaClip, SoftClip }
+	public enum Clipping { None, AlphaClip = 2 }
 }
 
 public class UIPanel : MonoBehaviour {
