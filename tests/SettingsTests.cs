@@ -16,8 +16,8 @@ public class SettingsTests : SceneTest {
 		// A guest's settings; a failed log-in there leaves the player connected.
 		string first = Run(OpenSettings + "screen; type loginPanel/loginUserName nobody; type loginPanel/loginPassword wrong12; click loginPanel/loginButton; "
 			+ "wait 3; click btnOk; click audioCheckbox; click pushNotificationsCheckbox; click redeemCodeButton; type popupPanel/input GIFT50; click btnOk; wait 3; screen");
-		Assert.DoesNotContain("pcPanel", Shown(first, 1));
-		Assert.DoesNotContain("debugPanel", Shown(first, 1));
+		Assert.DoesNotContain("pcOldPassInput", Shown(first, 1));
+		Assert.DoesNotContain("debugHardGoalies", Shown(first, 1));
 		Assert.Contains("Code redeemed!", Shown(first));
 		Assert.Equal("50", Label(Shown(first), "crownCount"));
 		Assert.False((bool)Saved(save)["isAudioEnabled"]);
