@@ -14,7 +14,7 @@ namespace UnityEngine {
 	///   that file exists; null serialized strings/arrays/Lists/[Serializable] class fields get empty values), then runs
 	///   Awake/OnEnable for all active objects in creation order.
 	/// Frame(): one frame: Start, FixedUpdate + physics (rigidbodies move, triggers are entered), BeforeUpdate (the host's hook), Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys.
-	/// Roots: the root GameObjects. Input: PressKey(KeyCode), Swipe(from, to, seconds), Click(Vector2) (a tap), ClickGui(caption).
+	/// Roots: the root GameObjects. Input: PressKey(KeyCode), Swipe(points, seconds) (a drag along the points), Click(Vector2) (a tap), ClickGui(caption).
 	/// GuiDrawn: what OnGUI drew in the last frame. QuitRequested: set by Application.Quit; Quit() sends OnApplicationQuit.
 	/// WireFilter: which fields BuildScene wires (default: fields declared outside the engine and Plugins assemblies).</summary>
 	public static class EngineHost {
@@ -33,8 +33,8 @@ namespace UnityEngine {
 		public static IReadOnlyList<string> GuiDrawn => GUI.drawn;
 		public static void ClickGui(string caption) => GUI.clicks.Add(caption);
 		public static void PressKey(KeyCode key) => Input.Press(key);
-		public static void Swipe(Vector2 from, Vector2 to, float seconds) => Input.Drag(from, to, seconds);
-		public static void Click(Vector2 at) => Input.Drag(at, at, 0);
+		public static void Swipe(Vector2[] points, float seconds) => Input.Drag(points, seconds);
+		public static void Click(Vector2 at) => Input.Drag(new[] { at, at }, 0);
 		/// <summary>True while a key press or a drag given to the engine is still being played over frames.</summary>
 		public static bool InputBusy => Input.Busy;
 		public static void SetScreen(int width, int height) { Screen.w = width; Screen.h = height; }

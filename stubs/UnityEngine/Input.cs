@@ -25,7 +25,19 @@ namespace UnityEngine {
 	}
 
 	public sealed class Input {
-		class Gesture { public Vector2 from, to; public float seconds, start = -1; public bool ended; }
+		class Gesture {
+			public Vector2[] points; public float seconds, start = -1; public bool ended;
+			// The point a share t of the way along the drag's path.
+			public Vector2 At(float t) {
+				float left = t * Enumerable.Range(1, points.Length - 1).Sum(i => (points[i] - points[i - 1]).magnitude);
+				for (int i = 1; i < points.Length; i++) {
+					float step = (points[i] - points[i - 1]).magnitude;
+					if (left <= step) return Vector2.Lerp(points[i - 1], points[i], step > 0 ? left / step : 1);
+					left -= step;
+				}
+				return points[points.Length - 1];
+			}
+		}
 		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static readonly Queue<KeyCode> presses = new Queue<KeyCode>();
 		static readonly Queue<Gesture> drags = new Queue<Gesture>();
@@ -33,7 +45,7 @@ namespace UnityEngine {
 		static bool mouseHeld, mouseDown, mouseUp;
 		static Touch[] touchList = new Touch[0];
 		internal static void Press(KeyCode k) { lock (presses) presses.Enqueue(k); }
-		internal static void Drag(Vector2 from, Vector2 to, float seconds) { lock (drags) drags.Enqueue(new Gesture { from = from, to = to, seconds = seconds }); }
+		internal static void Drag(Vector2[] points, float seconds) { lock (drags) drags.Enqueue(new Gesture { points = points, seconds = seconds }); }
 		/// <summary>True while a key press or a drag waits to be played.</summary>
 		internal static bool Busy { get { lock (drags) lock (presses) return cur != null || drags.Count > 0 || presses.Count > 0; } }
 		internal static void BeginFrame() {
@@ -46,11 +58,11 @@ namespace UnityEngine {
 			if (cur == null) { lock (drags) if (drags.Count > 0) cur = drags.Dequeue(); if (cur == null) return; }
 			Vector2 last = mousePosition;
 			TouchPhase phase;
-			if (cur.start < 0) { cur.start = Time.realtimeSinceStartup; last = cur.from; mousePosition = cur.from; phase = TouchPhase.Began; mouseDown = mouseHeld = true; }
+			if (cur.start < 0) { cur.start = Time.realtimeSinceStartup; last = cur.points[0]; mousePosition = last; phase = TouchPhase.Began; mouseDown = mouseHeld = true; }
 			else {
 				float t = cur.seconds <= 0 ? 1 : Mathf.Clamp01((Time.realtimeSinceStartup - cur.start) / cur.seconds);
-				Vector2 p = Vector2.Lerp(cur.from, cur.to, t);
-				if (last == cur.to) { phase = TouchPhase.Ended; cur.ended = true; mouseHeld = false; mouseUp = true; }
+				Vector2 p = cur.At(t);
+				if (t >= 1 && last == p) { phase = TouchPhase.Ended; cur.ended = true; mouseHeld = false; mouseUp = true; }
 				else { phase = p == last ? TouchPhase.Stationary : TouchPhase.Moved; mousePosition = p; }
 			}
 			touchList = new[] { new Touch { fingerId = 0, position = mousePosition, rawPosition = mousePosition, deltaPosition = (Vector2)mousePosition - last, deltaTime = Time.unscaledDeltaTime, tapCount = 1, phase = phase } };

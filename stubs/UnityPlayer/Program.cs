@@ -88,10 +88,10 @@ static class Program {
 				return null;
 			case "swipe": {
 				float[] n = w.Skip(1).Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-				EngineHost.Swipe(new Vector2(n[0], n[1]), new Vector2(n[2], n[3]), n.Length > 4 ? n[4] : 0.3f);
+				EngineHost.Swipe(Enumerable.Range(0, n.Length / 2).Select(i => new Vector2(n[2 * i], n[2 * i + 1])).ToArray(), n.Length % 2 == 1 ? n[n.Length - 1] : 0.3f);
 				return null;
 			}
-			default: Console.WriteLine("commands: wait <seconds> | quit | screen | pause | resume | click <name or path> | type <name or path> <text> | key <KeyCode> | swipe <x1> <y1> <x2> <y2> [seconds]"); return null;
+			default: Console.WriteLine("commands: wait <seconds> | quit | screen | pause | resume | click <name or path> | type <name or path> <text> | key <KeyCode> | swipe <x1> <y1> <x2> <y2> [<x3> <y3> ...] [seconds]"); return null;
 		}
 	}
 
