@@ -38,9 +38,23 @@ public class MatchTests : SceneTest {
 		Assert.Equal("0", Label(matches, "matchSlot(Clone)003/highScoreLabel"));
 	}
 
+	/// <summary>Match 0's first and third shots have a gesture (Diamond, Z), served at bullet time 1.2 s into the run-up.
+	/// The first is traced in full, the third along a wrong path (Z's top, then straight down).</summary>
 	[Fact]
 	public void J5_SwipesScoreOrMissAndTheMatchEndsWithTheNewHighScoreInMatchSelect() {
-		string output = Play("click matchSlot(Clone)001; wait 6; " + Goal + Miss + Goal + "wait 2; screen; click continueButton; wait 3; screen");
+		string output = Play("click matchSlot(Clone)001; wait 2; swipe 480 576 736 320 480 64 224 320 480 576 0.8; wait 2; " + Goal + Miss
+			+ "swipe 224 576 736 576 736 64 0.5; wait 3; " + Goal + "wait 2; screen; click continueButton; wait 3; screen");
+		Assert.Contains("Gesture served: DiamondSpline, trace it within 2.625 s: 480 576 736 320 480 64 224 320 480 576", output);
+		Assert.Single(Regex.Matches(output, "Power-up on: GoldenBall"));
+		// each gesture's score is in its shot's: the score before the multiplier, times it, plus the gesture's
+		var shots = Regex.Matches(output, @"Gesture complete: (\d+)% traced, score (\d+)[\s\S]*?SCORE is (\S+) now multiplying (\d)\s+SCORE is (\S+) prior");
+		Assert.Equal(2, shots.Count);
+		Assert.Equal(new[] { "100", "20", "2" }, new[] { shots[0].Groups[1].Value, shots[0].Groups[2].Value, shots[0].Groups[4].Value });
+		Assert.InRange(int.Parse(shots[1].Groups[2].Value), 1, 19);
+		foreach (Match shot in shots)
+			Assert.Equal(float.Parse(shot.Groups[3].Value) * int.Parse(shot.Groups[4].Value) + int.Parse(shot.Groups[2].Value), float.Parse(shot.Groups[5].Value), 0.01);
+		Assert.Contains("Screenshot taken from Main Camera", output);
+		Assert.True(File.Exists(Path.Combine(save, "Screenshot.png")));
 		Assert.Equal(2, Regex.Matches(output, "Goal: scored").Count);
 		Assert.Contains("Goal: missed", output);
 		string post = Shown(output, 1);

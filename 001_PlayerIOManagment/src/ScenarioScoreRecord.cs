@@ -42,6 +42,7 @@ public class ScenarioScoreRecord {
 		this.relBallPosition = ballPos;
 		this.Goal = goal;
 		ScenarioMultiplier = multiplier;
+		this.gestureResult = gestureResult;
 		int calcScore = CalcScore(matchID, stage);
 		
         // the multiplayer will not use the score computed here, because it is evaluated at a level where the goalie decision is unacknowledged
@@ -49,7 +50,6 @@ public class ScenarioScoreRecord {
 			OnScoreRecorded(calcScore);
 		} 
         this.powerupsUsed = powerupsUsed;
-		this.gestureResult = gestureResult;
 	}
 
 	public ScenarioScoreRecord(float multiplier, Vector2 ballPos) {

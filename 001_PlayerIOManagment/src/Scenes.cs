@@ -67,7 +67,7 @@ public static class Scenes {
 		Child<AccountCreationPanel>(ui, "AccountCreationPanel");
 		Child<HomePanel>(ui, "HomePanel");
 		// NGUI draws [UI] with a camera of its own; with two cameras in the scene, no other Camera field
-		// (the jersey's, the screenshot's) is wired to the pitch's camera, which they would turn off.
+		// (the jersey's) is wired to the pitch's camera, which it would turn off.
 		Child<Camera>(ui, "Camera");
 		// A UITweener is abstract, so the engine wires none: the stage list's tweens and its slot template's.
 		var stages = Child<StageSelectPanel>(ui, "StageSelectPanel");
@@ -91,7 +91,10 @@ public static class Scenes {
 		// The Hud's feedback and timer panels are the ones ScenarioLogic and BlitzLogic show too; the
 		// power-up bar slides in, LifeCountPanel plays a tween per life.
 		var hud = Child<Hud>(ui, "Hud");
-		Child<GesturePanel>(hud.gameObject, "GesturePanel");
+		// The gesture's path loops for the first-time match's hint that walks it.
+		var gesture = Child<GesturePanel>(hud.gameObject, "GesturePanel");
+		gesture.spline = Child<BaseSpline>(gesture.gameObject, "spline");
+		gesture.spline.wrapMode = BaseSpline.SplineWrapMode.Repeat;
 		Child<ShotFeedbackPanel>(hud.gameObject, "ShotFeedbackPanel");
 		Child<BlitzTimerPanel>(hud.gameObject, "BlitzTimerPanel");
 		var powerUps = Child<PowerUpPanel>(hud.gameObject, "PowerUpPanel");
@@ -307,7 +310,7 @@ public static class Scenes {
 		jug.AddComponent<BoxCollider>().isTrigger = true;
 		jug.AddComponent<AchievementCollisionHandler>().achievementToUnlock = AchievementType.WaterJug;
 		var match = new GameObject("Match");
-		match.AddComponent<ScenarioLogic>();
+		match.AddComponent<ScenarioLogic>().screenShotCamera = cam.GetComponent<Camera>();
 		match.AddComponent<MatchLogic>();
 	}
 
