@@ -53,12 +53,12 @@ public class PlayTests : SceneTest {
 		long into = DateTimeOffset.UtcNow.ToUnixTimeSeconds() % Authentication002Room.BlitzPeriodSeconds;	// one blitz period for the whole run
 		if (into > Authentication002Room.BlitzPeriodSeconds - 120) Thread.Sleep((int)(Authentication002Room.BlitzPeriodSeconds - into + 1) * 1000);
 		string output = Run("wait 6; click continueButton; wait 2; click blitz; wait 3; screen; click playButton; wait 6; screen; "
-			+ string.Concat(Enumerable.Repeat(Straight, 6)) + "wait 28; screen; click continueButton; wait 2; click blitz; wait 4; screen; click retryButton; wait 4");
+			+ string.Concat(Enumerable.Repeat(Straight, 8)) + "wait 18; screen; click continueButton; wait 2; click blitz; wait 4; screen; click retryButton; wait 4");
 		Assert.Equal("PLAY NOW!", Label(Shown(output, 3), "BlitzPreMatchPanel/timeLabel"));
 		Assert.Equal("25", Label(Shown(output, 3), "retryCostLabel"));
 		Assert.Matches("^00:[45]\\d$", Label(Shown(output, 2), "BlitzTimerPanel/timeLabel"));
 		Assert.Matches("^1\\. _user0  [1-9]", Label(Shown(output, 1), "ranksLabel"));
-		Assert.Matches("^[4-6] / 6$", Label(Shown(output, 1), "PostMatchPanel/goalsLabel"));	// more shots than a career match has
+		Assert.Matches("^[4-8] / [4-8]$", Label(Shown(output, 1), "PostMatchPanel/goalsLabel"));	// more shots than a career match has (a gesture's bullet time takes a swipe)
 		Assert.Equal(GoalScores(output).ToString(), Label(Shown(output, 1), "PostMatchPanel/scoreLabel"));	// from the blitz's own scenarios, no career bonus
 		Assert.DoesNotContain("Exception", output);
 		Assert.True(server.Store.Get("Scores", "_user0").GetUInt("blitz") > 0);	// the blitz leaderboard reads it
@@ -86,7 +86,7 @@ public class PlayTests : SceneTest {
 		Assert.NotEqual("0", Label(Shown(second, 1), "GlobalPanel/opponentScore"));
 		Assert.Equal("YOU WIN!", Label(Shown(winner, 0), "PostChallengePanel/resultLabel"));
 		Assert.Equal(GoalScores(winner).ToString(), Label(Shown(winner, 0), "PostChallengePanel/scoreLabel"));
-		Assert.Matches("SCORE: Scenario[3-5] ", winner);	// past a career match's shots
+		Assert.Matches("SCORE: Scenario[3-9] ", winner);	// past a career match's shots
 		Assert.DoesNotContain("Exception", winner);
 		Assert.Equal("YOU LOSE", Label(Shown(second, 0), "PostChallengePanel/resultLabel"));
 		Assert.Equal("-10", Label(Shown(second, 0), "PostChallengePanel/crownsLabel"));
