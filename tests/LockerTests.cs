@@ -38,6 +38,7 @@ public class LockerTests : SceneTest {
 		string output = Run(ToLocker + "click btnSelectShirt; wait 2; screen; click BLUE SHIRT; wait 1; click btnOkay; wait 3; screen; click btnSelectOk; wait 3");
 		Assert.Equal("100 [crown]", Label(Shown(output, 1), "Blue Shirt/costLabel"));
 		Assert.Equal("OWNED", Label(Shown(output), "Blue Shirt/costLabel"));
+		Assert.DoesNotContain("Exception", output);	// the item slots destroyed as the list is cleared
 		Assert.Equal("50", Label(Shown(output), "crownCount"));
 		lock (server.Sync) {
 			Assert.Equal(50, server.Store.VaultOf("_user0").Coins);
