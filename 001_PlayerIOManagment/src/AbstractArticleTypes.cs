@@ -155,9 +155,8 @@ public class Hair : AbstractArticle {
 	
 	#region Loading Helpers
 	protected void HandleLoaded(AssetInfo info) {
-		// The check against this keeps an article from removing itself when it is applied over
-		// itself.
-		if(oldHair != null && oldHair != this) {
+		// Hair applied over itself removes its earlier instance too, before the new one is made.
+		if(oldHair != null) {
 			oldHair.Remove();
 			oldHair = null;
 		}
@@ -221,7 +220,7 @@ public class Hair : AbstractArticle {
 		}
 		
 		modifiedComponent.bones = skeletonBones.ToArray();
-		modifiedComponent.renderer.enabled = true;
+		modifiedComponent.enabled = true;
 	}
 	/// <summary>
 	/// Clears links to bone so you can re-set the bones to something else.
@@ -231,7 +230,7 @@ public class Hair : AbstractArticle {
 		if(modifiedComponent == null) return;
 		
 		modifiedComponent.bones = null;
-		modifiedComponent.renderer.enabled = false;
+		modifiedComponent.enabled = false;
 	}
 	#endregion
 	#endregion

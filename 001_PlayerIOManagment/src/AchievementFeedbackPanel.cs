@@ -14,6 +14,11 @@ public class AchievementFeedbackPanel : GuiPanel
         AchievementManager.OnAchievementUnlocked += HandleOnAchievementUnlocked;
     }
 
+    private void OnDestroy()
+    {
+        AchievementManager.OnAchievementUnlocked -= HandleOnAchievementUnlocked;
+    }
+
     private void HandleOnAchievementUnlocked(AchievementData obj)
     {
         DalvarenDebug.Log("Handle Achievement Unlock Event - " + obj.type, DalvarenDebug.Priority.Low);

@@ -12,18 +12,15 @@ public class AchievementManager : Singleton<AchievementManager>, ILocProvider {
     public List<string> devNames;
     public static List<string> DevNames { get { return Instance.devNames; } }
     
-    AchievementType achievementToUnlock;
-
     void Awake() {
         RegisterSingleton(this);
     }
    
     public static void Achieve(AchievementType type) {
-        Instance.achievementToUnlock = type;
-        PlayerIOManager.Database.GetAchievements(Instance.HandleGetAchievements);
+        PlayerIOManager.Database.GetAchievements(earned => Instance.HandleGetAchievements(earned, type));
     }
 
-    void HandleGetAchievements(List<string> achievementsAlreadyEarned) {
+    void HandleGetAchievements(List<string> achievementsAlreadyEarned, AchievementType achievementToUnlock) {
         foreach (var s in achievementsAlreadyEarned) {
             try {
                 var achieve = (AchievementType)Enum.Parse(typeof(AchievementType), s);
@@ -33,12 +30,12 @@ public class AchievementManager : Singleton<AchievementManager>, ILocProvider {
                 DalvarenDebug.LogError("Server achievement not recognized. - " + s);
             }
         }
-        DoAchieve();
+        DoAchieve(achievementToUnlock);
     }
     
-    void DoAchieve() {
+    void DoAchieve(AchievementType achievementToUnlock) {
         if (StageManager.currentStage != Stage.FTUE && !Data.Persistent.achievements[(int)achievementToUnlock]) {
-            PlayerIOManager.AuthenticationWrapper.Achieve(achievementToUnlock.ToString(), HandleAchieveGet);
+            PlayerIOManager.AuthenticationWrapper.Achieve(achievementToUnlock.ToString(), status => HandleAchieveGet(status, achievementToUnlock));
         }
         else {
 
@@ -48,7 +45,7 @@ public class AchievementManager : Singleton<AchievementManager>, ILocProvider {
 
 
 
-    void HandleAchieveGet(bool status) {
+    void HandleAchieveGet(bool status, AchievementType achievementToUnlock) {
         if (!status) return;
 
         // Update local progress

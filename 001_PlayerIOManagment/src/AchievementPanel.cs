@@ -26,10 +26,16 @@ public class AchievementPanel : GuiPanel
             HandleAchievementPress();
         };
 
+        AchievementManager.OnAchievementUnlocked -= HandleAchievementEarned;
         AchievementManager.OnAchievementUnlocked += HandleAchievementEarned;
 
         gameObject.SetActive(true);
 
+    }
+
+    private void OnDestroy()
+    {
+        AchievementManager.OnAchievementUnlocked -= HandleAchievementEarned;
     }
 
     public IEnumerator CallAchievementAnimate()

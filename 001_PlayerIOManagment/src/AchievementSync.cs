@@ -20,6 +20,9 @@ public class AchievementSync : SyncBase
 			 {
 				if(callback != null) callback(true);
 				Debug.Log("All done!");
+			}, delegate(PlayerIOError error1) {
+				if(callback != null) callback(false);
+				Debug.Log("Failed: " + error1.Message);
 			});
 			
 		} , delegate(PlayerIOError error2) {

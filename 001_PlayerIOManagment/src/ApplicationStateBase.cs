@@ -21,16 +21,16 @@ public abstract class ApplicationStateBase : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Registration and the OnEnabled hook happen only on the first enable, while OnDisable
-		// unregisters every time.
-		if (initialized)
-			return;
-
-		initialized = true;
+		// Registration happens on every enable, as OnDisable unregisters every time; the OnEnabled
+		// hook runs only on the first.
 		if(stateMachine != null)
 		{
 			stateMachine.Register(stateName, Enter, Exit, this);
 		}
+		if (initialized)
+			return;
+
+		initialized = true;
 		OnEnabled();
 	}
 

@@ -68,7 +68,8 @@ public class ApplicationStateMachine : MonoBehaviour {
 		if(index > -1) {
 			states[index].Enter += callOnEnter;
 			states[index].Exit += callOnExit;
-			states[index].targets.Add(target);
+			if(target != null)
+				states[index].targets.Add(target);
 		}
 		else
 			DalvarenDebug.LogError("No state in state machine '"+name+"' by the name "+stateName+" was found while registering a state!", DalvarenDebug.Priority.Always);

@@ -36,7 +36,9 @@ public class BillboardCycler : MonoBehaviour
         {
             foreach(Renderer renderer in group.billboards)
             {
-                renderer.materials[materialIndex] = new Material(renderer.materials[materialIndex]);
+                Material[] materials = renderer.materials;
+                materials[materialIndex] = new Material(materials[materialIndex]);
+                renderer.materials = materials;
             }
         }
 

@@ -12,6 +12,11 @@ public class BlitzLogic : StateBase
 		MatchLogic.OnMatchEnded += HandleOnMatchEnded;
 	}
 	
+	void OnDestroy()
+	{
+		MatchLogic.OnMatchEnded -= HandleOnMatchEnded;
+	}
+	
 	protected override void Init()
 	{
 		var blitz = Singleton<StageManager>.Instance.blitzData;

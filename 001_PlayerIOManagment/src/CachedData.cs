@@ -71,8 +71,8 @@ public class CachedData
     {
         int price = FindItemPriceByKey(key);
 
-        // A missing item gives -1, and a price of 0 is refused as well. In both refused cases
-        // onComplete is never called.
+        // A missing item gives -1, and a price of 0 is refused as well. Each refusal calls
+        // onComplete with false.
         if (price > 0)
         {
             // The coin check uses the local PayVault balance, which is only as current as its last
@@ -80,11 +80,15 @@ public class CachedData
             if (price <= PlayerIOManager.AuthenticatedConnection.Client.PayVault.Coins)
                 PlayerIOManager.AuthenticationWrapper.Buy(key, onComplete);
             else
+            {
                 DalvarenDebug.LogWarning("Not enough money to purchase this item!", DalvarenDebug.Priority.Low);
+                if (onComplete != null) onComplete(false);
+            }
         }
         else
         {
             DalvarenDebug.LogWarning("Could not find item in cached database", DalvarenDebug.Priority.Low);
+            if (onComplete != null) onComplete(false);
         }
     }
 

@@ -40,7 +40,7 @@ public class CameraDolly : MonoBehaviour {
 	{ get { return nodes.Count; } }
 	
 	public CameraNode this[string n]
-	{ get { return nodes[nodeNames.IndexOf(n)]; } }
+	{ get { int i = nodeNames.IndexOf(n); return i < 0 ? null : nodes[i]; } }
 	
 	public CameraNode this[int i]
 	{ get { return nodes[i]; } }
@@ -283,6 +283,9 @@ public class CameraDolly : MonoBehaviour {
 	{
 	    nodes.RemoveAt( i );
 	    nodeNames.RemoveAt(i);
+	    if( i < _defaultNode || _defaultNode >= Length ) {
+	        _defaultNode--;
+	    }
 	}
 		
 	public int IndexOf(CameraNode node)

@@ -262,14 +262,14 @@ public class ChallengerMannequin : Singleton<ChallengerMannequin> {
 					}
 
 					shoesRenderer.bones = newArticleBones.ToArray();
-					shoesRenderer.renderer.enabled = true;
+					shoesRenderer.enabled = true;
 				}
 			}
 		}
 	}
 
 	private void HandleHairLoaded(AssetInfo info) {
-		if(info.Asset.GetType() != typeof(Texture)) {
+		if(!(info.Asset is Texture)) {
 			hairAsset = info;
 			if(hairRenderer != null) {
 				hairRenderer.enabled = false;
@@ -302,7 +302,7 @@ public class ChallengerMannequin : Singleton<ChallengerMannequin> {
 					}
 
 					hairRenderer.bones = newBones.ToArray();
-					hairRenderer.renderer.enabled = true;
+					hairRenderer.enabled = true;
 				}
 			}
 		}

@@ -421,7 +421,7 @@ public class CrowdAudioController : MonoBehaviour {
 		}
 		else {
 			AudioObject mulliganObject = AudioController.Play(mulliganSound);
-			float mulliganLength = mulliganObject.clipLength;
+			float mulliganLength = mulliganObject != null ? mulliganObject.clipLength : 0f;
 			List<PoolableReference<AudioObject>> clipsToRewind = new List<PoolableReference<AudioObject>>();
 			if(mulliganObject != null) {
 				Debug.Log("CROWD AUDIO CONTROLLER: Rewind Coroutine Called.");

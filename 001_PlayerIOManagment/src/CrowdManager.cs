@@ -53,10 +53,13 @@ public class CrowdManager : Singleton<CrowdManager> {
 	}
 	
 	/// <summary>
-	/// Replaces the previous set rather than adding to it, then applies shirt colors straight away.
+	/// Replaces the previous set rather than adding to it, then applies the current levels and shirt
+	/// colors straight away.
 	/// </summary>
 	public void UpdateCrowdMaterials(Material[] mats) {
 		crowdMaterials = mats;
+		RefreshLoyalty(_loyalty);
+		RefreshExcitement(_excitement);
 		UpdateCrowdColors();
 	}
 	

@@ -1,6 +1,6 @@
 /*
  * Abstract serializable outfit item. Its constructors draw a fresh Guid, use the Guid text as the
- * name unless a name is given, and take an int ID from hashing the Guid's byte array.
+ * name unless a name is given, and take an int ID from hashing the Guid.
  */
 using UnityEngine;
 using System;
@@ -20,14 +20,14 @@ public abstract class CustomObject
 	{
 		Guid g = Guid.NewGuid();
 		_name = g.ToString();
-		_id = g.ToByteArray().GetHashCode();
+		_id = g.GetHashCode();
 	}
 	
 	public CustomObject(string n)
 	{
 		Guid g = Guid.NewGuid();
 		_name = n;
-		_id = g.ToByteArray().GetHashCode();
+		_id = g.GetHashCode();
 	}
 
 	public string name

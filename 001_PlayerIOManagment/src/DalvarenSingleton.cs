@@ -37,5 +37,6 @@ public class DalvarenSingleton<T> : MonoBehaviour where T : Component
 			Destroy( gameObject );
 		    return;
 		}
+		_instance = this as T;
 	}
 }

@@ -17,7 +17,7 @@ public class Drawing : MonoBehaviour
 	
 	void InitFinish(bool status)
 	{
-		_connected = true;
+		_connected = status;
 	}
 	
 	void OnGUI()

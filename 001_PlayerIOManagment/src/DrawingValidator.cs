@@ -17,7 +17,7 @@ public class DrawingValidator : MonoBehaviour
 	
 	void InitFinish(bool status)
 	{
-		_connected = true;
+		_connected = status;
 	}
 	
 	void OnGUI()

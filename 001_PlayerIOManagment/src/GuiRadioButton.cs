@@ -41,6 +41,10 @@ public class GuiRadioButton : MonoBehaviour {
 		_button.OnToggle += HandleOnButtonToggle;
 	}
 	
+	void OnDestroy() {
+		GuiRadioGroupController.Unsubscribe(_groupName, this);
+	}
+	
 	// Radio Glue
 	
 	public void ResetDefaults()

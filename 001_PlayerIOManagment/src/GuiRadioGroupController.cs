@@ -34,6 +34,19 @@ public static class GuiRadioGroupController
     }
     
     /// <summary>
+    /// unsubscribe a radio button from its group.
+    /// </summary>
+    /// <param name="groupName"></param>
+    /// <param name="radio"></param>
+    public static void Unsubscribe(string groupName, GuiRadioButton radio)
+    {
+        if (_radioGroups.ContainsKey(groupName))
+        {
+            _radioGroups[groupName].Remove(radio);
+        }
+    }
+    
+    /// <summary>
     /// reset the group of radio controls to their default states.
     /// </summary>
     /// <param name="groupName"></param>

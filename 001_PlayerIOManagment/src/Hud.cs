@@ -41,6 +41,7 @@ public class Hud : GuiPanel
 
     protected override void OnHidden()
     {
+        mulliganPanel.HandleMulliganOnPress -= DirectMulliganPress;
         powerUpPanel.Deinit();
         lifeCountPanel.Deinit();
         blitzTimerPanel.Deinit();

@@ -53,6 +53,7 @@ public class ImageCameraManager : Singleton<ImageCameraManager>
 	// Called by ImageCameraTest to reset the ImageTexture - useful for when game resolution changes
 	public static void ResetRenderTextureDefaults()
 	{
+		if (_imageTexture != null) _imageTexture.Release();
 		_imageTexture = new RenderTexture(Screen.width, Screen.height, 16, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Default);
 	}
 	
@@ -85,8 +86,7 @@ public class ImageCameraManager : Singleton<ImageCameraManager>
 		
 		if (_imageCamera.targetTexture == null)
 			_imageCamera.targetTexture = (rTex == null) ? _imageTexture : rTex;
-		else
-			_imageTexture = _imageCamera.targetTexture;
+		_imageTexture = _imageCamera.targetTexture;
 	}
 	
 	// replace the default render texture with a new one

@@ -76,6 +76,7 @@ public class ImageCameraTest : MonoBehaviour {
 		}
 		if (GUI.Button(new Rect(5, 605, 220, 60), "Custom RenderTexture"))
 		{
+			if (ImageCameraManager.ImageTexture != null) ImageCameraManager.ImageTexture.Release();
 			RenderTexture customRenderTexture = new RenderTexture(512, 512, 8, RenderTextureFormat.RGB565, RenderTextureReadWrite.Default);
 			ImageCameraManager.UseCustomRenderTexture(customRenderTexture);
 		}

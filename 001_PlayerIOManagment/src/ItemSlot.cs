@@ -38,6 +38,7 @@ public class ItemSlot : MonoBehaviour {
 	public string keyID = string.Empty;
 	
 	private string _name = string.Empty;
+	private UIEventListener.VoidDelegate _onInfoClicked;
 	
 	#endregion
 	
@@ -92,18 +93,15 @@ public class ItemSlot : MonoBehaviour {
 	void Awake()
 	{
 		infoLabel.enabled = false;
-		UIEventListener.Get(infoButton.gameObject).onClick += 
-		delegate(GameObject go){
+		_onInfoClicked = delegate(GameObject go){
 			HandleOnInfoClicked();
 		};
+		UIEventListener.Get(infoButton.gameObject).onClick += _onInfoClicked;
 	}
 	
 	void OnDestroy()
 	{
-		UIEventListener.Get(infoButton.gameObject).onClick -= 
-		delegate(GameObject go){
-			HandleOnInfoClicked();
-		};	
+		UIEventListener.Get(infoButton.gameObject).onClick -= _onInfoClicked;
 	}
 	#endregion
 	//This function takes an Article as a parameter and sets the item slot's name, cost, and icon to the corresponding values for that Article.

@@ -40,7 +40,7 @@ public class JerseyLogic : MonoBehaviour {
 	
 	public void Deinit()
 	{
-		StopAllCoroutines();		
+		StopCoroutine("QuickSnapShot");
 		jerseyTextureCamera.targetTexture = null;
 		jerseyTextureCamera.enabled = false;
 		jerseyUICamera.enabled = false;
@@ -94,7 +94,7 @@ public class JerseyLogic : MonoBehaviour {
 			
 			jerseyUITexture.mainTexture = jersey.material.mainTexture;
 			
-			StartCoroutine(QuickSnapShot(jersey));
+			StartCoroutine("QuickSnapShot", jersey);
 		}));
 	}
 	
@@ -121,6 +121,7 @@ public class JerseyLogic : MonoBehaviour {
 		while (jersey == null)
 		{
 			yield return new WaitForEndOfFrame();
+			jersey = _jersey;
 		}
 		
 		SkinnedMeshRenderer renderer = jersey.GetSkinnedMeshRenderer();
@@ -128,6 +129,7 @@ public class JerseyLogic : MonoBehaviour {
 		while (renderer == null)
 		{
 			yield return new WaitForEndOfFrame();
+			renderer = jersey.GetSkinnedMeshRenderer();
 		}
 		
 		var mats = new System.Collections.Generic.List<Material>(renderer.materials);
@@ -164,7 +166,7 @@ public class JerseyLogic : MonoBehaviour {
 	
 	public void Refresh()
 	{
-		StartCoroutine(QuickSnapShot(_jersey));
+		StartCoroutine("QuickSnapShot", _jersey);
 	}
 	
 	IEnumerator OnApplicationPause(bool paused)
@@ -178,7 +180,7 @@ public class JerseyLogic : MonoBehaviour {
 				
 				if (i % 30 == 0)
 				{
-					yield return StartCoroutine(QuickSnapShot(_jersey));
+					yield return StartCoroutine("QuickSnapShot", _jersey);
 				}
 			}
 		}

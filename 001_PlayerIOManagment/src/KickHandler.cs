@@ -184,6 +184,8 @@ public class KickHandler : MonoBehaviour {
 
         // lazy assignment, the ball may change between kicks
         if (!this.initialized || this.ball != ball) {
+            if (this.ballCA != null)
+                this.ballCA.OnCollision -= this.HandleBallBounce;
             this.ball = ball;
             this.ballCA = ball.GetComponent<CollisionAnnouncer>();
             this.ballCA.OnCollision -= this.HandleBallBounce;

@@ -700,6 +700,7 @@ public static class Leet
 					case 'J':
 						leetText.Append("_|");
 						break;
+					case 'p':
 					case 'P':
 						leetText.Append("|°");
 						break;

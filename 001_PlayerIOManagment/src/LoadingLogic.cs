@@ -17,6 +17,11 @@ public class LoadingLogic : StateBase
 		PlayerIOManager.OnTimedOut += TimedOut;
 	}
 	
+	void OnDestroy()
+	{
+		PlayerIOManager.OnTimedOut -= TimedOut;
+	}
+	
     protected override void Init()
     {
 		uiRoot = GameObject.Find("[UI]");

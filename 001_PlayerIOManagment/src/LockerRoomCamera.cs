@@ -67,6 +67,7 @@ public class LockerRoomCamera : MonoBehaviour
         }
 
         _cameraDolly.TruckIn(nodeName, OnCameraZoomInComplete);
+        OnCameraZoomInComplete -= onComplete;
 	}
 
 	public void ZoomCameraOut()

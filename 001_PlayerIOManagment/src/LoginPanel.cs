@@ -58,6 +58,11 @@ public class LoginPanel : MonoBehaviour
                     if (OnLogginFailed != null) OnLogginFailed();
                     break;
 
+                case(LoginResponses.TimedOut):
+                    Singleton<GuiManager>.Instance.Popup.ShowPanel(L.C("Failed to connect to server"), false);
+                    if (OnLogginFailed != null) OnLogginFailed();
+                    break;
+
             }
         });
     }

@@ -43,6 +43,8 @@ public class MatchData : ScriptableObject {
     public int GetMaxScore(Stage stage, int matchID, bool createEvent = true) {
         var scoreRecord = new MatchScoreRecord();
         scoreRecord.matchType = type;
+        scoreRecord.matchID = matchID;
+        scoreRecord.stage = stage;
         scoreRecord.scenarioScores = new List<ScenarioScoreRecord>();
 		for (int i = 0; i < scenarios.Count; i++) {
 			ScenarioScoreRecord sRecord = new ScenarioScoreRecord(

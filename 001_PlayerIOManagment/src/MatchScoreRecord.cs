@@ -20,6 +20,8 @@ public class MatchScoreRecord
     public const float MATCH_BONUS_MULTIPLIER = 1.5f;
 	[JsonIgnore]
 	private	int? _score;
+	[JsonIgnore]
+	private	int _scoredShots;
 
 
 	public Dictionary<PowerupType, int>UsedPowerupCount
@@ -109,7 +111,7 @@ public class MatchScoreRecord
     [JsonIgnore]
     private int TotalScenarios
     {
-        get { return StageManager.GetPlayedMatch(StageManager.currentStage, this.matchID).scenarios.Count; }
+        get { return StageManager.GetPlayedMatch(this.stage, this.matchID).scenarios.Count; }
     }
 
     [JsonIgnore]
@@ -136,8 +138,10 @@ public class MatchScoreRecord
     {
         get
         {
-            if (_score == null)
+            // Worked out again once a shot is added; a challenge's comes from the server each time.
+            if (_score == null || _scoredShots != scenarioScores.Count || StageManager.CurrentMatchType == MatchData.Type.Challenge)
             {
+                _scoredShots = scenarioScores.Count;
                 if (StageManager.CurrentMatchType == MatchData.Type.Blitz ||
                     (StageManager.CurrentMatchType == MatchData.Type.Career && Misses < 3))
                 {

@@ -89,7 +89,7 @@ public class MatchStateData
                 if (scenarioScoreRecord.Goal)
                     return missCount - (i + 1);
             }
-            return missCount - 1;
+            return missCount;
         }
     }
 

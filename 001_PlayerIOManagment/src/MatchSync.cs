@@ -4,7 +4,7 @@
  * start writing the matches themselves. Matches are written one at a time, in order. Each Save
  * callback calls SyncMatchSingle with the next index, so the stage and match indexes are carried
  * through the callbacks rather than kept in fields. The caller's callback gets true once every
- * stage is done, and false when a save fails.
+ * stage is done, and false when a load or save fails.
  */
 using System;
 using PlayerIOClient;
@@ -55,7 +55,7 @@ public class MatchSync : SyncBase
                     callback(true);
                 }
             }, delegate (PlayerIOError error) { if (callback != null) { callback(false); } Debug.Log("Failed: " + error.Message); });
-        });
+        }, delegate (PlayerIOError error) { if (callback != null) { callback(false); } Debug.Log("Failed: " + error.Message); });
     }
 
     private void SyncMatchs(Action<bool> callback)
@@ -113,6 +113,7 @@ public class MatchSync : SyncBase
                 SyncMatchSingle(callback, stageIndex, ++matchIndex);
             }, delegate (PlayerIOError error) { if (callback != null) { callback(false); } Debug.Log("Failed: " + error.Message); });
         }, delegate (PlayerIOError error) {
+            if (callback != null) { callback(false); }
             Debug.LogError(error.Message);
         });
     }

@@ -1,7 +1,7 @@
 /*
  * Copies each item in the MiscPayvault asset into the "PayVaultItems" table, keyed by item name.
  * SyncSingle handles one item. Its Save callback starts the next index, so the uploads run one
- * after another. The callback gets true after the last item, and false when a load fails.
+ * after another. The callback gets true after the last item, and false when a load or save fails.
  */
 using PlayerIOClient;
 using System;
@@ -47,6 +47,12 @@ public class MiscPayvaultSync : SyncBase {
 
             databaseObject.Save(() => {
                 SyncSingle(callback, ++index);
+            },
+            (saveError) => {
+                Debug.Log("Failed: " + saveError.Message);
+                if (callback != null) {
+                    callback(false);
+                }
             });
         },
         (error) => {

@@ -22,6 +22,7 @@ public class PerlinMovement : MonoBehaviour {
 	}
 	
 	public void Run() {
+		Stop();
 		offset = new Vector3(UnityEngine.Random.Range(-100f,100f), UnityEngine.Random.Range(-100f,100f), UnityEngine.Random.Range(-100f,100f));
 		StartCoroutine("Calculate");
 	}

@@ -168,8 +168,6 @@ public class PlayerIOManager : Singleton<PlayerIOManager> {
 		Database = null;
 		if(AuthenticatedConnection == null)
 			return;
-		PlayerIOClient.Connection connection = AuthenticatedConnection.Connection;
 		AuthenticatedConnection.Dispose();
-		if(connection != null) connection.Disconnect();
 	}
 }

@@ -49,6 +49,11 @@ public class PrizeMarqueePanel : GuiPanel
         PrizeManager.OnPrizeDataChange += UpdateUI;
     }
 
+    void OnDestroy()
+    {
+        PrizeManager.OnPrizeDataChange -= UpdateUI;
+    }
+
     public void ApplyImageAdjustments()
     {
         for (int i=0;i<_slots.Count;i++)

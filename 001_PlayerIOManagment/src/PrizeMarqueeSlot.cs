@@ -98,13 +98,12 @@ public class PrizeMarqueeSlot : MonoBehaviour
 	
     public void UpdateUI()
     {
-        UpdateStatusLabels();
-
         prizeSprite.spriteName = _prize.idString + "Small";
 
         ticketSprite.spriteName = "Tix" + Enum.GetName(typeof(TicketType), _prize.ticketType) + "Large";
 
         UpdateAlertsUI();
+        UpdateStatusLabels();
     }
 
     public void UpdateAlertsUI()
@@ -226,6 +225,10 @@ public class PrizeMarqueeSlot : MonoBehaviour
     
     IEnumerator UpdateTimeString()
     {
+        while (_prize == null)
+        {
+            yield return null;
+        }
         while (true)
         {
             string timeString = TimeFormatter.GetTimeDiffString(_prize.dateTime);

@@ -61,6 +61,7 @@ public class PrizeSync : MonoBehaviour
 
     void SyncPrizes()
     {
+      if (!_connected) return;
       Debug.Log("Syncing prizes");
       _client.BigDB.LoadOrCreate("INTERNAL", "CronJobs",
         delegate (DatabaseObject databaseObject) {

@@ -20,6 +20,11 @@ public class RewardPopupPanel : UIPanel
         PlayerIOManager.UserData.OnTicketCountUpdate += HandleOnTicketCountUpdate;
     }
 
+    void OnDestroy()
+    {
+        PlayerIOManager.UserData.OnTicketCountUpdate -= HandleOnTicketCountUpdate;
+    }
+
     private void Update()
     {
         if (Input.GetKeyDown("a"))

@@ -95,7 +95,7 @@ public class RewardSync : SyncBase
                     callback(true);
                 }
                 Debug.Log("Done syncing");
-            });
+            }, delegate (PlayerIOError error) { if (callback != null) { callback(false); } Debug.Log("Failed: " + error.Message); });
         }, delegate (PlayerIOError error) {
             if (callback != null) {
                 callback(false);

@@ -203,7 +203,8 @@ public class ScenarioLogic : BaseBehavior
     {
         DalvarenDebug.Log("Starting Scenario Initialization", DalvarenDebug.Priority.Low);
         this.SetupScenario(newData);
-        this.goodGoalCount = 0;
+        if (StageManager.matchStateData.currentScenario == 0)
+            this.goodGoalCount = 0;
         this.AcceptingSwipes = false;
         this.GoalMissHappened = false;
         this.kicked = false;

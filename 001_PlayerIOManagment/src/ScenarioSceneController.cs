@@ -68,10 +68,10 @@ public class ScenarioSceneController : MonoBehaviour
 	{
 		// the bounds
 		Gizmos.color = Color.yellow;
-		Gizmos.DrawWireCube(areaBounds.center, areaBounds.extents);
+		Gizmos.DrawWireCube(areaBounds.center, areaBounds.size);
 
 		Gizmos.color = Color.white;
-		Gizmos.DrawWireCube(goalieBounds.center, goalieBounds.extents);
+		Gizmos.DrawWireCube(goalieBounds.center, goalieBounds.size);
 
 		// the ball
 		Gizmos.DrawWireSphere(data.ballPosition+NormalizedWorld, 0.5f);

@@ -158,9 +158,7 @@ public class SettingsPanel : GuiPanel {
 		debugHardGoalies.isChecked = Data.Persistent.hardGoalies;
 		debugPanel.SetActive(false);
 
-        if (PlayerIOManager.AuthenticatedConnection.IsGuestAccount || PlayerIOManager.IsFacebookLinked) {
-            pcPanel.SetActive(false);
-        }
+        pcPanel.SetActive(!(PlayerIOManager.AuthenticatedConnection.IsGuestAccount || PlayerIOManager.IsFacebookLinked));
 
         createNewAccountPanel.SetActive (PlayerIOManager.AuthenticatedConnection.IsGuestAccount);
 		facebookPanel.SetActive(!PlayerIOManager.IsFacebookLinked);

@@ -103,7 +103,7 @@ public class Shoes : ClothingArticle {
 		}
 
 		((SkinnedMeshRenderer) modifiedComponent).bones = newBones.ToArray();
-		((SkinnedMeshRenderer) modifiedComponent).renderer.enabled = true;
+		((SkinnedMeshRenderer) modifiedComponent).enabled = true;
 	}
 
 	private void UnlinkBones() {

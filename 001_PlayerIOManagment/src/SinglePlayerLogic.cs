@@ -13,6 +13,10 @@ public class SinglePlayerLogic : StateBase {
 		MatchLogic.OnMatchEnded += HandleOnMatchEnded;
 	}
 
+	void OnDestroy() {
+		MatchLogic.OnMatchEnded -= HandleOnMatchEnded;
+	}
+
 	protected override void Init() {
 		base.Init();
 		Singleton<PlayerModelAligner>.Instance.SetPositionMode(PositionMode.SinglePlayer);

@@ -30,8 +30,8 @@ public class SplineUtil
         if (idx < 0)
         {
             // C# % keeps the sign of idx, so len is added to bring it up: with len 5, -2 % 5 is -2
-            // and the result is 3.
-            idx = len + (idx % len);
+            // and the result is 3; -5 gives 5, which the last % brings to 0.
+            idx = (len + (idx % len)) % len;
         }
         else if ( idx >= len-1 )
         {

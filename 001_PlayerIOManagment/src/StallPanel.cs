@@ -57,6 +57,7 @@ public class StallPanel : MonoBehaviour
         {
             if (Time.realtimeSinceStartup > (this._openTime + this._maxHoldTime))
             {
+                this._openCount = 0;
                 gameObject.SetActive(false);
 				
                 Singleton<GuiManager>.Instance.popupPanel.ShowPanel(L.C("Lost Connection."), () => { 

@@ -66,6 +66,7 @@ public class TicketRemove : MonoBehaviour {
 
   void RemoveTickets(bool devTickets, bool userTickets, Action callback)
   {
+     if (!_connected) return;
      _client.BigDB.Load("PlayerObjects", "User", delegate(DatabaseObject databaseObject) {
         // The count is stored unsigned and cast to int for the index range.
         int endUserIndex = (int)databaseObject.GetUInt("count");

@@ -32,9 +32,10 @@ public class TimeController : MonoBehaviour
 		if (Instance) throw new System.Exception("singleton error");
 		Instance = this;
 		
-		// Clamping keeps the previous time at zero or above on the first frame.
-		_prevTime = Mathf.Clamp(Time.time - Time.deltaTime, 0, float.MaxValue);
-		_prevFixedTime = Mathf.Clamp(Time.fixedTime - Time.fixedDeltaTime, 0, float.MaxValue);
+		// Clamping keeps the previous time at zero or above on the first frame; it is real time, as
+		// Update and FixedUpdate read.
+		_prevTime = Mathf.Clamp(Time.realtimeSinceStartup - Time.deltaTime, 0, float.MaxValue);
+		_prevFixedTime = Mathf.Clamp(Time.realtimeSinceStartup - Time.fixedDeltaTime, 0, float.MaxValue);
 		
 		time = Time.time;
 		deltaTime = Time.deltaTime;

@@ -70,9 +70,9 @@ public class TutorialPanel : GuiPanel
 
     private void HandleTutorialMangerOnTutorialFinished(Tutorial tutorial)
     {
+        inputBlocker.SetActive(false);
         if (_tutorial.target != null)
         {
-            inputBlocker.SetActive(false);
             MoveTargetColiderInZ(_tutorial.target, _tutorialTargetZ);
         }
 

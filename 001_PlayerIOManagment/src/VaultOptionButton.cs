@@ -33,6 +33,6 @@ public class VaultOptionButton : MonoBehaviour
 
     private void EnableParticles()
     {
-        this.particleSystem.SetActive(false);
+        this.particleSystem.SetActive(true);
     }
 }

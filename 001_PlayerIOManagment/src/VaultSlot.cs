@@ -52,6 +52,12 @@ public class VaultSlot : MonoBehaviour
         };
     }
 
+    private void OnDestroy()
+    {
+        if (_vaultData != null)
+            _vaultData.OnDataChanged -= UpdateUI;
+    }
+
     public void ToggleLock(bool lockValue)
     {
         _locked = lockValue;

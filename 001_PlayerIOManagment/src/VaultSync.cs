@@ -1,8 +1,8 @@
 /*
  * Registers each video in the VaultCatalogue asset as a free "PayVaultItems" entry with type
  * "video", keyed "Video" plus its id. Uploads run one after another: each save starts the next
- * index. The callback gets true after the last video, and false when a load fails. The table is
- * shared with MiscPayvaultSync, so an item with the same key name would be overwritten.
+ * index. The callback gets true after the last video, and false when a load or save fails. The
+ * table is shared with MiscPayvaultSync, so an item with the same key name would be overwritten.
  */
 using UnityEngine;
 using PlayerIOClient;
@@ -42,6 +42,12 @@ public class VaultSync : SyncBase {
 
          databaseObject.Save(() => {
             SyncVault(callback, ++index);
+         },
+         (saveError) => {
+            Debug.Log("Failed: " + saveError.Message);
+            if (callback != null) {
+               callback(false);
+            }
          });
       },
       (error) => {

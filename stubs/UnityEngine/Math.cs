@@ -256,6 +256,7 @@ namespace UnityEngine {
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 		public Vector3 min => center - extents;
 		public Vector3 max => center + extents;
+		public Vector3 size => extents * 2f;
 		public bool Intersects(Bounds o) { Vector3 a = min, b = max, c = o.min, d = o.max; return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z; }
 	}
 

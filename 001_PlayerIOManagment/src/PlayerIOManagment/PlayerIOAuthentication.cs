@@ -343,6 +343,12 @@ namespace PlayerIOManagment
                 StopTimeOutCheck();
 
                 Debug.Log("Joined Authentication Channel");
+                if (_connection != null && _connection != connection)
+                {
+                    _connection.OnDisconnect -= HandleConnectionOnDisconnect;
+                    _connection.OnMessage -= HandleConnectionOnMessage;
+                    _connection.Disconnect();
+                }
                 _connection = connection;
                 _connection.OnDisconnect -= HandleConnectionOnDisconnect;
                 _connection.OnDisconnect += HandleConnectionOnDisconnect;
@@ -606,6 +612,7 @@ namespace PlayerIOManagment
             {
                 _connection.OnDisconnect -= HandleConnectionOnDisconnect;
                 _connection.OnMessage -= HandleConnectionOnMessage;
+                _connection.Disconnect();
             }
             if (_challenge != null)
             {

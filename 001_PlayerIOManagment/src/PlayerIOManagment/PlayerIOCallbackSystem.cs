@@ -34,6 +34,8 @@ namespace PlayerIOManagment
         public void Dispose()
         {
             _authenticatedConnection.Connection.OnMessage -= HandleConnectionMessage;
+            if (_authenticatedConnection.Challenge != null)
+                _authenticatedConnection.Challenge.OnMessage -= HandleChallengeMessage;
             _authenticatedConnection = null;
         }
         #endregion

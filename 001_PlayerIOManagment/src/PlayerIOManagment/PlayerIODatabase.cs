@@ -105,7 +105,7 @@ namespace PlayerIOManagment
 			_authenticatedConnection.Client.BigDB.Load(PAY_VAULT_TABLE,name,
 			delegate(DatabaseObject priceObject)
 			{
-				onComplete.Invoke(priceObject.GetInt("PriceCoins"));
+				onComplete.Invoke(priceObject == null ? 0 : priceObject.GetInt("PriceCoins"));
 			},delegate(PlayerIOError error)
 			{
 				UnityEngine.Debug.LogWarning("PlayerIO Error: " + error.ToString());
@@ -131,6 +131,7 @@ namespace PlayerIOManagment
 			},delegate(PlayerIOError error)
 			{
 				UnityEngine.Debug.LogWarning("PlayerIO Error: " + error.ToString());
+				onComplete.Invoke(new DatabaseObject[Ids.Length]);
 			});
 		}
 		

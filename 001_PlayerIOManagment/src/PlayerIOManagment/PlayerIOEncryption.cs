@@ -52,7 +52,7 @@ namespace PlayerIOManagment
 		static void BlockCopy(byte[] src, int srcOffset, ref byte[] dst, int dstOffset, int count) 
 		{	
 			int index = dstOffset;
-			for(int i = srcOffset; i < srcOffset + count-1; i++)
+			for(int i = srcOffset; i < srcOffset + count; i++)
 			{
 				dst[index] = src[i];
 				index++;	

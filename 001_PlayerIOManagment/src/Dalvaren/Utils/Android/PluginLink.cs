@@ -102,9 +102,9 @@ namespace Dalvaren.Utils.Android
                 return;
             }
 
-            // Handlers run in the order they were added; adding or removing a listener for this
-            // event inside a handler changes the list during the loop and makes it throw.
-            foreach (Action handler in _handlers[eventType])
+            // Handlers run in the order they were added, from a copy of the list, so a handler may
+            // add or remove a listener for this event.
+            foreach (Action handler in _handlers[eventType].ToArray())
             {
                 handler();
             }

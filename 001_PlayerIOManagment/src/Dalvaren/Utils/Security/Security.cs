@@ -93,8 +93,8 @@ namespace Dalvaren.Utils.Security{
 		        // this setter throws.
 		        tp.Key = encoding.GetBytes(key);
 		        tp.Mode = CipherMode.ECB;
-		        // Input is zero-padded to a multiple of 8 bytes; Decrypt does not strip that
-		        // padding, so the returned text can end in '\0' characters.
+		        // Input is zero-padded to a multiple of 8 bytes; Decrypt strips that padding, so a
+		        // text that ends in '\0' characters loses them.
 		        tp.Padding = PaddingMode.Zeros;
 		
 		        ICryptoTransform cryptoTransform = tp.CreateEncryptor();
@@ -116,7 +116,7 @@ namespace Dalvaren.Utils.Security{
 		        ICryptoTransform cryptoTransform = tp.CreateDecryptor();
 		        byte[] source = Convert.FromBase64String(strString);
 		
-		        return System.Text.Encoding.UTF8.GetString(cryptoTransform.TransformFinalBlock(source, 0,source.Length));
+		        return System.Text.Encoding.UTF8.GetString(cryptoTransform.TransformFinalBlock(source, 0,source.Length)).TrimEnd('\0');
 		    }
 		}
 	}

@@ -159,8 +159,8 @@ namespace Dalvaren.Utils.Android.FileOps
             Instance.isLoading = true;
             WWW reader = new WWW(sourcePath);
             Debug.Log("Attempting to unpack file");
-            // Errors are logged as warnings while waiting; the loop still runs until isDone and
-            // then reads bytes.
+            // Errors are logged as warnings while waiting; the loop still runs until isDone, and a
+            // read that ended in an error hands on no bytes and reports no completion.
             while (!reader.isDone)
             {
                 if (!string.IsNullOrEmpty(reader.error))
@@ -176,6 +176,7 @@ namespace Dalvaren.Utils.Android.FileOps
             // The flag is cleared before any callback runs, so a handler can start the next
             // extraction.
             Instance.isLoading = false;
+            if (!string.IsNullOrEmpty(reader.error)) yield break;
             if (ExtractCompleted != null) ExtractCompleted(fileBytes);
         }
 
@@ -196,6 +197,7 @@ namespace Dalvaren.Utils.Android.FileOps
             byte[] fileBytes = reader.bytes;
 
             Instance.isLoading = false;
+            if (!string.IsNullOrEmpty(reader.error)) yield break;
             if (onExtractCompleted != null) onExtractCompleted(fileBytes);
         }
 
@@ -220,6 +222,7 @@ namespace Dalvaren.Utils.Android.FileOps
             byte[] fileBytes = reader.bytes;
 
             Instance.isLoading = false;
+            if (!string.IsNullOrEmpty(reader.error)) yield break;
             if (ExtractCompleted != null) ExtractCompleted(fileBytes);
 
             Debug.Log("Writing file bytes");
@@ -246,6 +249,7 @@ namespace Dalvaren.Utils.Android.FileOps
             byte[] fileBytes = reader.bytes;
 
             Instance.isLoading = false;
+            if (!string.IsNullOrEmpty(reader.error)) yield break;
 
             Debug.Log("Writing file bytes");
             File.WriteAllBytes(copyPath, fileBytes);
@@ -269,6 +273,7 @@ namespace Dalvaren.Utils.Android.FileOps
             byte[] fileBytes = reader.bytes;
 
             Instance.isLoading = false;
+            if (!string.IsNullOrEmpty(reader.error)) yield break;
             if (onExtractCompleted != null) onExtractCompleted(fileBytes);
 
             Debug.Log("Writing file bytes");
