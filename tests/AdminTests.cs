@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using Xunit;
@@ -32,7 +34,18 @@ public class AdminTests : SceneTest {
 			Assert.True(match.GetInt("maxScore") > 0);
 			Assert.Equal("SmallCrowns", server.Store.Get("INTERNAL", "AchievementRewards").GetString("CarFire"));
 			Assert.Equal(10, server.Store.Get("PrizePackages", "BlitzPackages").GetInt("TotalWeight"));
+			server.Store.Table("INTERNAL").Remove("ServerStatus");
 		}
+		// The server goes away once the scene has connected (it made INTERNAL/ServerStatus): a sync reports its failure.
+		Task.Run(() => {
+			while (true) {
+				lock (server.Sync) if (server.Store.Table("INTERNAL").ContainsKey("ServerStatus")) break;
+				Thread.Sleep(100);
+			}
+			Thread.Sleep(1000);
+			server.Stop();
+		});
+		Assert.Contains("label: Status: Syncing MatchSync status: False", Shown(Run("wait 8; click Sync Matches; wait 3; screen", "AllSync")));
 	}
 
 	[Fact]

@@ -93,8 +93,19 @@ public class MatchTests : SceneTest {
 		MatchData match = StageManager.GetMatch(Stage.Backlot, 0);
 		Assert.Equal(Mathf.RoundToInt(MatchScoreRecord.MATCH_BASE_SCORE + middle.score + corner.score
 			+ 2f * match.scoreBonus * MatchScoreRecord.MATCH_BONUS_MULTIPLIER / match.scenarios.Count), record.Score);
+		record.scenarioScores.Add(middle);	// a shot after the score was read counts
+		Assert.Equal(Mathf.RoundToInt(MatchScoreRecord.MATCH_BASE_SCORE + 2 * middle.score + corner.score
+			+ 3f * match.scoreBonus * MatchScoreRecord.MATCH_BONUS_MULTIPLIER / match.scenarios.Count), record.Score);
+		record.scenarioScores.RemoveAt(3);
 		record.Mulligan(1);
 		Assert.Equal(0, record.Misses);
+		// a match's best score takes its own bonus and shots: the second match's four with bonus 15
+		MatchData second = StageManager.GetMatch(Stage.Backlot, 1);
+		float perfect = 0;
+		for (int i = 0; i < second.scenarios.Count; i++)
+			perfect += new ScenarioScoreRecord(true, 1f, new Vector2(3.53f, 0), i, 1, Stage.Backlot, new PowerupType[0], null, false).score;
+		Assert.Equal(Mathf.RoundToInt(MatchScoreRecord.MATCH_BASE_SCORE + perfect + second.scoreBonus * MatchScoreRecord.MATCH_BONUS_MULTIPLIER),
+			second.GetMaxScore(Stage.Backlot, 1, false));
 		var failed = new MatchScoreRecord { stage = Stage.Backlot, matchID = 0, mulligans = new System.Collections.Generic.List<ScenarioScoreRecord>(),
 			scenarioScores = new System.Collections.Generic.List<ScenarioScoreRecord> { shot(false, Vector2.zero, 1), shot(false, Vector2.zero, 1), shot(false, Vector2.zero, 1) } };
 		Assert.Equal(0, failed.Score);

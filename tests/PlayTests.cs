@@ -86,6 +86,7 @@ public class PlayTests : SceneTest {
 		Assert.NotEqual("0", Label(Shown(second, 1), "GlobalPanel/opponentScore"));
 		Assert.Equal("YOU WIN!", Label(Shown(winner, 0), "PostChallengePanel/resultLabel"));
 		Assert.Equal(GoalScores(winner).ToString(), Label(Shown(winner, 0), "PostChallengePanel/scoreLabel"));
+		Assert.Contains("Match over, score " + GoalScores(winner) + ":", winner);	// the score read at the end has every goal
 		Assert.Matches("SCORE: Scenario[3-9] ", winner);	// past a career match's shots
 		Assert.DoesNotContain("Exception", winner);
 		Assert.Equal("YOU LOSE", Label(Shown(second, 0), "PostChallengePanel/resultLabel"));

@@ -80,6 +80,10 @@ public class PrizeTests : SceneTest {
 		Assert.Contains("Validation Finished with status: True", validated);
 		Assert.Contains("Validation Finished with status: False", validated);
 
+		// With no server to reach, the drawing scenes keep loading and offer no prize.
+		foreach (string scene in new[] { "Drawing", "DrawingValidator" })
+			Assert.Contains("label: Loading", Shown(Run("wait 4; screen", scene, port: FreePort())));
+
 		Run("wait 4; click Remove User Tickets; wait 3", "TicketRemove");
 		Assert.Equal(0u, Player("_user0").GetUInt("ticketsmall"));
 		Assert.Equal(0u, Player("_user2").GetUInt("ticketsmall"));

@@ -65,4 +65,19 @@ public class StateMachineTests {
 		Assert.Equal("Vault", fsm.CurrentState.name);
 		Assert.Equal(3, fsm.History.Count);
 	}
+
+	[Fact]
+	public void AStateDisabledAndEnabledAgainAndCallbacksRegisteredWithoutATargetBothRun() {
+		var fsm = Build(-1, -1, -1);
+		GameObject vault = fsm.transform.Find("VaultLogic").gameObject;
+		vault.SetActive(false);
+		vault.SetActive(true);
+		int homeEntered = 0;
+		fsm.Register("Home", () => homeEntered++, () => { });
+		fsm.ChangeState("Vault");
+		fsm.ChangeState("Home");
+		fsm.ChangeState("Vault");
+		Assert.Equal(new[] { "init loading", "deinit loading running", "init vault", "deinit vault running", "init home", "deinit home running", "init vault" }, log);
+		Assert.Equal(1, homeEntered);
+	}
 }
