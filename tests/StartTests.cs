@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using PlayerIOServer;
@@ -51,6 +55,27 @@ public class StartTests : SceneTest {
 			+ "; click loginPanel/loginButton; wait 3; screen", "Main", save);
 		Assert.Contains("HomePanel/singlePlayer", Shown(relogin));
 		Assert.Equal("_user0", (string)Saved(save)["username"]);
+
+		// A log-in whose room never answers: once the new device is in (its guest made), rooms go to a listener that
+		// takes the connection and stays silent; the log-in times out after its retries and says so.
+		var silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		var held = new List<TcpClient>();
+		Task.Run(() => { while (true) held.Add(silent.AcceptTcpClient()); });
+		int accounts;
+		lock (server.Sync) accounts = server.Store.Table("Accounts").Count;
+		Task.Run(() => {
+			while (true) {
+				lock (server.Sync) if (server.Store.Table("Accounts").Count > accounts) break;
+				Thread.Sleep(100);
+			}
+			Thread.Sleep(3000);
+			server.Settings.RoomPort = ((IPEndPoint)silent.LocalEndpoint).Port;
+		});
+		string timedOut = Run("wait 14; click accountPromptPanel/loginButton; type loginUserName alice; type loginPassword secret1; "
+			+ "click loginPanel/loginButton; wait 62; screen", "Main", NewSave());
+		Assert.Contains("LoginWithUsernamePassword: TimedOut", timedOut);
+		Assert.Equal("Failed to connect to server", Label(Shown(timedOut), "popupPanel/messageLabel"));
 	}
 
 	[Fact]
