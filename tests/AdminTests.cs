@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
 using Xunit;
@@ -37,14 +35,7 @@ public class AdminTests : SceneTest {
 			server.Store.Table("INTERNAL").Remove("ServerStatus");
 		}
 		// The server goes away once the scene has connected (it made INTERNAL/ServerStatus): a sync reports its failure.
-		Task.Run(() => {
-			while (true) {
-				lock (server.Sync) if (server.Store.Table("INTERNAL").ContainsKey("ServerStatus")) break;
-				Thread.Sleep(100);
-			}
-			Thread.Sleep(1000);
-			server.Stop();
-		});
+		WhenStored("INTERNAL", table => table.ContainsKey("ServerStatus"), 1000, server.Stop);
 		Assert.Contains("label: Status: Syncing MatchSync status: False", Shown(Run("wait 8; click Sync Matches; wait 3; screen", "AllSync")));
 	}
 

@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PlayerIOServer;
 using Xunit;
@@ -79,6 +81,18 @@ public abstract class SceneTest : IDisposable {
 	protected static string Shown(string output, int fromLast = 0) {
 		string[] screens = output.Split("== screen");
 		return screens[screens.Length - 1 - fromLast];
+	}
+
+	/// <summary>In the background: once the server's table passes the check, waits delay milliseconds and acts.</summary>
+	protected void WhenStored(string table, Func<Dictionary<string, JObject>, bool> check, int delay, Action act) {
+		Task.Run(() => {
+			while (true) {
+				lock (server.Sync) if (check(server.Store.Table(table))) break;
+				Thread.Sleep(100);
+			}
+			Thread.Sleep(delay);
+			act();
+		});
 	}
 
 	protected static string Label(string screen, string path) {

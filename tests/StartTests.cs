@@ -5,7 +5,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using PlayerIOClient;
@@ -64,14 +63,7 @@ public class StartTests : SceneTest {
 		Task.Run(() => { while (true) held.Add(silent.AcceptTcpClient()); });
 		int accounts;
 		lock (server.Sync) accounts = server.Store.Table("Accounts").Count;
-		Task.Run(() => {
-			while (true) {
-				lock (server.Sync) if (server.Store.Table("Accounts").Count > accounts) break;
-				Thread.Sleep(100);
-			}
-			Thread.Sleep(3000);
-			server.Settings.RoomPort = ((IPEndPoint)silent.LocalEndpoint).Port;
-		});
+		WhenStored("Accounts", table => table.Count > accounts, 3000, () => server.Settings.RoomPort = ((IPEndPoint)silent.LocalEndpoint).Port);
 		string timedOut = Run("wait 14; click accountPromptPanel/loginButton; type loginUserName alice; type loginPassword secret1; "
 			+ "click loginPanel/loginButton; wait 62; screen", "Main", NewSave());
 		Assert.Contains("LoginWithUsernamePassword: TimedOut", timedOut);
