@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using P31;
+using Prime31;
 
 public class PrizeMarqueeSlot : MonoBehaviour
 {

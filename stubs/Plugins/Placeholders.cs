@@ -1,8 +1,4 @@
-// Stand-in for namespaces the game imports but uses nothing from (P31, FenveDex.AudioService, Utils): one placeholder type each.
-namespace P31 {
-	internal static class Placeholder { }
-}
-
+// Stand-in for namespaces the game imports but uses nothing from (FenveDex.AudioService, Utils): one placeholder type each.
 namespace FenveDex.AudioService {
 	internal static class Placeholder { }
 }
