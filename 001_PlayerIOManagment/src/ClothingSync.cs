@@ -53,21 +53,21 @@ public class ClothingSync : SyncBase
 		DirectoryInfo info = new DirectoryInfo(path);
 		FileInfo[] fileInfo = info.GetFiles("*", SearchOption.AllDirectories);
 		
-		List<string> file_paths = new List<string>();
+		List<string> clothing_names = new List<string>();
 		
 		foreach(FileInfo file in fileInfo)
 		{
 			if(file.Extension.ToLower() != ".meta")
 			{
 				string clothing_name = Path.GetFileNameWithoutExtension(file.Name);
-				file_paths.Add(clothing_name);
+				clothing_names.Add(clothing_name);
 				Debug.Log(clothing_name);	
 			}
 		}
 		
-		foreach(string file_path in file_paths)
+		foreach(string clothing_name in clothing_names)
 		{
-			AbstractArticle article = catalogue.GetArticle(type, file_path);
+			AbstractArticle article = catalogue.GetArticle(type, clothing_name);
 			
 			if(article == null)
 			{
@@ -75,47 +75,47 @@ public class ClothingSync : SyncBase
 				{
 					case ArticleType.hair:
 						Hair new_hair = new Hair();
-						new_hair.name = file_path;
-						new_hair.ID = file_path;
+						new_hair.name = clothing_name;
+						new_hair.ID = clothing_name;
 						catalogue.hair.Add(new_hair);
 						article = new_hair;
 						break;
 					case ArticleType.shirt:
 						Shirt new_shirt = new Shirt();
-						new_shirt.name = file_path;
-						new_shirt.ID = file_path;
+						new_shirt.name = clothing_name;
+						new_shirt.ID = clothing_name;
 						new_shirt.outfitItem = true;
 						catalogue.shirts.Add(new_shirt);
 						article = new_shirt;
 						break;
 					case ArticleType.shoes:
 						Shoes new_shoes = new Shoes();
-						new_shoes.name = file_path;
-						new_shoes.ID = file_path;
+						new_shoes.name = clothing_name;
+						new_shoes.ID = clothing_name;
 						new_shoes.outfitItem = true;
 						catalogue.shoes.Add(new_shoes);
 						article = new_shoes;
 						break;
 					case ArticleType.shorts:
 						Shorts new_shorts = new Shorts();
-						new_shorts.name = file_path;
-						new_shorts.ID = file_path;
+						new_shorts.name = clothing_name;
+						new_shorts.ID = clothing_name;
 						new_shorts.outfitItem = true;
 						catalogue.shorts.Add(new_shorts);
 						article = new_shorts;
 						break;
 					case ArticleType.socks:
 						Socks new_socks = new Socks();
-						new_socks.name = file_path;
-						new_socks.ID = file_path;
+						new_socks.name = clothing_name;
+						new_socks.ID = clothing_name;
 						new_socks.outfitItem = true;
 						catalogue.socks.Add(new_socks);
 						article = new_socks;
 						break;
 					case ArticleType.ball:
 						BallStyle new_ball = new BallStyle();
-						new_ball.name = file_path;
-						new_ball.ID = file_path;
+						new_ball.name = clothing_name;
+						new_ball.ID = clothing_name;
 						catalogue.balls.Add(new_ball);
 						article = new_ball;
 						break;
@@ -125,7 +125,7 @@ public class ClothingSync : SyncBase
 			}
 			
 			ServerItem serverItem = new ServerItem();
-			serverItem.name = file_path;
+			serverItem.name = clothing_name;
 			serverItem.type = type.ToString().ToLower();
 			serverItem.powerup = article.associatedPowerup;
 			serverItem.percentDrop = article.powerupChance / 100.0f;
@@ -167,16 +167,16 @@ public class ClothingSync : SyncBase
 				databaseObject.Set("Powerups", powerups);
 			}
 
-			databaseObject.Save(delegate() { SendToServer(serverItems, callback, ++index); } , delegate(PlayerIOError error1) {
+			databaseObject.Save(delegate() { SendToServer(serverItems, callback, ++index); } , delegate(PlayerIOError error) {
 			
 				if(callback != null) callback(false);
-	            Debug.Log("Failed: " + error1.Message);
+	            Debug.Log("Failed: " + error.Message);
 			});
 			
-			} , delegate(PlayerIOError error2) {
+			} , delegate(PlayerIOError error) {
 	
 			if(callback != null) callback(false);
-            Debug.Log("Failed: " + error2.Message);
+            Debug.Log("Failed: " + error.Message);
 		});
 	
 	}
