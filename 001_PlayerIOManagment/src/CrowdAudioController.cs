@@ -112,9 +112,9 @@ public class CrowdAudioController : MonoBehaviour {
 		PlayNewMusicIfNeeded();
 	}
 	
-	void HandleOnDisableAudio(bool obj)
+	void HandleOnDisableAudio(bool disabled)
 	{
-		if (obj)
+		if (disabled)
 		{
 			StopSFX();
 			StopMusic();	

@@ -23,10 +23,10 @@ public abstract class CustomObject
 		_id = g.GetHashCode();
 	}
 	
-	public CustomObject(string n)
+	public CustomObject(string name)
 	{
 		Guid g = Guid.NewGuid();
-		_name = n;
+		_name = name;
 		_id = g.GetHashCode();
 	}
 

@@ -23,8 +23,8 @@ public static class Extentions{
         // The domain must end in a 2 to 4 letter top-level part, or be four dot-separated groups
         // of 1 to 3 digits; \z allows no trailing newline.
         string patternLenient = @"^[\w!#$%&'*+\-/=?\^_`{|}~]+(\.[\w!#$%&'*+\-/=?\^_`{|}~]+)*@((([\-\w]+\.)+[a-zA-Z]{2,4})|(([0-9]{1,3}\.){3}[0-9]{1,3}))\z";
-        Regex reStrict = new Regex(patternLenient);
-        Match m = reStrict.Match(str);
+        Regex reLenient = new Regex(patternLenient);
+        Match m = reLenient.Match(str);
         return m.Success;
     }
 	

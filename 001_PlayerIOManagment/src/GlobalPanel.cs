@@ -431,7 +431,7 @@ public class GlobalPanel : Singleton<GlobalPanel>
         if (ts == null) { return; }
 
         ts.Reset();
-        ts.onFinished = delegate(UITweener UITweener)
+        ts.onFinished = delegate(UITweener tween)
         {
             if (onFinished != null)
             {

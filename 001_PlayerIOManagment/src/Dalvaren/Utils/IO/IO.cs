@@ -105,8 +105,8 @@ namespace Dalvaren.Utils.IO{
 		static bool IsEmpty(DirectoryInfo source){
 			// A folder counts as empty when all of its files are ".meta" files and it has no
 			// subfolders.
-			int num = source.GetFiles("*.meta").Length;
-			bool isEmpty = num == source.GetFiles().Length;
+			int metaFileCount = source.GetFiles("*.meta").Length;
+			bool isEmpty = metaFileCount == source.GetFiles().Length;
 			 
 		    return isEmpty && source.GetDirectories().Length == 0;
 		}
