@@ -24,7 +24,7 @@ public class Drawing : MonoBehaviour
 	{
 		if(!_connected)
 		{
-			GUILayout.BeginArea(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+			GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 			{
 				GUILayout.Label("Loading");
 			}
@@ -32,7 +32,7 @@ public class Drawing : MonoBehaviour
 		}
 		else
 		{
-			GUILayout.BeginArea(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+			GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 			PrizeData[] prizes = Singleton<PrizeManager>.Instance.GetPrizes();
 			
 			float buttonHight = (float)Screen.height / (float)prizes.Length;

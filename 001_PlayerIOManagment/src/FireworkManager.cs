@@ -23,7 +23,7 @@ public class FireworkManager : MonoBehaviour {
 			return;
 		}
 		for(int i = 0; i < fireworkCount; i++) {
-			var fire = (GameObject)Instantiate(fireworkPrefab);
+			var fire = Instantiate(fireworkPrefab);
 			fire.transform.parent = transform;
 			fires.Add(fire);
 		}
