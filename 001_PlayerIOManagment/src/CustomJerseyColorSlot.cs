@@ -41,8 +41,7 @@ public class CustomJerseyColorSlot : MonoBehaviour {
 	}
 	
 	void UpdateUI() {		
-		string c = CustomJerseyColorStrings.colorStrings[(int)jerseyColor];
-		Color normalColor = NGUITools.ParseColor(c);
+		Color normalColor = NGUITools.ParseColor(CustomJerseyColorStrings.colorStrings[(int)jerseyColor]);
 		Color color = Color.Lerp(normalColor, Color.white, 0.1f);
 		colorSprite.color = color;
 
