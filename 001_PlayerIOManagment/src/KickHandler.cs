@@ -255,7 +255,7 @@ public class KickHandler : MonoBehaviour {
         this.ball.velocity = kickImpulse;
 
         if (PowerupManager.PowerupIsActive(PowerupType.MultiBall)) {
-            MultiBall multiBallPowerup = (MultiBall)PowerupManager.FindFirstPowerupOfType<MultiBall>();
+            MultiBall multiBallPowerup = PowerupManager.FindFirstPowerupOfType<MultiBall>();
             multiBallPowerup.ApplyKick(kickImpulse);
         }
 
@@ -346,7 +346,7 @@ public class KickHandler : MonoBehaviour {
 
         if(!this.ball.isKinematic) {
             if (PowerupManager.PowerupIsActive(PowerupType.MultiBall)) {
-                MultiBall multiBallPowerup = (MultiBall)PowerupManager.FindFirstPowerupOfType<MultiBall>();
+                MultiBall multiBallPowerup = PowerupManager.FindFirstPowerupOfType<MultiBall>();
                 multiBallPowerup.ApplyCurl(curlVector * Time.fixedDeltaTime);
             }
 
