@@ -395,35 +395,35 @@ public class KickHandler : MonoBehaviour {
 
         NaturalDirection result = NaturalDirection.None;
 
-        float sign = 0.25f;
+        float threshold = 0.25f;
 
-        if(_heading.x > sign) {
+        if(_heading.x > threshold) {
             result = NaturalDirection.Right;
             if(!upDownLeftRightOnly) {
 
-                if(_heading.y > sign) {
+                if(_heading.y > threshold) {
                     result = NaturalDirection.UpRight;
                 }
-                else if(_heading.y < -sign) {
+                else if(_heading.y < -threshold) {
                     result = NaturalDirection.DownRight;
                 }
             }
         }
-        else if(_heading.x < -sign) {
+        else if(_heading.x < -threshold) {
             result = NaturalDirection.Left;
             if(!upDownLeftRightOnly) {
-                if(_heading.y > sign) {
+                if(_heading.y > threshold) {
                     result = NaturalDirection.UpLeft;
                 }
-                else if(_heading.y < -sign) {
+                else if(_heading.y < -threshold) {
                     result = NaturalDirection.DownLeft;
                 }
             }
         }
-        else if(_heading.y > sign) {
+        else if(_heading.y > threshold) {
             result = NaturalDirection.Up;
         }
-        else if(_heading.y < -sign) {
+        else if(_heading.y < -threshold) {
             result = NaturalDirection.Down;
         }
 
