@@ -236,22 +236,19 @@ public class ItemSlot : MonoBehaviour {
 				float aspectRatio = size.x/size.y;
 				float newWidth = size.x - (size.x - targetSize.x);
 				float newHeight = newWidth/aspectRatio;
-				Vector3 newSize = new Vector3(newWidth, newHeight, 1);
-				return newSize;
+				return new Vector3(newWidth, newHeight, 1);
 			}
 			else if (size.y > size.x)
 			{
 				float aspectRatio = size.y/size.x;
 				float newHeight = size.y - (size.y - targetSize.y);
 				float newWidth = newHeight/aspectRatio;
-				Vector3 newSize = new Vector3(newWidth, newHeight, 1);
-				return newSize;
+				return new Vector3(newWidth, newHeight, 1);
 			}
 			else if (size.x == size.y && size.x > targetSize.x)
 			{
 				float diff = size.x - (size.x - targetSize.y);
-				Vector3 newSize = new Vector3(diff, diff, 1);
-				return newSize;
+				return new Vector3(diff, diff, 1);
 			}
 			else
 			{

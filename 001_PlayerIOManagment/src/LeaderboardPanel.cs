@@ -98,8 +98,7 @@ public class LeaderboardPanel : GuiPanel {
 		if( countdownLabel.gameObject.activeSelf )
 		{
 			TimeSpan difference = _scoreOfficialTime - DateTime.Now;
-			String time = String.Format( "{0:D2}:{1:D2}", difference.Minutes, difference.Seconds );
-			countdownLabel.text = time;
+			countdownLabel.text = String.Format( "{0:D2}:{1:D2}", difference.Minutes, difference.Seconds );
 			
 			if( _scoreOfficialTime < DateTime.Now )
 			{
