@@ -358,9 +358,9 @@ public class LockerRoomLogic :  StateBase
             AudioController.Play("Locker Room Theme");
     }
     
-    private void HandleOnDisableAudio(bool obj)
+    private void HandleOnDisableAudio(bool disabled)
     {
-        if( obj )
+        if( disabled )
         {
             AudioController.StopAll(1.0f);
         }

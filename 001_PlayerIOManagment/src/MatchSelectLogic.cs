@@ -61,9 +61,9 @@ public class MatchSelectLogic : StateBase
         fsm.ChangeState(States.StageSelect);
     }
 
-    private void HandleOnDisableAudio(bool obj)
+    private void HandleOnDisableAudio(bool disabled)
     {
-        if (obj)
+        if (disabled)
         {
             AudioController.StopAll(1.0f);
         }
