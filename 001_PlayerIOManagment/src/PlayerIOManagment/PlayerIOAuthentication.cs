@@ -595,7 +595,7 @@ namespace PlayerIOManagment
             ConnectionUpdated(ConnectionResults.disconected);
         }
 
-        private void HandleChallengeOnDisconnect(object server, string message)
+        private void HandleChallengeOnDisconnect(object sender, string message)
         {
             _challengeConnectionComplete = null;
         }
