@@ -96,11 +96,11 @@ public class Mannequin : Singleton<Mannequin>
 			mannequinRoot = player.Find("ROOT").gameObject;
 	}
 
-    public AbstractArticle this[ArticleType a]
+    public AbstractArticle this[ArticleType type]
     {
         get
         {
-            switch (a)
+            switch (type)
             {
                 case ArticleType.hair: return this.hair;
                 case ArticleType.shirt: return this.shirt;
@@ -113,13 +113,13 @@ public class Mannequin : Singleton<Mannequin>
         }
         set
         {
-			DalvarenDebug.Log("setting article: "+a, DalvarenDebug.Priority.Low);
+			DalvarenDebug.Log("setting article: "+type, DalvarenDebug.Priority.Low);
             if (value == null)
             {
                 return;
             }
 
-            switch (a)
+            switch (type)
             {
                 case ArticleType.hair:   
                     this.hair = value as Hair;

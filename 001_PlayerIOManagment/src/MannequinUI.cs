@@ -67,13 +67,13 @@ public class MannequinUI : MonoBehaviour
         GUI.matrix = restoreGUIMatrix;
     }
 
-    void DrawCollection<T>(List<T> list, T mA, System.Action<T> setter) where T : AbstractArticle
+    void DrawCollection<T>(List<T> list, T worn, System.Action<T> setter) where T : AbstractArticle
     {
         for (int i = 0; i < list.Count; i++)
         {
             // The item already worn is compared with == and drawn disabled; enabled is reset after
             // each button so later controls stay live.
-            GUI.enabled = !(mA == list[i]);
+            GUI.enabled = !(worn == list[i]);
             if (GUILayout.Button(list[i].name))
             {
                 setter(list[i]);
