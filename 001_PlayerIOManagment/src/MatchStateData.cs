@@ -81,15 +81,15 @@ public class MatchStateData
     {
         get
         {
-            int missCount = StageManager.matchStateData.matchScoreRecord.scenarioScores.Count;
+            int shotCount = StageManager.matchStateData.matchScoreRecord.scenarioScores.Count;
 
-            for (int i = missCount - 1; i >= 0; i--)
+            for (int i = shotCount - 1; i >= 0; i--)
             {
                 ScenarioScoreRecord scenarioScoreRecord = StageManager.matchStateData.matchScoreRecord.scenarioScores[i];
                 if (scenarioScoreRecord.Goal)
-                    return missCount - (i + 1);
+                    return shotCount - (i + 1);
             }
-            return missCount;
+            return shotCount;
         }
     }
 
