@@ -33,8 +33,7 @@ public class MatchStateData
         get { return _currentScenario; }
         set
         {
-            int out_val = value;
-            _currentScenario = Mathf.Max(0, out_val);
+            _currentScenario = Mathf.Max(0, value);
         }
     }
 
