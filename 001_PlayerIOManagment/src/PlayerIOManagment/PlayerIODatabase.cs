@@ -335,7 +335,7 @@ namespace PlayerIOManagment
 				
 				for(int k = 0; k < 3; k++)
 				{
-					mInfo.matchBalls[k] = (val[k] == (byte)1) ? true : false;
+					mInfo.matchBalls[k] = (val[k] == 1) ? true : false;
 				}
 				matchInfos.Add(mInfo);
 			}
@@ -364,7 +364,7 @@ namespace PlayerIOManagment
 			
 			string callbackName = PlayerIOEncryption.RandomString(6);
 			PlayerIOManager.CallbackSystem.AddCallback(callbackName,HandleRawHighscoreData,leadeboardCallback);
-			PlayerIOManager.AuthenticatedConnection.Connection.Send ("gethighscores", (object)callbackName, (int)gameMode, (int)scoreType);
+			PlayerIOManager.AuthenticatedConnection.Connection.Send ("gethighscores", callbackName, (int)gameMode, (int)scoreType);
 		}
 		
 		/// <summary>
@@ -387,7 +387,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = ((object)message[1U]).ToString();
+				var jsonString = message[1U].ToString();
 				var leaderboardData = JsonReader.Deserialize<LeaderboardData[]>(jsonString);
 				
 				if(leaderboardCallback != null)
@@ -457,7 +457,7 @@ namespace PlayerIOManagment
 		{
 			string callbackName = PlayerIOEncryption.RandomString(6);
 			PlayerIOManager.CallbackSystem.AddCallback(callbackName,HandleRawBlitzData, blitzCallback);
-			PlayerIOManager.AuthenticatedConnection.Connection.Send("getblitzdata",(object)callbackName);
+			PlayerIOManager.AuthenticatedConnection.Connection.Send("getblitzdata",callbackName);
 		}
 		
 		/// <summary>
@@ -479,7 +479,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = ((object)message[1U]).ToString();
+				var jsonString = message[1U].ToString();
 				var blitzData = JSONDeserializer.Get<BlitzData>(jsonString);
 				Prime31.Utils.logObject(blitzData);
 				
@@ -535,7 +535,7 @@ namespace PlayerIOManagment
 			_challengeCallbackName = callbackName;
 			
 			PlayerIOManager.CallbackSystem.AddCallback(callbackName,HandleRawChallengeData, challengeCallback);
-			PlayerIOManager.AuthenticatedConnection.Challenge.Send("getchallengedata",(object)callbackName);
+			PlayerIOManager.AuthenticatedConnection.Challenge.Send("getchallengedata",callbackName);
 		}
 		
 		/// <summary>
@@ -548,7 +548,7 @@ namespace PlayerIOManagment
 		{
 			var callbackName = PlayerIOEncryption.RandomString(6);
 			PlayerIOManager.CallbackSystem.AddCallback(callbackName,HandleRawChallengeReady, successCallback);
-			PlayerIOManager.AuthenticatedConnection.Challenge.Send("challengeready",(object)callbackName);
+			PlayerIOManager.AuthenticatedConnection.Challenge.Send("challengeready",callbackName);
 		}
 		
 		/// <summary>
@@ -808,7 +808,7 @@ namespace PlayerIOManagment
 			if(status)
 			{
 				//Cache the result so that if the scene is rerun there is no problems.
-				_cachedChallengeData = JSONDeserializer.Get<ChallengeData>(((object)message[1U]).ToString());
+				_cachedChallengeData = JSONDeserializer.Get<ChallengeData>(message[1U].ToString());
 				Prime31.Utils.logObject(_cachedChallengeData);
 				
 				if(challengeCallback != null)
@@ -869,7 +869,7 @@ namespace PlayerIOManagment
 			Debug.Log("GetDrawingInfo");
 			var callbackName = PlayerIOEncryption.RandomString(6);
 			PlayerIOManager.CallbackSystem.AddCallback(callbackName,HandleRawDrawingData, drawingCallback);
-			PlayerIOManager.AuthenticatedConnection.Connection.Send("getdrawing",(object)callbackName, (int)type);
+			PlayerIOManager.AuthenticatedConnection.Connection.Send("getdrawing",callbackName, (int)type);
 		}
 		
 		/// <summary>
@@ -891,7 +891,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = ((object)message[1U]).ToString();
+				var jsonString = message[1U].ToString();
 				var drawingData = JSONDeserializer.Get<DrawingData>(jsonString);
 				
 				if(drawingCallback != null)
