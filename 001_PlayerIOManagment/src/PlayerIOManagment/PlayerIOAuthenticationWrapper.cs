@@ -256,7 +256,7 @@ namespace PlayerIOManagment {
 			}
 			else {
 				if(statusCallback != null)
-					statusCallback(new byte[3], status);
+					statusCallback(new byte[(int)MatchBall.NumMatchBalls], status);
 			}
 		}
 

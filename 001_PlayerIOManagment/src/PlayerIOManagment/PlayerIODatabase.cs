@@ -331,9 +331,9 @@ namespace PlayerIOManagment
 				MatchInfo mInfo;
 				mInfo = new MatchInfo();
 				mInfo.highScore = matchArray.GetUInt(0); //High score
-				mInfo.matchBalls = new bool[3]; byte[] val = matchArray.GetBytes(1); //Ball statuses
+				mInfo.matchBalls = new bool[(int)MatchBall.NumMatchBalls]; byte[] val = matchArray.GetBytes(1); //Ball statuses
 				
-				for(int k = 0; k < 3; k++)
+				for(int k = 0; k < (int)MatchBall.NumMatchBalls; k++)
 				{
 					mInfo.matchBalls[k] = (val[k] == 1) ? true : false;
 				}
