@@ -623,7 +623,7 @@ namespace PlayerIOManagment
 			_cachedChallengeData = null;
 			_challengeCallbackName = PlayerIOEncryption.RandomString(6);
 				
-			if(retryCount >= 3)
+			if(retryCount >= PlayerIOData.CHALLENGE_RETRIES)
 			{
 				//Set the difficulty of the room to create.
 				var joinData = new Dictionary<string, string>();
@@ -662,7 +662,7 @@ namespace PlayerIOManagment
 					{
 						if(_searchCancelPending == 0)
 						{
-							FindChallengeGameInternal(difficulty, challengeCallback, 3);	
+							FindChallengeGameInternal(difficulty, challengeCallback, PlayerIOData.CHALLENGE_RETRIES);	
 						}
 						else
 						{
@@ -697,7 +697,7 @@ namespace PlayerIOManagment
 					{
 						if(_searchCancelPending == 0)
 						{
-							FindChallengeGameInternal(difficulty, challengeCallback,3);	
+							FindChallengeGameInternal(difficulty, challengeCallback,PlayerIOData.CHALLENGE_RETRIES);	
 							return;
 						}
 						
@@ -776,7 +776,7 @@ namespace PlayerIOManagment
 					Debug.Log("Failed: " + error.Message);
 					if(_searchCancelPending == 0)
 					{
-						FindChallengeGameInternal(difficulty, challengeCallback,3);
+						FindChallengeGameInternal(difficulty, challengeCallback,PlayerIOData.CHALLENGE_RETRIES);
 					}
 					else
 					{	

@@ -61,7 +61,7 @@ namespace PlayerIOManagment
 		
 		private static string RandomPassword()
 		{
-			return RandomString(25);
+			return RandomString(PlayerIOData.RANDOM_PASSWORD_LENGTH);
 		}
 		
 		public static string RandomFlavoredPassword()
