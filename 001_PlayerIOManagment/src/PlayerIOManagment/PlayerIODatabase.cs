@@ -315,12 +315,12 @@ namespace PlayerIOManagment
 		/// </param>
 		public MatchInfo[] GetStageData(Stage stage)
 		{
-			string value = "stage" + (int)stage;
-			if(!_authenticatedConnection.PlayerScoreObject.Contains(value)){return new MatchInfo[0];}
+			string key = "stage" + (int)stage;
+			if(!_authenticatedConnection.PlayerScoreObject.Contains(key)){return new MatchInfo[0];}
 			
 			//All of the info is stored in an array based off all the different values
 			//in a MatchInfoStruct. These must match.
-			DatabaseArray array = _authenticatedConnection.PlayerScoreObject.GetArray(value);
+			DatabaseArray array = _authenticatedConnection.PlayerScoreObject.GetArray(key);
 			
 			List<MatchInfo> matchInfos = new List<MatchInfo>();
 			for(int i = 0; i < array.Count; i++)
@@ -601,11 +601,11 @@ namespace PlayerIOManagment
 			_pendingChallengeSearch++;
 			
 			MonoBehaviour.print("SEARCHING NOW");
-			FindChallengeGameInternal(difficulty, delegate(ChallengeData obj) 
+			FindChallengeGameInternal(difficulty, delegate(ChallengeData challengeData) 
 			{ 
-				MonoBehaviour.print("a search is back and the results were " + obj.opponentFound);
+				MonoBehaviour.print("a search is back and the results were " + challengeData.opponentFound);
 				_pendingChallengeSearch--;
-				challengeCallback(obj);
+				challengeCallback(challengeData);
 			}, 0);
 		}
 		

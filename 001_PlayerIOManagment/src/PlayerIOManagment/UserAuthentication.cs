@@ -17,8 +17,8 @@ namespace PlayerIOManagment
             Debug.Log("Loging into user " + username);
             if (string.IsNullOrEmpty(username))
             {
-                System.Random rnew = new System.Random();
-                username = "!user" + rnew.Next(0, 10000);
+                System.Random random = new System.Random();
+                username = "!user" + random.Next(0, 10000);
             }
             GetConnection(username, loginToken);
         }
