@@ -27,11 +27,11 @@ public class PrizeMarqueePanel : GuiPanel
             clone.SetPrize(prizeData);
             clone.gameObject.SetActive(true);
             clone.OnPrizeSlotSetActive += HandleOnPrizeSetActive;
-            clone.OnPrizeClicked += delegate(PrizeData prizeData2)
+            clone.OnPrizeClicked += delegate(PrizeData prize)
             {
-                OnPrize(prizeData2);
+                OnPrize(prize);
             };
-            clone.OnPrizeDrawingAlertClicked += delegate(PrizeData prizeIdString)
+            clone.OnPrizeDrawingAlertClicked += delegate(PrizeData prize)
             {
                 OnPrizeDrawingAlert(clone.GetPrize());
             };

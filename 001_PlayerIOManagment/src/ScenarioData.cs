@@ -69,7 +69,7 @@ public class ScenarioData : ScriptableObject {
     }
 
     public static ScenarioData GetRandomScenario() {
-        List<ScenarioIdentifier> scenarioDataList = new List<ScenarioIdentifier>();
+        List<ScenarioIdentifier> scenarioIdentifiers = new List<ScenarioIdentifier>();
         var matches = StageManager.GetMatches(StageManager.currentStage);
         
 		int count = 0;
@@ -80,13 +80,13 @@ public class ScenarioData : ScriptableObject {
                     DalvarenDebug.LogError(count);
                     break;
                 }
-                ScenarioIdentifier scenarioData = new ScenarioIdentifier();
-				scenarioData.matchID = m;
-				scenarioData.scenarioID = s;
-				scenarioDataList.Add(scenarioData);
+                ScenarioIdentifier scenarioIdentifier = new ScenarioIdentifier();
+				scenarioIdentifier.matchID = m;
+				scenarioIdentifier.scenarioID = s;
+				scenarioIdentifiers.Add(scenarioIdentifier);
 			}	
 		}
-		ScenarioIdentifier randomScenario = scenarioDataList[UnityEngine.Random.Range(0, scenarioDataList.Count)];
+		ScenarioIdentifier randomScenario = scenarioIdentifiers[UnityEngine.Random.Range(0, scenarioIdentifiers.Count)];
             return matches[randomScenario.matchID].scenarios[randomScenario.scenarioID];
     }
 
