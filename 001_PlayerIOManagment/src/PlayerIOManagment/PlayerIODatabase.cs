@@ -203,8 +203,7 @@ namespace PlayerIOManagment
 		{
 			try
 			{
-				int color = _authenticatedConnection.PlayerObject.GetInt("jersycolor",0);
-				return (CustomJerseyColor)color;
+				return (CustomJerseyColor)_authenticatedConnection.PlayerObject.GetInt("jersycolor",0);
 			} 
 			catch { return CustomJerseyColor.BLACK; }	
 		}
@@ -387,8 +386,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = message[1U].ToString();
-				var leaderboardData = JsonReader.Deserialize<LeaderboardData[]>(jsonString);
+				var leaderboardData = JsonReader.Deserialize<LeaderboardData[]>(message[1U].ToString());
 				
 				if(leaderboardCallback != null)
 					leaderboardCallback(leaderboardData);
@@ -479,8 +477,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = message[1U].ToString();
-				var blitzData = JSONDeserializer.Get<BlitzData>(jsonString);
+				var blitzData = JSONDeserializer.Get<BlitzData>(message[1U].ToString());
 				Prime31.Utils.logObject(blitzData);
 				
 				if(blitzCallback != null)
@@ -891,8 +888,7 @@ namespace PlayerIOManagment
 			
 			if(status)
 			{	
-				var jsonString = message[1U].ToString();
-				var drawingData = JSONDeserializer.Get<DrawingData>(jsonString);
+				var drawingData = JSONDeserializer.Get<DrawingData>(message[1U].ToString());
 				
 				if(drawingCallback != null)
 					drawingCallback(drawingData);
