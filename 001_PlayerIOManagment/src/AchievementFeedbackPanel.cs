@@ -19,11 +19,11 @@ public class AchievementFeedbackPanel : GuiPanel
         AchievementManager.OnAchievementUnlocked -= HandleOnAchievementUnlocked;
     }
 
-    private void HandleOnAchievementUnlocked(AchievementData obj)
+    private void HandleOnAchievementUnlocked(AchievementData achievement)
     {
-        DalvarenDebug.Log("Handle Achievement Unlock Event - " + obj.type, DalvarenDebug.Priority.Low);
-        title.text = obj.Title;
-        body.text = obj.Description;
+        DalvarenDebug.Log("Handle Achievement Unlock Event - " + achievement.type, DalvarenDebug.Priority.Low);
+        title.text = achievement.Title;
+        body.text = achievement.Description;
     }
 
     private void PlayTween()

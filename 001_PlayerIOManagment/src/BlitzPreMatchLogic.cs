@@ -151,9 +151,9 @@ public class BlitzPreMatchLogic : StateBase
         }
     }
 
-    void HandleOnDisableAudio(bool obj)
+    void HandleOnDisableAudio(bool disabled)
     {
-        if (obj)
+        if (disabled)
         {
             AudioController.StopAll();
         }
