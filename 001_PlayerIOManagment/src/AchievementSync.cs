@@ -20,15 +20,15 @@ public class AchievementSync : SyncBase
 			 {
 				if(callback != null) callback(true);
 				Debug.Log("All done!");
-			}, delegate(PlayerIOError error1) {
+			}, delegate(PlayerIOError error) {
 				if(callback != null) callback(false);
-				Debug.Log("Failed: " + error1.Message);
+				Debug.Log("Failed: " + error.Message);
 			});
 			
-		} , delegate(PlayerIOError error2) {
+		} , delegate(PlayerIOError error) {
 	
 			if(callback != null) callback(false);
-            Debug.Log("Failed: " + error2.Message);
+            Debug.Log("Failed: " + error.Message);
 		});
 	}
 	
