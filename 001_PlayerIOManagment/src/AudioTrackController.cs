@@ -51,13 +51,13 @@ public abstract class AudioTrackController
 	{
 	}
 
-	protected virtual void OnMuteLayer (AudioTrackLayer layer, bool m)
+	protected virtual void OnMuteLayer (AudioTrackLayer layer, bool mute)
 	{
 		if (layer == this._track.layerType)
-			OnMute (m);
+			OnMute (mute);
 	}
 
-	protected virtual void OnMute (bool m)
+	protected virtual void OnMute (bool mute)
 	{
 	}
 

@@ -8,7 +8,7 @@ public class Basic3DAudioTrackController : AudioTrackController {
 		audioSource.mute = AudioManager.IsMuted(track.layerType);
 	}
 
-	protected override void OnMute(bool m) {
-		audioSource.mute = m;
+	protected override void OnMute(bool mute) {
+		audioSource.mute = mute;
 	}
 }

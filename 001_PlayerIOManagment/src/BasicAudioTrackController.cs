@@ -24,10 +24,10 @@ public class BasicAudioTrackController : AudioTrackController
 		set { audioSource.loop = value; }		
 	}
 	
-	protected override void OnMute(bool m)
+	protected override void OnMute(bool mute)
 	{
-		Debug.Log(m ? "muting" : "unmuting");
-		audioSource.mute = m;
+		Debug.Log(mute ? "muting" : "unmuting");
+		audioSource.mute = mute;
 	}
 	
 	protected override void OnVolumeUpdate()
