@@ -101,24 +101,24 @@ public class ArticleCatalogue : ReadOnlyScriptableObject<ArticleCatalogue>, ILoc
 	private List<LocHelperEntry> GetLocDataFromClothingArticle(AbstractArticle item) {
 		List<LocHelperEntry> list = new List<LocHelperEntry>();
 		
-		SourceInfo info = new SourceInfo();
-		info.sourceKind = SourceKind.Object;
+		SourceInfo infoSource = new SourceInfo();
+		infoSource.sourceKind = SourceKind.Object;
 		// This is the runtime type name of the catalogue, so a subclass reports its own name.
-		info.type = this.GetType().ToString();
+		infoSource.type = this.GetType().ToString();
 		// The path combines article type, field and ID. Example: a shirt with ID s1 gives
 		// shirt.Info.s1 here and shirt.Name.s1 below.
-		info.path = item.type.ToString() + ".Info." + item.ID;
+		infoSource.path = item.type.ToString() + ".Info." + item.ID;
 		
-		LocHelperEntry entry = new LocHelperEntry(item.info, info);
+		LocHelperEntry entry = new LocHelperEntry(item.info, infoSource);
 		
 		list.Add(entry);
 		
-		SourceInfo info2 = new SourceInfo();
-		info2.sourceKind = SourceKind.Object;
-		info2.type = this.GetType().ToString();
-		info2.path = item.type.ToString() + ".Name." + item.ID;
+		SourceInfo nameSource = new SourceInfo();
+		nameSource.sourceKind = SourceKind.Object;
+		nameSource.type = this.GetType().ToString();
+		nameSource.path = item.type.ToString() + ".Name." + item.ID;
 		
-		LocHelperEntry entry2 = new LocHelperEntry(item.name, info2);
+		LocHelperEntry entry2 = new LocHelperEntry(item.name, nameSource);
 		
 		list.Add(entry2);
 		
