@@ -36,12 +36,12 @@ public class BlitzLogic : StateBase
 		for(int i = 0; i < blitz.randomBlitz.randomScenarios.Count; i++)
 		{
 			var scenario = blitz.randomBlitz.randomScenarios[i];
-			var s = ScenarioData.GetScenarioData(scenario.match, scenario.scenario);
-			s.isUserDefinedScenario = false;
+			var scenarioData = ScenarioData.GetScenarioData(scenario.match, scenario.scenario);
+			scenarioData.isUserDefinedScenario = false;
             DalvarenDebug.Log("Blitz Scenario Added- Stage:"+(Stage)blitz.randomBlitz.stage +
-				" Match:" + scenario.match + " Scenario:" + scenario.scenario + "\n" + s.ToString(), 
+				" Match:" + scenario.match + " Scenario:" + scenario.scenario + "\n" + scenarioData.ToString(), 
             DalvarenDebug.Priority.Low);
-			matchData.scenarios.Add(s);
+			matchData.scenarios.Add(scenarioData);
 		}
 		matchData.scoreBonus = 0; 
 		matchData.id 		 = -1;
