@@ -73,10 +73,10 @@ public class ChallengerModelAligner : Singleton<ChallengerModelAligner> {
 	}
 	
 	void AddAnimEvent(string clipName, string functionName, float time) {
-		var idle1AnimEvent = new AnimationEvent();
-		idle1AnimEvent.functionName = functionName;
-		idle1AnimEvent.time = time;
-		animation.GetClip(clipName).AddEvent(idle1AnimEvent);
+		var animEvent = new AnimationEvent();
+		animEvent.functionName = functionName;
+		animEvent.time = time;
+		animation.GetClip(clipName).AddEvent(animEvent);
 	}
 	
 	
