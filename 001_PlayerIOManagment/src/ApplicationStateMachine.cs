@@ -173,10 +173,9 @@ public class ApplicationStateMachine : MonoBehaviour {
 	private int Index(string stateName) {
 		// Returns the first match ignoring case, or -1 when no state has that name, and callers
 		// treat -1 as not found.
-		var index = states.FindIndex(delegate(ApplicationState x) {
+		return states.FindIndex(delegate(ApplicationState x) {
        		return x.name.ToLower() == stateName.ToLower();
    		});
-		return index;
 	}
 	
 	private bool LayerMaskContainsLayer(int mask, int layer) {

@@ -109,18 +109,14 @@ public class ArticleCatalogue : ReadOnlyScriptableObject<ArticleCatalogue>, ILoc
 		// shirt.Info.s1 here and shirt.Name.s1 below.
 		infoSource.path = item.type.ToString() + ".Info." + item.ID;
 		
-		LocHelperEntry entry = new LocHelperEntry(item.info, infoSource);
-		
-		list.Add(entry);
+		list.Add(new LocHelperEntry(item.info, infoSource));
 		
 		SourceInfo nameSource = new SourceInfo();
 		nameSource.sourceKind = SourceKind.Object;
 		nameSource.type = this.GetType().ToString();
 		nameSource.path = item.type.ToString() + ".Name." + item.ID;
 		
-		LocHelperEntry entry2 = new LocHelperEntry(item.name, nameSource);
-		
-		list.Add(entry2);
+		list.Add(new LocHelperEntry(item.name, nameSource));
 		
 		return list;
 	}
