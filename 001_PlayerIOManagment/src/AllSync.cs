@@ -34,7 +34,7 @@ public class AllSync : MonoBehaviour
 			backgroundCamera.backgroundColor = Color.yellow;
 		}	
 		
-		GUILayout.BeginArea(new Rect(0, 0, (float)Screen.width, (float)Screen.height));
+		GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 		{
 			GUILayout.BeginVertical();
 			{
