@@ -84,7 +84,7 @@ public class LoadingLogic : StateBase
 
     void DidTimeOut()
     {
-        string filename = BugReporter.PrepareReport(true);
+        BugReporter.PrepareReport(true);
         Singleton<GuiManager>.Instance.popupPanel.ShowPanel(L.C("We're sorry, we are experiencing connectivity issues. Please wait a few minutes and try again."), L.C("Close"), () => { Application.Quit(); System.Diagnostics.Process.GetCurrentProcess().Kill(); }, false);
     }
     

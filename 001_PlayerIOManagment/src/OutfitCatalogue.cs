@@ -27,19 +27,17 @@ public class OutfitCatalogue : ReadOnlyScriptableObject<OutfitCatalogue>, ILocal
         List<LocHelperEntry> entries = new List<LocHelperEntry>();
         foreach (OutfitData item in this.outfits)
         {
-            SourceInfo info = new SourceInfo();
-            info.sourceKind = SourceKind.Object;
-            info.type = this.GetType().ToString();
-            info.path = string.Format("Name.{0}", item.ID);
-            LocHelperEntry entry = new LocHelperEntry(item.name, info);
-            entries.Add(entry);
+            SourceInfo nameSource = new SourceInfo();
+            nameSource.sourceKind = SourceKind.Object;
+            nameSource.type = this.GetType().ToString();
+            nameSource.path = string.Format("Name.{0}", item.ID);
+            entries.Add(new LocHelperEntry(item.name, nameSource));
 
-            SourceInfo info2 = new SourceInfo();
-            info2.sourceKind = SourceKind.Object;
-            info2.type = this.GetType().ToString();
-            info2.path = string.Format("Info.{0}", item.ID);
-            LocHelperEntry entry2 = new LocHelperEntry(item.Info, info2);
-            entries.Add(entry2);
+            SourceInfo infoSource = new SourceInfo();
+            infoSource.sourceKind = SourceKind.Object;
+            infoSource.type = this.GetType().ToString();
+            infoSource.path = string.Format("Info.{0}", item.ID);
+            entries.Add(new LocHelperEntry(item.Info, infoSource));
         }
 
         return entries;
