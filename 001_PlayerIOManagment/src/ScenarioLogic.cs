@@ -151,7 +151,7 @@ public class ScenarioLogic : BaseBehavior
                     else
                     {
                         this.hud.powerUpPanel.TogglePowerupPanelOpen(true);
-                        Debug.Log((object) "Blitz playing~~~~~~~~~~~");
+                        Debug.Log("Blitz playing~~~~~~~~~~~");
                     }
                 }
                 DalvarenDebug.LogWarning("Now Accepting Swipes", DalvarenDebug.Priority.Low);
@@ -173,7 +173,7 @@ public class ScenarioLogic : BaseBehavior
         this.player.OnApproachAnimationStart += new Action<float>(this.HandleOnApproachAnimationStart);
         this.player.OnApproachAnimationComplete += new Action(this.HandleOnApproachComplete);
         this.player.OnKickImpactTrigger += new Action(this.HandlePlayerOnKickImpactTrigger);
-        if ((bool) ((UnityEngine.Object) this.cam))
+        if ((bool) this.cam)
             this.cam.OnPreKickUnlockedStart += new Action(this.HandleCameraOnPreKickUnlockedStart);
         this.gesturePanel.OnGestureComplete += new Action<GestureResult>(this.HandleMapOnGestureComplete);
         this.goal.OnGoal += new Action<Rigidbody>(this.HandleGoal);
@@ -215,7 +215,7 @@ public class ScenarioLogic : BaseBehavior
         Singleton<CrowdManager>.Instance.ScenarioInitialized();
         this.StopAllCoroutines();
         if (OnScenarioStart != null)
-            OnScenarioStart(((UnityEngine.Object) newData).name);
+            OnScenarioStart(newData.name);
         GlobalPanel.RefreshScore(false);
         this.initialized = true;
         DalvarenDebug.Log("Scenario Initialized", DalvarenDebug.Priority.Low);
@@ -240,14 +240,14 @@ public class ScenarioLogic : BaseBehavior
             GameObject gameObject = this.teammates[0];
             this.teammates.Remove(gameObject);
             gameObject.GetComponent<Teammate>().Deinitialize();
-            UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
         while (this.defenders.Count > 0)
         {
             GameObject gameObject = this.defenders[0];
             this.defenders.Remove(gameObject);
             gameObject.GetComponent<Defender>().Deinitialize();
-            UnityEngine.Object.Destroy((UnityEngine.Object) gameObject);
+            UnityEngine.Object.Destroy(gameObject);
         }
     }
 
@@ -385,7 +385,7 @@ public class ScenarioLogic : BaseBehavior
 
     private IEnumerator TakeScreenShot()
     {
-        yield return (object) new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         Singleton<ScreenshotManager>.Instance.TakeScreenShot(this.screenShotCamera);
     }
 
@@ -479,7 +479,7 @@ public class ScenarioLogic : BaseBehavior
 
     private IEnumerator FailMissCountdown()
     {
-        yield return (object) new WaitForSeconds(this.goalTimeout);
+        yield return new WaitForSeconds(this.goalTimeout);
         this.goal.TriggerMissHelper(3);
     }
 

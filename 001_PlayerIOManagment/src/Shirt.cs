@@ -43,14 +43,14 @@ public class Shirt : ClothingArticle {
 		_material = AssetBundleShaderFix.FixShader((Material) info.Asset);
 		
 		if(modifiedComponent != null) {
-			((SkinnedMeshRenderer) modifiedComponent).materials = new[] {_material};
+			modifiedComponent.materials = new[] {_material};
 		}
 		isLoaded = true;
 	}
 
 	public override void Unload() {
 
-		((SkinnedMeshRenderer) modifiedComponent).materials = new Material[0];
+		modifiedComponent.materials = new Material[0];
 		_material = null;
 
 		if(asset != null) {

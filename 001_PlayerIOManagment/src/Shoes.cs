@@ -40,12 +40,12 @@ public class Shoes : ClothingArticle {
 		if(info.Asset.GetType() == typeof(Material)) {
 			material = AssetBundleShaderFix.FixShader((Material) info.Asset);
 			if(modifiedComponent != null) {
-				((SkinnedMeshRenderer) modifiedComponent).materials = new[] {material};
-				((SkinnedMeshRenderer) modifiedComponent).enabled = true;
+				modifiedComponent.materials = new[] {material};
+				modifiedComponent.enabled = true;
 			}
 
 		}else {
-			((SkinnedMeshRenderer) modifiedComponent).enabled = false;
+			modifiedComponent.enabled = false;
 			obj = (GameObject) info.Instantiate();
 			if(obj != null) {
 				modifiedComponent = obj.GetComponentInChildren<SkinnedMeshRenderer>();
@@ -80,7 +80,7 @@ public class Shoes : ClothingArticle {
 
 		var meshBones = new List<string>();
 
-		foreach (var transform in ((SkinnedMeshRenderer) modifiedComponent).bones) {
+		foreach (var transform in modifiedComponent.bones) {
 			meshBones.Add(transform.name);
 		}
 
@@ -102,8 +102,8 @@ public class Shoes : ClothingArticle {
 			}
 		}
 
-		((SkinnedMeshRenderer) modifiedComponent).bones = newBones.ToArray();
-		((SkinnedMeshRenderer) modifiedComponent).enabled = true;
+		modifiedComponent.bones = newBones.ToArray();
+		modifiedComponent.enabled = true;
 	}
 
 	private void UnlinkBones() {

@@ -45,12 +45,12 @@ public class Shorts : ClothingArticle {
 		material = AssetBundleShaderFix.FixShader((Material) info.Asset);
 		
 		if(modifiedComponent != null) {
-			((Renderer)modifiedComponent).materials = new Material[] { material };
+			modifiedComponent.materials = new Material[] { material };
 		}
 	}
 
 	public override void Unload() {
-		((Renderer)modifiedComponent).materials = new Material[0];
+		modifiedComponent.materials = new Material[0];
 		material = null;
 
 		if(asset != null) {

@@ -44,7 +44,7 @@ public class SkinLoader : MonoBehaviour
 		mats[0] = new Material(set.eyes); // eyes
 
 		if (hiRes && HasHiResSkins) {
-			mats[1].mainTexture = (Texture)(object)skinAssetInfo.Asset;
+			mats[1].mainTexture = (Texture)skinAssetInfo.Asset;
 			mats[0].mainTexture = this.gameplayEyeTexture;
 		} else {
 			mats[1].mainTexture = this.gameplaySkinTexture;
