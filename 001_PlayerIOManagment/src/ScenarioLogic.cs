@@ -102,8 +102,7 @@ public class ScenarioLogic : BaseBehavior
         }
         set
         {
-            bool flag = this.misshappened = value;
-            this.goalHappened = flag;
+            this.goalHappened = this.misshappened = value;
         }
     }
 
@@ -253,8 +252,7 @@ public class ScenarioLogic : BaseBehavior
 
     private void SetupScenario(ScenarioData newData)
     {
-        float num = !newData.positionFixed ? -53f : 0.0f;
-        Vector3 vector3 = new Vector3(0f, 0f, num);
+        Vector3 vector3 = new Vector3(0f, 0f, !newData.positionFixed ? -53f : 0.0f);
         this.data = newData;
         this.player.SetPosition(newData.playerPosition + vector3, newData.lookAt + vector3);
         this.RemoveDefendersAndTeammates();

@@ -36,8 +36,7 @@ public class Timer : MonoBehaviour
 	{
 		get
 		{
-			float seconds = time / 3600f;
-			return (int)seconds;
+			return (int)(time / 3600f);
 		}
 	}
 
@@ -45,8 +44,7 @@ public class Timer : MonoBehaviour
 	{
 		get
 		{
-			float seconds = time / 60f;
-			return (int)seconds;
+			return (int)(time / 60f);
 		}
 	}
 
@@ -54,8 +52,7 @@ public class Timer : MonoBehaviour
 	{
 		get
 		{
-			float array = (time % 60);
-			return (int)array;
+			return (int)(time % 60);
 		}
 	}
 

@@ -119,8 +119,7 @@ public class VaultData
 
     public static T Create<T>() where T : VaultData, new()
     {
-        T vaultData = new T();
-        return vaultData;
+        return new T();
     }
 
     public VaultData()
