@@ -252,29 +252,29 @@ public class ScenarioLogic : BaseBehavior
 
     private void SetupScenario(ScenarioData newData)
     {
-        Vector3 vector3 = new Vector3(0f, 0f, !newData.positionFixed ? -53f : 0.0f);
+        Vector3 offset = new Vector3(0f, 0f, !newData.positionFixed ? -53f : 0.0f);
         this.data = newData;
-        this.player.SetPosition(newData.playerPosition + vector3, newData.lookAt + vector3);
+        this.player.SetPosition(newData.playerPosition + offset, newData.lookAt + offset);
         this.RemoveDefendersAndTeammates();
         foreach (ObstacleData current in newData.obstacles)
         {
-            Quaternion rotation = Quaternion.LookRotation(this.player.transform.position - (current.position + vector3));
-            GameObject gameObject1 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object) this.defenderPrefab, current.position + vector3, rotation);
-            gameObject1.transform.parent = Singleton<ContentLoader>.Instance.contentParent;
-            this.defenders.Add(gameObject1);
-            Defender component1 = gameObject1.GetComponent<Defender>();
-            component1.Initialize(current.type, current.moveDistance, current.normalizedPos, this.defenderOutfit);
+            Quaternion rotation = Quaternion.LookRotation(this.player.transform.position - (current.position + offset));
+            GameObject defenderObject = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object) this.defenderPrefab, current.position + offset, rotation);
+            defenderObject.transform.parent = Singleton<ContentLoader>.Instance.contentParent;
+            this.defenders.Add(defenderObject);
+            Defender defender = defenderObject.GetComponent<Defender>();
+            defender.Initialize(current.type, current.moveDistance, current.normalizedPos, this.defenderOutfit);
             if (current.type == ObstacleType.StrafingDefender)
             {
-                GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object) this.teammatePrefab, current.position + vector3, rotation);
-                gameObject2.transform.parent = Singleton<ContentLoader>.Instance.contentParent;
-                this.teammates.Add(gameObject2);
-                gameObject2.GetComponent<Teammate>().Initialize(component1);
+                GameObject teammateObject = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object) this.teammatePrefab, current.position + offset, rotation);
+                teammateObject.transform.parent = Singleton<ContentLoader>.Instance.contentParent;
+                this.teammates.Add(teammateObject);
+                teammateObject.GetComponent<Teammate>().Initialize(defender);
             }
         }
         if (newData.goalieDifficulty > 0)
         {
-            this.goalieController.SetGoaliePosition(newData.goaliePos + vector3, Quaternion.LookRotation(newData.goaliePos + vector3 - (newData.playerPosition + vector3)));
+            this.goalieController.SetGoaliePosition(newData.goaliePos + offset, Quaternion.LookRotation(newData.goaliePos + offset - (newData.playerPosition + offset)));
             this.goalieController.SetGoalieDifficulty(newData.goalieDifficulty);
             this.goalieController.Init(this.kickHandler);
         }
@@ -302,12 +302,12 @@ public class ScenarioLogic : BaseBehavior
         DalvarenDebug.Log("Canceled Scenario", DalvarenDebug.Priority.Low);
     }
 
-    private void HandleOnKickScrubUpdate(float obj)
+    private void HandleOnKickScrubUpdate(float progress)
     {
         if (this.timeSinceAcceptingSwipes < 0.5f || this.kicked)
             return;
-        this.player.SetScrubGoal(obj);
-        this.matchCrowdAudio.UpdateCrowdPitch(obj);
+        this.player.SetScrubGoal(progress);
+        this.matchCrowdAudio.UpdateCrowdPitch(progress);
     }
 
     public void SetAnimationSpeeds(float speed)
@@ -361,9 +361,9 @@ public class ScenarioLogic : BaseBehavior
     {
         DalvarenDebug.Assert(this.kickHandler.TheKickData.isValid);
         this.ball.isKinematic = false;
-        TrailRenderer component = this.ball.GetComponent<TrailRenderer>();
-        component.enabled = true;
-        component.time = this.ballTrailTime;
+        TrailRenderer trail = this.ball.GetComponent<TrailRenderer>();
+        trail.enabled = true;
+        trail.time = this.ballTrailTime;
         this.matchCrowdAudio.UpdateCrowdPitch(1f);
         PowerupManager.DisablePurchasing();
         if (this.hud.mulliganPanel.mulliganShown && !(this.hud.mulliganPanel.mulliganActive && StageManager.matchStateData.currentScenario == StageManager.matchStateData.ScenariosPerMatch - 1))

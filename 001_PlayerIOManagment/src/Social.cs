@@ -26,10 +26,10 @@ public class Social : Singleton<Social>
         _facebookConnect = new FacebookConnect();
     }
 
-    static void HandleTwitterRequestFinished( object obj )
+    static void HandleTwitterRequestFinished( object result )
     {
         Debug.Log( "HandleTwitterRequestFinished" );
-        Prime31.Utils.logObject( obj );
+        Prime31.Utils.logObject( result );
 
         if( _twitterCompletionHandler != null )
             _twitterCompletionHandler( true );
@@ -38,10 +38,10 @@ public class Social : Singleton<Social>
         _twitterCompletionHandler = null;
     }
 
-    static void HandleTwitterRequestFailed( string obj )
+    static void HandleTwitterRequestFailed( string error )
     {
         Debug.Log( "HandleTwitterRequestFailed" );
-        Debug.Log( obj );
+        Debug.Log( error );
 
         if( _twitterCompletionHandler != null )
             _twitterCompletionHandler( false );
@@ -105,10 +105,10 @@ public class Social : Singleton<Social>
                 }
                 else
                 {
-                    var h = (Hashtable)MiniJSON.jsonDecode(result.Text);
+                    var json = (Hashtable)MiniJSON.jsonDecode(result.Text);
                     try
                     {
-                        var url = (string)((Hashtable)((Hashtable)h["picture"])["data"])["url"];
+                        var url = (string)((Hashtable)((Hashtable)json["picture"])["data"])["url"];
                         if(callback != null)
                             callback(url);
                     }

@@ -106,8 +106,8 @@ public class StageSelectPanel : GuiPanel
         yield return new WaitForSeconds(0.15f); // Wait for Slot to be positioned.
         yield return null; // Wait for slot to finish turning active (OnEnable needs to be called.)
 			
-        var slotsGo = this.grid.gameObject.GetComponentsInChildren<StageSlot>();
-        foreach (var stageSlot in slotsGo)
+        var slots = this.grid.gameObject.GetComponentsInChildren<StageSlot>();
+        foreach (var stageSlot in slots)
         {
             if (stageSlot.GetStage() == stage)
             {	
@@ -165,8 +165,8 @@ public class StageSelectPanel : GuiPanel
 	
     private void UpdateSlotUI()
     {
-        var slotsGo = this.grid.gameObject.GetComponentsInChildren<StageSlot>();
-        foreach (var stageSlot in slotsGo)
+        var slots = this.grid.gameObject.GetComponentsInChildren<StageSlot>();
+        foreach (var stageSlot in slots)
         {
             stageSlot.UpdateUI();
         }

@@ -71,18 +71,18 @@ public class Timer : MonoBehaviour
 	{
 		get
 		{
-			string ms = this.minutes + string.Empty;
+			string minutesText = this.minutes + string.Empty;
 			if (this.minutes < 10)
-				ms = "0" + ms;
-			string s = this.seconds + string.Empty;
+				minutesText = "0" + minutesText;
+			string secondsText = this.seconds + string.Empty;
 			if (this.seconds < 10)
-				s = "0" + s;
-			string f = this.miliseconds + string.Empty;
+				secondsText = "0" + secondsText;
+			string hundredthsText = this.miliseconds + string.Empty;
 			if (this.miliseconds < 10)
-				f = "0" + f;
+				hundredthsText = "0" + hundredthsText;
 			// minutes is the total of whole minutes and seconds is the remainder, so 125 s shows
 			// "02:05".
-			return ms + ":" + s;
+			return minutesText + ":" + secondsText;
 		}
 	}
 

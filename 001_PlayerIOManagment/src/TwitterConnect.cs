@@ -41,18 +41,18 @@ public class TwitterConnect
         TwitterAndroid.showLoginDialog();
     }
 
-    void HandleTwitterLoginSucceeded( string obj )
+    void HandleTwitterLoginSucceeded( string username )
     {
-        DalvarenDebug.Log("HandleTwitterLoginSucceeded: " + obj, DalvarenDebug.Priority.Low);
+        DalvarenDebug.Log("HandleTwitterLoginSucceeded: " + username, DalvarenDebug.Priority.Low);
         _connected = true;
 
         if(_connectionStatusUpdate != null)
            _connectionStatusUpdate(true);
     }
 
-    void HandleTwitterLoginFailed( string obj )
+    void HandleTwitterLoginFailed( string error )
     {
-        DalvarenDebug.Log("HandleTwitterLoginFailed: " + obj, DalvarenDebug.Priority.Low);
+        DalvarenDebug.Log("HandleTwitterLoginFailed: " + error, DalvarenDebug.Priority.Low);
         _connected = false;
 
         if(_connectionStatusUpdate != null)

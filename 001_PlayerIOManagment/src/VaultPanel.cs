@@ -44,9 +44,9 @@ public class VaultPanel : GuiPanel
     public void AddToItems(VaultData data)
     {
         GameObject gameObj = NGUITools.AddChild(grid.gameObject, vaultSlotPrefab);
-        VaultSlot go = gameObj.GetComponent<VaultSlot>();
-        go.SetData(data);
-        go.OnPress += OnVaultButtonPress;
+        VaultSlot slot = gameObj.GetComponent<VaultSlot>();
+        slot.SetData(data);
+        slot.OnPress += OnVaultButtonPress;
     }
 		
     public void RemoveAllItems()

@@ -34,9 +34,9 @@ public class VaultSync : SyncBase {
          return;
       }
 
-      VaultData vaultData1 = vaultData.data[index];
-      Debug.Log("Syncing Vault item: Video" + vaultData1.id);
-      client.BigDB.LoadOrCreate("PayVaultItems", "Video" + vaultData1.id, (databaseObject) => {
+      VaultData video = vaultData.data[index];
+      Debug.Log("Syncing Vault item: Video" + video.id);
+      client.BigDB.LoadOrCreate("PayVaultItems", "Video" + video.id, (databaseObject) => {
          databaseObject.Set("PriceCoins", 0);
          databaseObject.Set("Type", "video");
 

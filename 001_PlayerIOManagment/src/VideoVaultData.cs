@@ -7,9 +7,9 @@ public class VaultCatalogue : ReadOnlyScriptableObject<VaultCatalogue>, Dalvaren
 {
     public List<VaultData> data;
 
-    public VaultData this[int value]
+    public VaultData this[int index]
     {
-        get { return data[value]; }
+        get { return data[index]; }
     }
 
     public VaultCatalogue()
