@@ -80,8 +80,8 @@ public class ScenarioScoreRecord {
             MonoBehaviour.print("SCORE is " + s + " now adding " + (DEFENDER_MULTIPLIER * scenario.obstacles.Count) + " from " + scenario.obstacles.Count);
 			s +=  DEFENDER_MULTIPLIER * scenario.obstacles.Count;
 
-            MonoBehaviour.print("SCORE is " + s + " now adding " + (1 * scenario.PlayerDistance) + " from " + scenario.PlayerDistance); 
-			s +=  (1 * scenario.PlayerDistance);
+            MonoBehaviour.print("SCORE is " + s + " now adding " + (PLAYER_DISTANCE_MULTIPLIER * scenario.PlayerDistance) + " from " + scenario.PlayerDistance); 
+			s +=  (PLAYER_DISTANCE_MULTIPLIER * scenario.PlayerDistance);
 
             MonoBehaviour.print("SCORE is " + s + " now adding " + (GOALIE_MULTIPLIER * scenario.goalieDifficulty) + " from " + scenario.goalieDifficulty); 
 			s +=  GOALIE_MULTIPLIER  * scenario.goalieDifficulty ;
