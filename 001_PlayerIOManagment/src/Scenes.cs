@@ -1,5 +1,5 @@
 /*
- * The scenes the game's code implies, one method each. A method creates the GameObjects and
+ * The game's scenes, one method each. A method creates the GameObjects and
  * components its scene holds, with the values set in the inspector; the engine wires the
  * references left empty.
  */

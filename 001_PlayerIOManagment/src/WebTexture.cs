@@ -1,6 +1,6 @@
 /*
- * A picture shown from a web address (a profile picture). The address is kept; the engine stand-in
- * draws nothing.
+ * A picture shown from a web address (a profile picture). The address is kept; nothing here
+ * draws it.
  */
 using UnityEngine;
 
