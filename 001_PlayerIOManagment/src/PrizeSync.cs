@@ -36,7 +36,7 @@ public class PrizeSync : MonoBehaviour
                 // endpoint instead of the default servers.
                 if (PlayerIOManagment.PlayerIOData.USE_DEV_SERVERS)
                 {
-                    _client.Multiplayer.DevelopmentServer = new ServerEndpoint("10.1.10.111", 8184);
+                    _client.Multiplayer.DevelopmentServer = new ServerEndpoint(PlayerIOManagment.PlayerIOData.DEV_SERVER_ADRESS, PlayerIOManagment.PlayerIOData.DEV_SERVER_PORT);
                 }
 
                 _connected = true;

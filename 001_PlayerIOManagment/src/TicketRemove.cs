@@ -54,7 +54,7 @@ public class TicketRemove : MonoBehaviour {
             delegate(Client client) {
                _client = client;
                if (PlayerIOManagment.PlayerIOData.USE_DEV_SERVERS) {
-                  _client.Multiplayer.DevelopmentServer = new ServerEndpoint("10.1.10.111", 8184);
+                  _client.Multiplayer.DevelopmentServer = new ServerEndpoint(PlayerIOManagment.PlayerIOData.DEV_SERVER_ADRESS, PlayerIOManagment.PlayerIOData.DEV_SERVER_PORT);
                }
                _connected = true;
                Debug.Log("Connected");

@@ -306,7 +306,7 @@ namespace PlayerIOManagment
 				_client = client;
                 if (PlayerIOData.USE_DEV_SERVERS)
                 {
-                    client.Multiplayer.DevelopmentServer = new ServerEndpoint("10.1.10.111", 8184);
+                    client.Multiplayer.DevelopmentServer = new ServerEndpoint(PlayerIOData.DEV_SERVER_ADRESS, PlayerIOData.DEV_SERVER_PORT);
                 }
 				
 				GetConnectionStep2(reauthorize);

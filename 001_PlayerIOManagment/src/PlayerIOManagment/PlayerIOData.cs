@@ -50,7 +50,7 @@ namespace PlayerIOManagment {
 		public const string TEMP_USER_NAME = "!user";
 		
 		public const string DEV_SERVER_ADRESS = "10.1.10.111";	//Development server target
-		public const int		 DEV_SERVER_IP = 8184;
+		public const int		 DEV_SERVER_PORT = 8184;
 		
 		public const int RANDOM_PASSWORD_LENGTH = 25; 			//Length passwords will be created within the GameManager.
 		
