@@ -1,4 +1,3 @@
-//Migrated
 public class AccountData
 {
     public string email;

@@ -1,4 +1,3 @@
-//Migrated
 using System;
 using UnityEngine;
 using System.Collections;

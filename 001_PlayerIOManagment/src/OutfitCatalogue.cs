@@ -1,4 +1,3 @@
-//Migrated
 using System;
 using System.Collections.Generic;
 using Dalvaren.Loc;

@@ -1,4 +1,3 @@
-//Migrated
 using UnityEngine;
 
 [RequireComponent(typeof(TweenColor))]

@@ -1,4 +1,3 @@
-//Migrated
 using UnityEngine;
 
 public class UIDisplay : MonoBehaviour
