@@ -1,5 +1,6 @@
 /*
- * The parts of ApiInternal that ApiInternal_Messages.cs uses but does not declare.
+ * ApiInternal's key-value message, the request and reply of call 241 and the fields of its caller
+ * Messages_SendInboxMessage2, and the serialization of ApiAchievement.
  */
 using PlayerIOClient.Internal.MPB;
 

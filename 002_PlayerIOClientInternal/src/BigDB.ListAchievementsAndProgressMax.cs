@@ -1,5 +1,6 @@
 /*
- * The parts of BigDB that BigDB.cs uses but does not declare.
+ * BigDB's request and reply of call 271, the fields of Achievement, and the reading and sizing of
+ * SetAchievementProgressMaxInput.
  */
 using PlayerIOClient.Internal.MPB;
 

@@ -1,5 +1,6 @@
 /*
- * The parts of ConnectionIO that ConnectionIO.cs uses but does not declare.
+ * ConnectionIO's key-value and endpoint messages, the Send request of call 219, the fields of
+ * Notification, and RequestCaller's calls of 241.
  */
 namespace PlayerIOClient.Internal {
     public abstract partial class ConnectionIO {

@@ -1,5 +1,6 @@
 /*
- * The parts of Data that Data.cs uses but does not declare.
+ * Data's key-value, vault and payload messages, the fields and serialization of
+ * AddPowerupV2Message, and the serialization of GameFsPathMessage.
  */
 using PlayerIOClient.Internal.MPB;
 

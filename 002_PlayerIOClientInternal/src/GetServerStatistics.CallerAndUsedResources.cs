@@ -1,5 +1,6 @@
 /*
- * The parts of GetServerStatistics that GetServerStatistics.cs uses but does not declare.
+ * GetServerStatistics' key-value message, the request and reply of call 504, Caller's fields and
+ * blocking Call, and the serialization of UsedResources.
  */
 using pb = PlayerIOClient.Internal.MPB;
 

@@ -1,5 +1,6 @@
 /*
- * The parts of Message that its other files use but do not declare.
+ * Message's key-value and player insight messages, the fields of APIAuthenticateRequest, and the
+ * last properties and the serialization of APIQuickConnectResponse.
  */
 using PlayerIOClient.Internal.MPB;
 

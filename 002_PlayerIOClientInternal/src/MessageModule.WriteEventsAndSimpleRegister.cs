@@ -1,5 +1,6 @@
 /*
- * The parts of MessageModule that MessageModule.cs uses but does not declare.
+ * MessageModule's client info, player insight and game event messages, the request and reply of
+ * call 311, and the reading and sizing of Proto1_Sizecache_SimpleRegisterRequest.
  */
 namespace PlayerIOClient.Internal {
     public abstract partial class MessageModule {

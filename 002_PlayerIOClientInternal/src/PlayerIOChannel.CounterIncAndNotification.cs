@@ -1,5 +1,6 @@
 /*
- * The parts of PlayerIOChannel that PlayerIOClient.Internal.2.cs uses but does not declare.
+ * PlayerIOChannel's key-value message, the fields of CounterIncFields, and the serialization of
+ * Notification.
  */
 using PlayerIOClient.Internal.MPB;
 

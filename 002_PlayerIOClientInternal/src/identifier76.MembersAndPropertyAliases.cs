@@ -1,7 +1,9 @@
 /*
- * The missing parts of identifier76's partial classes: members the other parts use but do not
- * declare, and the obfuscated property names PlayerIOClient.internal.cs uses for the readable
- * ones identifier76.4.cs declares.
+ * Members of identifier76's partial classes: the error message's fields and serialization, the
+ * reading and sizing of identifier125 and identifier325, the fields of identifier467 and
+ * identifier582, identifier639's CallAsync, and the obfuscated property names
+ * identifier76.Operations.cs uses for the readable ones of the achievement and player insight
+ * messages.
  */
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier76 {
