@@ -21,9 +21,8 @@ namespace PlayerIOClient.Internal {
             // The three type arguments fix the request, response and error shapes. Changing any of
             // them here without doing the same in the callback overload below would let the two
             // forms treat one operation differently.
-            identifier76.identifier376 output = this.Call<identifier76.identifier373, identifier76.identifier376, PlayerIOError>(216, new identifier76.identifier373 {
+            return this.Call<identifier76.identifier373, identifier76.identifier376, PlayerIOError>(216, new identifier76.identifier373 {
                 identifier374 = lastVersion, identifier375 = endpoints});
-            return output;
         }
         /// <summary>
         /// Callback form of operation 216 with the same request shape. When onSuccess is null, null
@@ -58,9 +57,8 @@ namespace PlayerIOClient.Internal {
         /// takes separate calls.
         /// </summary>
         public identifier76.identifier395 NotificationsToggleEndpoints(string lastVersion, List<identifier76.identifier392> endpoints, bool enabled) {
-            identifier76.identifier395 output = this.Call<identifier76.identifier388, identifier76.identifier395, PlayerIOError>(222, new identifier76.identifier388 {
+            return this.Call<identifier76.identifier388, identifier76.identifier395, PlayerIOError>(222, new identifier76.identifier388 {
                 identifier389 = lastVersion, identifier390 = endpoints, identifier391 = enabled});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 222; the request is built exactly as in the blocking form,
@@ -75,9 +73,8 @@ namespace PlayerIOClient.Internal {
         /// operation 225.
         /// </summary>
         public identifier76.identifier402 NotificationsDeleteEndpoints(string lastVersion, List<identifier76.identifier392> endpoints) {
-            identifier76.identifier402 output = this.Call<identifier76.identifier399, identifier76.identifier402, PlayerIOError>(225, new identifier76.identifier399 {
+            return this.Call<identifier76.identifier399, identifier76.identifier402, PlayerIOError>(225, new identifier76.identifier399 {
                 identifier400 = lastVersion, identifier401 = endpoints});
-            return output;
         }
         /// <summary>
         /// The request is built the same way as in the blocking form, and the identifier402 reply
@@ -108,9 +105,8 @@ namespace PlayerIOClient.Internal {
         /// identifier414 reply.
         /// </summary>
         public identifier76.identifier414 GameRequestsRefresh(List<string> playCodes) {
-            identifier76.identifier414 output = this.Call<identifier76.identifier412, identifier76.identifier414, PlayerIOError>(244, new identifier76.identifier412 {
+            return this.Call<identifier76.identifier412, identifier76.identifier414, PlayerIOError>(244, new identifier76.identifier412 {
                 identifier413 = playCodes});
-            return output;
         }
         /// <summary>
         /// Same request as the blocking form; the identifier414 reply reaches onSuccess unchanged.
@@ -123,9 +119,8 @@ namespace PlayerIOClient.Internal {
         /// inspect, deduplicate or check the list, so an empty or repeated list reaches Call as is.
         /// </summary>
         public identifier76.identifier427 GameRequestsDelete(List<string> requestIds) {
-            identifier76.identifier427 output = this.Call<identifier76.identifier425, identifier76.identifier427, PlayerIOError>(247, new identifier76.identifier425 {
+            return this.Call<identifier76.identifier425, identifier76.identifier427, PlayerIOError>(247, new identifier76.identifier425 {
                 identifier426 = requestIds});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 247, with the identifier427 reply passed whole to onSuccess.
@@ -138,9 +133,8 @@ namespace PlayerIOClient.Internal {
         /// returned.
         /// </summary>
         public identifier76.identifier433 AchievementsRefresh(string lastVersion) {
-            identifier76.identifier433 output = this.Call<identifier76.identifier431, identifier76.identifier433, PlayerIOError>(271, new identifier76.identifier431 {
+            return this.Call<identifier76.identifier431, identifier76.identifier433, PlayerIOError>(271, new identifier76.identifier431 {
                 identifier432 = lastVersion});
-            return output;
         }
         /// <summary>
         /// Same single-field request, and onSuccess gets the whole identifier433.
@@ -171,9 +165,8 @@ namespace PlayerIOClient.Internal {
         /// negative values reach Call unchanged.
         /// </summary>
         public identifier76.identifier456 AchievementsProgressSet(string achievementId, int progress) {
-            identifier76.identifier456 output = this.Call<identifier76.identifier453, identifier76.identifier456, PlayerIOError>(277, new identifier76.identifier453 {
+            return this.Call<identifier76.identifier453, identifier76.identifier456, PlayerIOError>(277, new identifier76.identifier453 {
                 identifier454 = achievementId, identifier455 = progress});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 277 with the identical request; the identifier456 reply goes
@@ -187,9 +180,8 @@ namespace PlayerIOClient.Internal {
         /// forwarded untouched under operation 280.
         /// </summary>
         public identifier76.identifier463 AchievementsProgressAdd(string achievementId, int progressDelta) {
-            identifier76.identifier463 output = this.Call<identifier76.identifier460, identifier76.identifier463, PlayerIOError>(280, new identifier76.identifier460 {
+            return this.Call<identifier76.identifier460, identifier76.identifier463, PlayerIOError>(280, new identifier76.identifier460 {
                 identifier461 = achievementId, identifier462 = progressDelta});
-            return output;
         }
         /// <summary>
         /// Same request as the blocking form; the identifier463 reply is passed whole to onSuccess.
@@ -203,9 +195,8 @@ namespace PlayerIOClient.Internal {
         /// the number.
         /// </summary>
         public identifier76.identifier470 AchievementsProgressMax(string achievementId, int progress) {
-            identifier76.identifier470 output = this.Call<identifier76.identifier467, identifier76.identifier470, PlayerIOError>(283, new identifier76.identifier467 {
+            return this.Call<identifier76.identifier467, identifier76.identifier470, PlayerIOError>(283, new identifier76.identifier467 {
                 identifier468 = achievementId, identifier469 = progress});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 283; the request and the identifier470 reply match the
@@ -218,9 +209,8 @@ namespace PlayerIOClient.Internal {
         /// Only the achievement id is sent under operation 286; there is no progress argument.
         /// </summary>
         public identifier76.identifier476 AchievementsProgressComplete(string achievementId) {
-            identifier76.identifier476 output = this.Call<identifier76.identifier474, identifier76.identifier476, PlayerIOError>(286, new identifier76.identifier474 {
+            return this.Call<identifier76.identifier474, identifier76.identifier476, PlayerIOError>(286, new identifier76.identifier474 {
                 identifier475 = achievementId});
-            return output;
         }
         /// <summary>
         /// Same one-field request, with the identifier476 reply forwarded to onSuccess.
@@ -312,9 +302,8 @@ namespace PlayerIOClient.Internal {
         /// identifier513 reply returns to the caller.
         /// </summary>
         public identifier76.identifier513 SimpleConnect(string gameId, string usernameOrEmail, string password, List<string> playerInsightSegments, string clientAPI, Dictionary<string,string> clientInfo) {
-            identifier76.identifier513 output = this.Call<identifier76.identifier506, identifier76.identifier513, PlayerIOError>(400, new identifier76.identifier506 {
+            return this.Call<identifier76.identifier506, identifier76.identifier513, PlayerIOError>(400, new identifier76.identifier506 {
                 identifier507 = gameId, identifier508 = usernameOrEmail, identifier509 = password, identifier510 = playerInsightSegments, identifier511 = clientAPI, identifier512 = identifier0.Convert(clientInfo)});
-            return output;
         }
         /// <summary>
         /// Same request as the blocking form for operation 400, with the identifier513 reply passed
@@ -329,9 +318,8 @@ namespace PlayerIOClient.Internal {
         /// extraData and clientInfo, are each converted separately through identifier0.Convert.
         /// </summary>
         public identifier76.identifier533 SimpleRegister(string gameId, string username, string password, string email, string captchaKey, string captchaValue, Dictionary<string,string> extraData, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string,string> clientInfo) {
-            identifier76.identifier533 output = this.Call<identifier76.identifier521, identifier76.identifier533, PlayerIORegistrationError>(403, new identifier76.identifier521 {
+            return this.Call<identifier76.identifier521, identifier76.identifier533, PlayerIORegistrationError>(403, new identifier76.identifier521 {
                 identifier522 = gameId, identifier523 = username, identifier524 = password, identifier525 = email, identifier526 = captchaKey, identifier527 = captchaValue, identifier528 = identifier0.Convert(extraData), identifier529 = partnerId, identifier530 = playerInsightSegments, identifier531 = clientAPI, identifier532 = identifier0.Convert(clientInfo)});
-            return output;
         }
         /// <summary>
         /// onError must accept PlayerIORegistrationError, so a PlayerIOError callback does not fit
@@ -360,9 +348,8 @@ namespace PlayerIOClient.Internal {
         /// converted clientInfo under operation 412.
         /// </summary>
         public identifier76.identifier560 KongregateConnect(string gameId, string userId, string gameAuthToken, List<string> playerInsightSegments, string clientAPI, Dictionary<string,string> clientInfo) {
-            identifier76.identifier560 output = this.Call<identifier76.identifier553, identifier76.identifier560, PlayerIOError>(412, new identifier76.identifier553 {
+            return this.Call<identifier76.identifier553, identifier76.identifier560, PlayerIOError>(412, new identifier76.identifier553 {
                 identifier554 = gameId, identifier555 = userId, identifier556 = gameAuthToken, identifier557 = playerInsightSegments, identifier558 = clientAPI, identifier559 = identifier0.Convert(clientInfo)});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 412 with an identical request, and the identifier560 reply
@@ -376,9 +363,8 @@ namespace PlayerIOClient.Internal {
         /// here, so zero or negative sizes reach Call.
         /// </summary>
         public identifier76.identifier571 SimpleGetCaptcha(string gameId, int width, int height) {
-            identifier76.identifier571 output = this.Call<identifier76.identifier567, identifier76.identifier571, PlayerIOError>(415, new identifier76.identifier567 {
+            return this.Call<identifier76.identifier567, identifier76.identifier571, PlayerIOError>(415, new identifier76.identifier567 {
                 identifier568 = gameId, identifier569 = width, identifier570 = height});
-            return output;
         }
         /// <summary>
         /// Same request as the blocking form; the identifier571 reply is passed whole to onSuccess.
@@ -391,9 +377,8 @@ namespace PlayerIOClient.Internal {
         /// clientInfo under operation 418.
         /// </summary>
         public identifier76.identifier582 FacebookOAuthConnect(string gameId, string accessToken, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string,string> clientInfo) {
-            identifier76.identifier582 output = this.Call<identifier76.identifier575, identifier76.identifier582, PlayerIOError>(418, new identifier76.identifier575 {
+            return this.Call<identifier76.identifier575, identifier76.identifier582, PlayerIOError>(418, new identifier76.identifier575 {
                 identifier576 = gameId, identifier577 = accessToken, identifier578 = partnerId, identifier579 = playerInsightSegments, identifier580 = clientAPI, identifier581 = identifier0.Convert(clientInfo)});
-            return output;
         }
         /// <summary>
         /// Callback twin of operation 418; the identifier582 reply reaches onSuccess unchanged.
@@ -406,9 +391,8 @@ namespace PlayerIOClient.Internal {
         /// ticket under operation 421.
         /// </summary>
         public identifier76.identifier598 SteamConnect(string gameId, string steamAppId, string steamSessionTicket, List<string> playerInsightSegments, string clientAPI, Dictionary<string,string> clientInfo) {
-            identifier76.identifier598 output = this.Call<identifier76.identifier591, identifier76.identifier598, PlayerIOError>(421, new identifier76.identifier591 {
+            return this.Call<identifier76.identifier591, identifier76.identifier598, PlayerIOError>(421, new identifier76.identifier591 {
                 identifier592 = gameId, identifier593 = steamAppId, identifier594 = steamSessionTicket, identifier595 = playerInsightSegments, identifier596 = clientAPI, identifier597 = identifier0.Convert(clientInfo)});
-            return output;
         }
         /// <summary>
         /// Same request as the blocking form, with the identifier598 reply forwarded to onSuccess.
@@ -422,9 +406,8 @@ namespace PlayerIOClient.Internal {
         /// while ports is a List&lt;int&gt; sent without checks.
         /// </summary>
         public identifier76.identifier621 JoinCluster(string clusterAccessKey, bool isDevelopmentServer, List<int> ports, string machineName, string version, string machineId, string os, string cpu, uint cpuCores, uint cpuLogicalCores, uint cpuAddressWidth, uint cpuMaxClockSpeed, uint ramMegabytes, uint ramSpeed) {
-            identifier76.identifier621 output = this.Call<identifier76.identifier606, identifier76.identifier621, PlayerIOError>(504, new identifier76.identifier606 {
+            return this.Call<identifier76.identifier606, identifier76.identifier621, PlayerIOError>(504, new identifier76.identifier606 {
                 identifier607 = clusterAccessKey, identifier608 = isDevelopmentServer, identifier609 = ports, identifier610 = machineName, identifier611 = version, identifier612 = machineId, identifier613 = os, identifier614 = cpu, identifier615 = cpuCores, identifier616 = cpuLogicalCores, identifier617 = cpuAddressWidth, identifier618 = cpuMaxClockSpeed, identifier619 = ramMegabytes, identifier620 = ramSpeed});
-            return output;
         }
         /// <summary>
         /// Several neighboring parameters share the type uint, so swapping two of them in either
@@ -439,9 +422,8 @@ namespace PlayerIOClient.Internal {
         /// parameter order.
         /// </summary>
         public identifier76.identifier681 ServerHeartbeat(string serverId, int appDomains, int serverTypes, int machineCPU, int processCPU, int memoryUsage, int avaliableMemory, int freeMemory, List<identifier76.identifier658> runningRooms, List<identifier76.identifier664> usedResources, uint aPIRequests, uint aPIRequestsError, uint aPIRequestsFailed, uint aPIRequestsExecuting, uint aPIRequestsQueued, uint aPIRequestsTime, long serverUnixTimeUtc) {
-            identifier76.identifier681 output = this.Call<identifier76.identifier640, identifier76.identifier681, PlayerIOError>(510, new identifier76.identifier640 {
+            return this.Call<identifier76.identifier640, identifier76.identifier681, PlayerIOError>(510, new identifier76.identifier640 {
                 identifier641 = serverId, identifier642 = appDomains, identifier643 = serverTypes, identifier644 = machineCPU, identifier645 = processCPU, identifier646 = memoryUsage, identifier647 = avaliableMemory, identifier648 = freeMemory, identifier649 = runningRooms, identifier650 = usedResources, identifier651 = aPIRequests, identifier652 = aPIRequestsError, identifier653 = aPIRequestsFailed, identifier654 = aPIRequestsExecuting, identifier655 = aPIRequestsQueued, identifier656 = aPIRequestsTime, identifier657 = serverUnixTimeUtc});
-            return output;
         }
         /// <summary>
         /// The same positional risk applies: many adjacent int and uint parameters mean misordered
