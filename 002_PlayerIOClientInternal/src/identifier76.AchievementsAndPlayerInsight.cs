@@ -18,7 +18,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						case 2: {
-							if ((uint)fieldtype == 0U) {
+							if (fieldtype == identifier958.Varint) {
 								Progress = reader.ReadInt32();
 							} else {
 								throw new identifier973.identifier974(2, "Progress");
@@ -79,7 +79,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						case 2: {
-							if ((uint)fieldtype == 0U) {
+							if (fieldtype == identifier958.Varint) {
 								CompletedNow = reader.ReadBool();
 							} else {
 								throw new identifier973.identifier974(2, "CompletedNow");
@@ -242,7 +242,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						case 2: {
-							if ((uint)fieldtype == 0U) {
+							if (fieldtype == identifier958.Varint) {
 								CompletedNow = reader.ReadBool();
 							} else {
 								throw new identifier973.identifier974(2, "CompletedNow");
@@ -797,7 +797,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						case 2: {
-							if ((uint)fieldtype == 0U) {
+							if (fieldtype == identifier958.Varint) {
 								Value = reader.ReadInt32();
 							} else {
 								throw new identifier973.identifier974(2, "Value");
