@@ -78,8 +78,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -179,8 +178,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -341,8 +339,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -520,8 +517,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -605,8 +601,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -732,8 +727,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -808,8 +802,7 @@ namespace PlayerIOClient.Internal
 				XWireType wireType;
 				while (reader.ReadHeader(out num, out wireType))
 				{
-					int fnum = num;
-					switch(fnum)
+					switch(num)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
