@@ -74,11 +74,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -97,7 +97,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -174,11 +174,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -224,7 +224,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -335,11 +335,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -402,7 +402,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -513,11 +513,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -536,7 +536,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -597,11 +597,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -631,7 +631,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -723,11 +723,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -741,7 +741,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}
@@ -798,11 +798,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(XInput reader)
 			{
-				int num;
+				int tag;
 				XWireType wireType;
-				while (reader.ReadHeader(out num, out wireType))
+				while (reader.ReadHeader(out tag, out wireType))
 				{
-					switch(num)
+					switch(tag)
 					{
 						case 1:
 							if (wireType == XWireType.LengthDelimited)
@@ -832,7 +832,7 @@ namespace PlayerIOClient.Internal
 
 							break;
 						default:
-							reader.Skip(num, wireType);
+							reader.Skip(tag, wireType);
 							break;
 					}
 				}

@@ -16,24 +16,24 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (Items != null && 0 < Items.Count)
 				{
 					foreach (var current in Items)
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				if (StoreItems)
 				{
-					num += MPBConvert.GetTagSize(2) + MPBConvert.GetBoolSize(StoreItems);
+					size += MPBConvert.GetTagSize(2) + MPBConvert.GetBoolSize(StoreItems);
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -136,10 +136,10 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (ItemKey != null)
 				{
-					num += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(ItemKey);
+					size += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(ItemKey);
 				}
 				if (Payload != null && 0 < Payload.Count)
 				{
@@ -147,13 +147,13 @@ namespace PlayerIOClient.Internal
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -217,14 +217,14 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (VaultContents != null)
 				{
-					num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
+					size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -347,20 +347,20 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (Items != null && 0 < Items.Count)
 				{
 					foreach (var current in Items)
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -424,14 +424,14 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (VaultContents != null)
 				{
-					num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
+					size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -618,10 +618,10 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (Provider != null)
 				{
-					num += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(Provider);
+					size += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(Provider);
 				}
 				if (PurchaseArguments != null && 0 < PurchaseArguments.Count)
 				{
@@ -629,7 +629,7 @@ namespace PlayerIOClient.Internal
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
@@ -639,13 +639,13 @@ namespace PlayerIOClient.Internal
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(3) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(3) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -719,20 +719,20 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (ProviderArguments != null && 0 < ProviderArguments.Count)
 				{
 					foreach (var current in ProviderArguments)
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -888,10 +888,10 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (Provider != null)
 				{
-					num += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(Provider);
+					size += MPBConvert.GetTagSize(1) + MPBConvert.GetStringSize(Provider);
 				}
 				if (ProviderArguments != null && 0 < ProviderArguments.Count)
 				{
@@ -899,13 +899,13 @@ namespace PlayerIOClient.Internal
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 
@@ -1008,24 +1008,24 @@ namespace PlayerIOClient.Internal
 				{
 					return cachedSize;
 				}
-				var num = 0;
+				var size = 0;
 				if (ProviderResults != null && 0 < ProviderResults.Count)
 				{
 					foreach (var current in ProviderResults)
 					{
 						if (current != null)
 						{
-							num += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
+							size += MPBConvert.GetTagSize(1) + MPBConvert.GetMessageSize(current, sizeCacheId);
 						}
 					}
 				}
 				if (VaultContents != null)
 				{
-					num += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
+					size += MPBConvert.GetTagSize(2) + MPBConvert.GetMessageSize(VaultContents, sizeCacheId);
 				}
 				cachedSizeId = sizeCacheId;
-				cachedSize = num;
-				return num;
+				cachedSize = size;
+				return size;
 			}
 		}
 

@@ -5,10 +5,10 @@ namespace PlayerIOClient.Internal{
 	public abstract partial class identifier76 {
 		public partial class identifier467 : identifier954 {
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								AchievementId = reader.ReadString();
@@ -26,7 +26,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -66,10 +66,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								Achievement = reader.ReadMessage<identifier436>(new identifier436());
@@ -87,7 +87,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -171,10 +171,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								AchievementId = reader.ReadString();
@@ -184,7 +184,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -229,10 +229,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								Achievement = reader.ReadMessage<identifier436>(new identifier436());
@@ -250,7 +250,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -325,10 +325,10 @@ namespace PlayerIOClient.Internal{
 			public void Serialize(identifier980 writer, object sizeCacheId) {
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					reader.Skip(num, fieldtype);
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					reader.Skip(tag, fieldtype);
 				}
 			}
 			public int CalculateSize(object sizeCacheId) {
@@ -354,10 +354,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								State = reader.ReadMessage<identifier97>(new identifier97());
@@ -367,7 +367,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -437,10 +437,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								if (Segments == null) {
@@ -453,7 +453,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -497,10 +497,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								State = reader.ReadMessage<identifier97>(new identifier97());
@@ -510,7 +510,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -584,10 +584,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								InvitingUserId = reader.ReadString();
@@ -605,7 +605,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -651,12 +651,12 @@ namespace PlayerIOClient.Internal{
 			public void Serialize(identifier980 writer, object sizeCacheId) {
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -719,10 +719,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								if (Events == null) {
@@ -735,7 +735,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -784,10 +784,10 @@ namespace PlayerIOClient.Internal{
 				}
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						case 1: {
 							if (fieldtype == identifier958.LengthDelimited) {
 								EventType = reader.ReadString();
@@ -805,7 +805,7 @@ namespace PlayerIOClient.Internal{
 							break;
 						}
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}
@@ -851,12 +851,12 @@ namespace PlayerIOClient.Internal{
 			public void Serialize(identifier980 writer, object sizeCacheId) {
 			}
 			public void Deserialize(identifier978 reader) {
-				int num;
+				int tag;
 				identifier958 fieldtype;
-				while (reader.ReadHeader(out num, out fieldtype)) {
-					switch (num) {
+				while (reader.ReadHeader(out tag, out fieldtype)) {
+					switch (tag) {
 						default: {
-							reader.Skip(num, fieldtype);
+							reader.Skip(tag, fieldtype);
 							break;
 						}
 					}

@@ -46,11 +46,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
 			{
-				int num;
+				int tag;
 				PlayerIOClient.Internal.MPB.identifier958 wt;
-				while (reader.ReadHeader(out num, out wt))
+				while (reader.ReadHeader(out tag, out wt))
 				{
-					switch (num)
+					switch (tag)
 					{
 						case 1:
 							if (wt == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)
@@ -95,7 +95,7 @@ namespace PlayerIOClient.Internal
 								throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(7, "PlayerInsightState");
 							break;
 						default:
-							reader.Skip(num, wt);
+							reader.Skip(tag, wt);
 							break;
 					}
 				}
@@ -227,11 +227,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
 			{
-				int num;
+				int tag;
 				PlayerIOClient.Internal.MPB.identifier958 wt;
-				while (reader.ReadHeader(out num, out wt))
+				while (reader.ReadHeader(out tag, out wt))
 				{
-					switch (num)
+					switch (tag)
 					{
 						case 1:
 							if (wt == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
 								throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(6, "ClientInfo");
 							break;
 						default:
-							reader.Skip(num, wt);
+							reader.Skip(tag, wt);
 							break;
 					}
 				}
@@ -370,11 +370,11 @@ namespace PlayerIOClient.Internal
 			}
 			public void Deserialize(PlayerIOClient.Internal.MPB.identifier978 reader)
 			{
-				int num;
+				int tag;
 				PlayerIOClient.Internal.MPB.identifier958 wt;
-				while (reader.ReadHeader(out num, out wt))
+				while (reader.ReadHeader(out tag, out wt))
 				{
-					switch (num)
+					switch (tag)
 					{
 						case 1:
 							if (wt == PlayerIOClient.Internal.MPB.identifier958.LengthDelimited)
@@ -413,7 +413,7 @@ namespace PlayerIOClient.Internal
 								throw new PlayerIOClient.Internal.MPB.identifier973.identifier974(6, "PlayerInsightState");
 							break;
 						default:
-							reader.Skip(num, wt);
+							reader.Skip(tag, wt);
 							break;
 					}
 				}

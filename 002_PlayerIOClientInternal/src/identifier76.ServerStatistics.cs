@@ -207,54 +207,54 @@ namespace PlayerIOClient.Internal {
                 if (cachedSizeId == sizeCacheId) {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier607 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier607 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier607 as string);
                 }
                 if (identifier608 != false) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier608 as bool? ?? default(bool));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier608 as bool? ?? default(bool));
                 }
                 if (identifier609 != null && identifier609.Count > 0) {
                     foreach (var port in identifier609) {
-                        num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetInt32Size(port);
+                        size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetInt32Size(port);
                     }
                 }
                 if (identifier610 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier610 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier610 as string);
                 }
                 if (identifier611 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier611 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier611 as string);
                 }
                 if (identifier612 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier612 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier612 as string);
                 }
                 if (identifier613 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier613 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier613 as string);
                 }
                 if (identifier614 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier614 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier614 as string);
                 }
                 if (identifier615 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier615 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier615 as uint? ?? default(uint));
                 }
                 if (identifier616 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier616 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier616 as uint? ?? default(uint));
                 }
                 if (identifier617 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier617 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier617 as uint? ?? default(uint));
                 }
                 if (identifier618 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier618 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier618 as uint? ?? default(uint));
                 }
                 if (identifier619 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier619 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier619 as uint? ?? default(uint));
                 }
                 if (identifier620 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(18) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier620 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(18) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier620 as uint? ?? default(uint));
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
         }
 
@@ -670,69 +670,69 @@ namespace PlayerIOClient.Internal {
                 if (cachedSizeId == sizeCacheId) {
                     return cachedSize;
                 }
-                int num = 0;
+                int size = 0;
                 if (identifier622 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier622 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier622 as string);
                 }
                 if (identifier623 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier623 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier623 as string);
                 }
                 if (identifier624 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier624 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier624 as uint? ?? default(uint));
                 }
                 if (identifier625 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier625 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier625 as uint? ?? default(uint));
                 }
                 if (identifier626 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier626 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier626 as uint? ?? default(uint));
                 }
                 if (identifier627 != false) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier627 as bool? ?? default(bool));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier627 as bool? ?? default(bool));
                 }
                 if (identifier628 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(7) + PlayerIOClient.Internal.MPB.identifier979.GetBytesSize(identifier628);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(7) + PlayerIOClient.Internal.MPB.identifier979.GetBytesSize(identifier628);
                 }
                 if (identifier629 != null && identifier629.Count > 0) {
                     foreach (var endpoint in identifier629) {
                         if (endpoint != null) {
-                            num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(8) + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(endpoint, sizeCacheId);
+                            size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(8) + PlayerIOClient.Internal.MPB.identifier979.GetMessageSize(endpoint, sizeCacheId);
                         }
                     }
                 }
                 if (identifier630 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(9) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier630 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(9) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier630 as string);
                 }
                 if (identifier631 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier631 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier631 as string);
                 }
                 if (identifier632 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier632 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier632 as string);
                 }
                 if (identifier633 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier633 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier633 as string);
                 }
                 if (identifier634 != null && identifier634.Count > 0) {
                     foreach (var apiEndpoint in identifier634) {
                         if (apiEndpoint != null) {
-                            num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(apiEndpoint);
+                            size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(apiEndpoint);
                         }
                     }
                 }
                 if (identifier635 != 0) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier635 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier635 as uint? ?? default(uint));
                 }
                 if (identifier636 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier636 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier636 as string);
                 }
                 if (identifier637 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier637 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier637 as string);
                 }
                 if (identifier638 != null) {
-                    num += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier638 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier638 as string);
                 }
                 cachedSizeId = sizeCacheId;
-                cachedSize = num;
-                return num;
+                cachedSize = size;
+                return size;
             }
         }
 
