@@ -4,11 +4,11 @@ namespace PlayerIOClient.Internal {
             public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
                 if (identifier607 != null) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier607 as string);
+                    writer.WriteString(identifier607);
                 }
                 if (identifier608 != false) {
                     writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteBool(identifier608 as bool? ?? default(bool));
+                    writer.WriteBool(identifier608);
                 }
                 if (identifier609 != null && identifier609.Count > 0) {
                     foreach (var port in identifier609) {
@@ -18,47 +18,47 @@ namespace PlayerIOClient.Internal {
                 }
                 if (identifier610 != null) {
                     writer.WriteTag(4, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier610 as string);
+                    writer.WriteString(identifier610);
                 }
                 if (identifier611 != null) {
                     writer.WriteTag(5, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier611 as string);
+                    writer.WriteString(identifier611);
                 }
                 if (identifier612 != null) {
                     writer.WriteTag(10, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier612 as string);
+                    writer.WriteString(identifier612);
                 }
                 if (identifier613 != null) {
                     writer.WriteTag(11, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier613 as string);
+                    writer.WriteString(identifier613);
                 }
                 if (identifier614 != null) {
                     writer.WriteTag(12, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier614 as string);
+                    writer.WriteString(identifier614);
                 }
                 if (identifier615 != 0) {
                     writer.WriteTag(13, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier615 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier615);
                 }
                 if (identifier616 != 0) {
                     writer.WriteTag(14, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier616 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier616);
                 }
                 if (identifier617 != 0) {
                     writer.WriteTag(15, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier617 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier617);
                 }
                 if (identifier618 != 0) {
                     writer.WriteTag(16, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier618 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier618);
                 }
                 if (identifier619 != 0) {
                     writer.WriteTag(17, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier619 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier619);
                 }
                 if (identifier620 != 0) {
                     writer.WriteTag(18, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier620 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier620);
                 }
             }
 
@@ -209,10 +209,10 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if (identifier607 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier607 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier607);
                 }
                 if (identifier608 != false) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier608 as bool? ?? default(bool));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier608);
                 }
                 if (identifier609 != null && identifier609.Count > 0) {
                     foreach (var port in identifier609) {
@@ -220,37 +220,37 @@ namespace PlayerIOClient.Internal {
                     }
                 }
                 if (identifier610 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier610 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier610);
                 }
                 if (identifier611 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier611 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier611);
                 }
                 if (identifier612 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier612 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier612);
                 }
                 if (identifier613 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier613 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier613);
                 }
                 if (identifier614 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier614 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier614);
                 }
                 if (identifier615 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier615 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(13) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier615);
                 }
                 if (identifier616 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier616 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier616);
                 }
                 if (identifier617 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier617 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier617);
                 }
                 if (identifier618 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier618 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier618);
                 }
                 if (identifier619 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier619 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier619);
                 }
                 if (identifier620 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(18) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier620 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(18) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier620);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -419,27 +419,27 @@ namespace PlayerIOClient.Internal {
             public void Serialize(PlayerIOClient.Internal.MPB.identifier980 writer, object sizeCacheId) {
                 if (identifier622 != null) {
                     writer.WriteTag(1, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier622 as string);
+                    writer.WriteString(identifier622);
                 }
                 if (identifier623 != null) {
                     writer.WriteTag(2, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier623 as string);
+                    writer.WriteString(identifier623);
                 }
                 if (identifier624 != 0) {
                     writer.WriteTag(3, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier624 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier624);
                 }
                 if (identifier625 != 0) {
                     writer.WriteTag(4, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier625 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier625);
                 }
                 if (identifier626 != 0) {
                     writer.WriteTag(5, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier626 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier626);
                 }
                 if (identifier627 != false) {
                     writer.WriteTag(6, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteBool(identifier627 as bool? ?? default(bool));
+                    writer.WriteBool(identifier627);
                 }
                 if (identifier628 != null) {
                     writer.WriteTag(7, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
@@ -455,19 +455,19 @@ namespace PlayerIOClient.Internal {
                 }
                 if (identifier630 != null) {
                     writer.WriteTag(9, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier630 as string);
+                    writer.WriteString(identifier630);
                 }
                 if (identifier631 != null) {
                     writer.WriteTag(10, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier631 as string);
+                    writer.WriteString(identifier631);
                 }
                 if (identifier632 != null) {
                     writer.WriteTag(11, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier632 as string);
+                    writer.WriteString(identifier632);
                 }
                 if (identifier633 != null) {
                     writer.WriteTag(12, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier633 as string);
+                    writer.WriteString(identifier633);
                 }
                 if (identifier634 != null && identifier634.Count > 0) {
                     foreach (var apiEndpoint in identifier634) {
@@ -479,19 +479,19 @@ namespace PlayerIOClient.Internal {
                 }
                 if (identifier635 != 0) {
                     writer.WriteTag(14, PlayerIOClient.Internal.MPB.identifier958.Varint);
-                    writer.WriteUInt32(identifier635 as uint? ?? default(uint));
+                    writer.WriteUInt32(identifier635);
                 }
                 if (identifier636 != null) {
                     writer.WriteTag(15, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier636 as string);
+                    writer.WriteString(identifier636);
                 }
                 if (identifier637 != null) {
                     writer.WriteTag(16, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier637 as string);
+                    writer.WriteString(identifier637);
                 }
                 if (identifier638 != null) {
                     writer.WriteTag(17, PlayerIOClient.Internal.MPB.identifier958.LengthDelimited);
-                    writer.WriteString(identifier638 as string);
+                    writer.WriteString(identifier638);
                 }
             }
 
@@ -672,22 +672,22 @@ namespace PlayerIOClient.Internal {
                 }
                 int size = 0;
                 if (identifier622 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier622 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(1) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier622);
                 }
                 if (identifier623 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier623 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(2) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier623);
                 }
                 if (identifier624 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier624 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(3) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier624);
                 }
                 if (identifier625 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier625 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(4) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier625);
                 }
                 if (identifier626 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier626 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(5) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier626);
                 }
                 if (identifier627 != false) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier627 as bool? ?? default(bool));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(6) + PlayerIOClient.Internal.MPB.identifier979.GetBoolSize(identifier627);
                 }
                 if (identifier628 != null) {
                     size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(7) + PlayerIOClient.Internal.MPB.identifier979.GetBytesSize(identifier628);
@@ -700,16 +700,16 @@ namespace PlayerIOClient.Internal {
                     }
                 }
                 if (identifier630 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(9) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier630 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(9) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier630);
                 }
                 if (identifier631 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier631 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(10) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier631);
                 }
                 if (identifier632 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier632 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(11) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier632);
                 }
                 if (identifier633 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier633 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(12) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier633);
                 }
                 if (identifier634 != null && identifier634.Count > 0) {
                     foreach (var apiEndpoint in identifier634) {
@@ -719,16 +719,16 @@ namespace PlayerIOClient.Internal {
                     }
                 }
                 if (identifier635 != 0) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier635 as uint? ?? default(uint));
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(14) + PlayerIOClient.Internal.MPB.identifier979.GetUInt32Size(identifier635);
                 }
                 if (identifier636 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier636 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(15) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier636);
                 }
                 if (identifier637 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier637 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(16) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier637);
                 }
                 if (identifier638 != null) {
-                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier638 as string);
+                    size += PlayerIOClient.Internal.MPB.identifier979.GetTagSize(17) + PlayerIOClient.Internal.MPB.identifier979.GetStringSize(identifier638);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
