@@ -944,7 +944,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public T Call()
             {
-                var output = Channel.Call<Proto1_Sizecache_AuthenticateRequest, Proto1_Sizecache_AuthenticateResult, PlayerIOError>(400, new Proto1_Sizecache_AuthenticateRequest()
+                return Convert(Channel.Call<Proto1_Sizecache_AuthenticateRequest, Proto1_Sizecache_AuthenticateResult, PlayerIOError>(400, new Proto1_Sizecache_AuthenticateRequest()
                 {
                     GameId = this.GameId,
                     UsernameOrEmail = this.UsernameOrEmail,
@@ -952,9 +952,7 @@ namespace PlayerIOClient.Internal
                     PlayerInsightSegments = this.PlayerInsightSegments,
                     ClientAPI = this.ClientAPI,
                     ClientInfo = ClientInfoModule.Convert(this.ClientInfo),
-                });
-
-                return Convert(output);
+                }));
             }
 
             /// <summary>

@@ -281,11 +281,9 @@ namespace PlayerIOClient.Internal {
 			#endregion
 			
 			public T Call() {
-				identifier296 output = Channel.Call<identifier294, identifier296, PlayerIOError>(163, new identifier294() {
+				return Convert(Channel.Call<identifier294, identifier296, PlayerIOError>(163, new identifier294() {
 					identifier295 = this.LastVersion, 
-						});
-				
-				return Convert(output);
+						}));
 			}
 			
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -473,12 +471,10 @@ namespace PlayerIOClient.Internal {
 
 			public T Call()
 			{
-				identifier310 output = Channel.Call<identifier308, identifier310, PlayerIOError>(166, new identifier308()
+				return Convert(Channel.Call<identifier308, identifier310, PlayerIOError>(166, new identifier308()
 				{
 					identifier309 = this.Ids, 
-				});
-
-				return Convert(output);
+				}));
 			}
 
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -680,13 +676,11 @@ namespace PlayerIOClient.Internal {
 
 			public T Call()
 			{
-				identifier316 output = Channel.Call<identifier313, identifier316, PlayerIOError>(169, new identifier313()
+				return Convert(Channel.Call<identifier313, identifier316, PlayerIOError>(169, new identifier313()
 				{
 					identifier314 = this.Amount, 
 					identifier315 = this.Reason, 
-				});
-
-				return Convert(output);
+				}));
 			}
 
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -889,13 +883,11 @@ namespace PlayerIOClient.Internal {
 
 			public T Call()
 			{
-				identifier322 output = Channel.Call<identifier319, identifier322, PlayerIOError>(172, new identifier319()
+				return Convert(Channel.Call<identifier319, identifier322, PlayerIOError>(172, new identifier319()
 				{
 					identifier320 = this.Amount, 
 					identifier321 = this.Reason, 
-				});
-
-				return Convert(output);
+				}));
 			}
 
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
