@@ -107,7 +107,7 @@ namespace PlayerIOClient {
 			this.channel = channel;
 		}
 
-		/// <summary>Op 219 through 002's NotificationsSend.</summary>
+		/// <summary>Op 219 through identifier76's NotificationsSend.</summary>
 		public void Send(Notification[] notifications, Callback successCallback, Callback<PlayerIOError> errorCallback) {
 			var list = new List<identifier76.identifier382>();
 			foreach (var n in notifications) list.Add(new identifier76.identifier382 { identifier383 = n.Recipient, identifier384 = n.EndpointType, identifier385 = Values.ToPairs(n.Data) });

@@ -1,6 +1,6 @@
 /*
- * Messages of the operations that 002 has no caller for (BigDB load/loadOrCreate/save, the error
- * log, rooms) and of the room socket, in family A's form. Ops: 85 load objects by keys, 88 load or
+ * Messages of the operations that identifier76 has no caller for (BigDB load/loadOrCreate/save, the error
+ * log, rooms) and of the room socket, in identifier76's form. Ops: 85 load objects by keys, 88 load or
  * create objects by keys (both LoadObjectsArgs -> LoadObjectsOutput), 91 save an object
  * (SaveObjectArgs -> EmptyOutput), 94 write an error (WriteErrorArgs -> EmptyOutput), 27 create
  * and join a room, 30 join a room (both JoinRoomArgs -> JoinRoomOutput), 33 list rooms

@@ -106,7 +106,7 @@ namespace PlayerIOClient.Internal {
 
 	/// <summary>
 	/// Room socket framing: each frame is a 4-byte big-endian length, then a RoomMessage encoded by
-	/// the family-A codec. The client's first frame is "join" with the join key; the server answers
+	/// the codec in MPB.cs. The client's first frame is "join" with the join key; the server answers
 	/// "playerio.joinresult" with true, or false and the reason, then room messages flow both ways.
 	/// </summary>
 	public static class RoomFrames {
