@@ -8,8 +8,8 @@
 namespace PlayerIOClient.Internal {
     public abstract partial class identifier76 {
         /// <summary>
-        /// The parts CalculateSize needs. The channel reads a failed call's error as this message:
-        /// identifier101 a PlayerIOErrorCode, identifier102 its text.
+        /// Fields, Serialize and Deserialize of the error message. The channel reads a failed
+        /// call's error as this message: identifier101 a PlayerIOErrorCode, identifier102 its text.
         /// </summary>
         public partial class identifier100 {
             private object cachedSizeId;
