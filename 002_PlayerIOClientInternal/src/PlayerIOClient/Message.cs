@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace PlayerIOClient {
 	/// <summary>
 	/// A room message: a type and a list of typed values (int, uint, long, ulong, float, double, bool, string, byte[]).
-	/// Each value keeps its type across the wire (see Internal.RoomValue).
+	/// Each value keeps its type across the wire (see Internal.Values).
 	/// </summary>
 	public class Message {
 		private readonly List<object> values = new List<object>();
